@@ -1,0 +1,12 @@
+using UnityEngine;
+using System;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+[System.Serializable]
+public enum AndroidStorefronts
+{
+	Google,
+	Amazon,
+}

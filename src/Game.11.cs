@@ -1,0 +1,732 @@
+using Boo.Lang.Runtime;
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class Game : MonoBehaviour {
+	public virtual void UpdateTower() {
+		if (Saver.GetInt(((string)("CrewID"))) == 0) {
+			return;
+		}
+		if (Saver.GetInt(((string)("TowerTap"))) < 2) {
+			Saver.Set(((string)("TowerTap")), Saver.GetInt(((string)("TowerTap"))) + 1);
+		}
+		else {
+			TowerTap.SetActive(false);
+		}
+		TowerLevelsValue.text = Saver.GetInt(((string)("TowerLevels"))).ToString();
+		float num = (Saver.GetFloat(((string)("TowerProgress"))) / 100f);
+		if (!(Saver.GetFloat(((string)("TowerProgress"))) >= 0)) {
+			Saver.Set(((string)("TowerProgress")), 0);
+		}
+		float height;
+		height = (TowerRect.sizeDelta.y * num);
+		Vector2 maskSize;
+		maskSize = TowerMask.sizeDelta;
+		maskSize.y = height;
+		TowerMask.sizeDelta = maskSize;
+		TowerProgressValue.text = RuntimeServices.op_Addition((num * 100).ToString("F2"), ((string)("%")));
+		if (!(civData[((string)("stone"))].owned >= 100)) {
+			((TowerRequired) as Graphic).color = ((Color)(LightRed));
+			((TowerButton) as Selectable).interactable = false;
+			float value;
+			value = 0.3f;
+			Color darkColor;
+			darkColor = ((TowerDark) as Graphic).color;
+			darkColor.a = value;
+			((TowerDark) as Graphic).color = darkColor;
+			float value_0;
+			value_0 = 0.3f;
+			Color towerColor;
+			towerColor = ((Tower) as Graphic).color;
+			towerColor.a = value_0;
+			((Tower) as Graphic).color = towerColor;
+		}
+		else {
+			((TowerRequired) as Graphic).color = new Color32((byte)255, (byte)242, (byte)221, (byte)255);
+			((TowerButton) as Selectable).interactable = true;
+			float value;
+			value = 1;
+			Color darkColor;
+			darkColor = ((TowerDark) as Graphic).color;
+			darkColor.a = value;
+			((TowerDark) as Graphic).color = darkColor;
+			float value_0;
+			value_0 = 1;
+			Color towerColor;
+			towerColor = ((Tower) as Graphic).color;
+			towerColor.a = value_0;
+			((Tower) as Graphic).color = towerColor;
+		}
+		int LastTowerSize;
+		LastTowerSize = Saver.GetInt(((string)("YourCrewTowerHeight")));
+		TowerHeight.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(ConvertToK1(LastTowerSize, 1000).ToString(), ((string)("/"))), ConvertToK1(TowerNextGoal(), 1000).ToString());
+		float value_1;
+		value_1 = (((1f - ((Menus.Tune("TuneTowerGoalSpacing") - (TowerNextGoal() - LastTowerSize)) / Menus.Tune("TuneTowerGoalSpacing"))) * -TowerBar.sizeDelta.y));
+		Vector2 fillSize;
+		fillSize = TowerFill.sizeDelta;
+		fillSize.y = value_1;
+		TowerFill.sizeDelta = fillSize;
+	}
+	
+	public virtual int TowerNextGoal() {
+		int LastTowerSize;
+		LastTowerSize = Saver.GetInt(((string)("YourCrewTowerHeight")));
+		int TowerGoal;
+		TowerGoal = default(int);
+		for (; TowerGoal <= LastTowerSize; TowerGoal = ((int)(TowerGoal + Menus.Tune("TuneTowerGoalSpacing")))) {
+		}
+		if (Saver.GetInt(((string)("LastTowerGoal"))) != 0 && Saver.GetInt(((string)("LastTowerGoal"))) != TowerGoal) {
+			AddCurrency(((int)(Mathf.Round(Menus.Tune("TuneTowerPrizeFixedVersion")))));
+			if (!(PopupMenu.activeInHierarchy) || BuildingsPane.activeInHierarchy) {
+				Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(((string)("Congratulations! Your clan reached a new tower goal. You each earned ")), Mathf.Round(Menus.Tune("TuneTowerPrizeFixedVersion")).ToString()), " gold!"), 1.5f);
+			}
+		}
+		Saver.Set(((string)("LastTowerGoal")), TowerGoal);
+		return TowerGoal;
+	}
+	
+	public virtual void TowerBuild() {
+		float Mult;
+		Mult = 1f;
+		if (!(civData[((string)("bricklaying"))].owned <= 0)) {
+			Mult = 1.2f;
+		}
+		if (Debug.isDebugBuild) {
+			Mult = 1000;
+		}
+		MonoBehaviour.print(((object)(Menus.Tune("TuneTowerSpeed"))));
+		Saver.Set(((string)("TowerProgress")), Mathf.Clamp(Saver.GetFloat(((string)("TowerProgress"))) + UnityEngine.Random.Range(0.03f, 0.07f) * Menus.Tune("TuneTowerSpeed") * Mult, 0, 100) * 1f);
+		if (Saver.GetFloat(((string)("TowerProgress"))) == 100) {
+			StartCoroutine(TowerSubmit());
+		}
+		else {
+			PlusThing(1);
+			civData[((string)("stone"))].owned = civData[((string)("stone"))].owned - 100;
+			UpdateResourceTotals();
+			PlayCreateSound(CreateClips);
+		}
+		UpdateTower();
+	}
+	
+	public virtual System.Collections.IEnumerator TowerSubmit() {
+		return new TowerSubmitIterator(this).GetEnumerator();
+	}
+	
+	public virtual void TowerDown() {
+		if (!(civData[((string)("stone"))].owned >= 100)) {
+			return;
+		}
+		((TowerDark) as Graphic).color = new Color(0.5f, 0.5f, 0.5f);
+		((Tower) as Graphic).color = new Color(0.5f, 0.5f, 0.5f);
+	}
+	
+	public virtual void TowerUp() {
+		if (!(civData[((string)("stone"))].owned >= 100)) {
+			return;
+		}
+		((TowerDark) as Graphic).color = new Color((float)1, (float)1, (float)1);
+		((Tower) as Graphic).color = new Color((float)1, (float)1, (float)1);
+	}
+	
+	public virtual void ForceTrader() {
+		ForceTraderAppearance = true;
+	}
+	
+	public virtual void tickTraders() {
+		if (!(civData[((string)("trade"))].owned <= 0)) {
+			TradeCounter++;
+		}
+		int DelayMultiplier;
+		DelayMultiplier = Saver.GetInt(((string)("delayMult")));
+		if (DelayMultiplier == 0) {
+			Saver.Set(((string)("delayMult")), UnityEngine.Random.Range(120, 1000));
+		}
+		if (TradeCounter > DelayMultiplier || RuntimeServices.ToBool(ForceTraderAppearance)) {
+			ForceTraderAppearance = false;
+			TradeCounter = 0;
+			Saver.Set(((string)("delayMult")), UnityEngine.Random.Range(120, 1000));
+			TradeTraderPurchaseRow.SetActive(true);
+			if (ActivePane != "trade") {
+				TradeNotification.SetActive(true);
+			}
+			trader.timer = 60;
+			NotificationSource.Play();
+			TradeTraderImage.sprite = TradeTraderImages[((int)(Mathf.Clamp(Mathf.Floor((UnityEngine.Random.value * TradeTraderImages.Length)), 0, (TradeTraderImages.Length - 1))))];
+			float TraderFreqSituation;
+			TraderFreqSituation = UnityEngine.Random.value;
+			if (!Saver.GetBoolean(((string)("SeenTraderBefore")))) {
+				Saver.Set(((string)("SeenTraderBefore")), true);
+				TraderFreqSituation = 1f;
+			}
+			TradeTraderTop.text = string.Empty;
+			Req[] rr;
+			rr = new[] {new Req(((string)("food")),5000), new Req(((string)("wood")),5000), new Req(((string)("stone")),5000), new Req(((string)("skins")),500), new Req(((string)("herbs")),500), new Req(((string)("ore")),500), new Req(((string)("leather")),250), new Req(((string)("metal")),250)};
+			int scale;
+			scale = default(int);
+			if (population.cap < 1000) {
+				scale = 1;
+			}
+			else {
+				if (population.cap < 10000) {
+					scale = 10;
+				}
+				else {
+					if (population.cap < 100000) {
+						scale = 100;
+					}
+					else {
+						if (population.cap < 1000000) {
+							scale = 1000;
+						}
+						else {
+							if (population.cap < 2000000) {
+								scale = 10000;
+							}
+							else {
+								scale = 100000;
+							}
+						}
+					}
+				}
+			}
+			Req request;
+			request = null;
+			Req offer;
+			offer = null;
+			request = rr[((int)(Mathf.Floor((UnityEngine.Random.value * rr.Length))))];
+			trader.requestedmaterial = civData[request.id];
+			trader.requestedamount = ((int)(Mathf.Ceil((float)((request.Amount * ((float)((UnityEngine.Random.value * scale * Menus.Tune("TuneTraderResourceScalar")))) + 1)))));
+			string[] tpArray;
+			tpArray = new[] {((string)("Just for you!")), ((string)("Step right up!")), ((string)("Have a look!")), ((string)("Brand new shipment in today!")), ((string)("On sale now!")), ((string)("Limited time only!")), ((string)("What a deal!"))};
+			if (Settings.Language == "English") {
+				TradeTraderTop.text = tpArray[UnityEngine.Random.Range(0, tpArray.Length)];
+			}
+			else {
+				TradeTraderTop.text = Loc.L(((string)("Sale"))).ToUpper();
+			}
+			while (RuntimeServices.EqualityOperator(offer, null) || offer.id == request.id) {
+				offer = rr[((int)(Mathf.Floor((UnityEngine.Random.value * rr.Length))))];
+			}
+			trader.offeredmaterial = civData[offer.id];
+			trader.offeredamount = ((int)(Mathf.Ceil((float)((offer.Amount * ((float)((UnityEngine.Random.value * scale * 1.4f * Menus.Tune("TuneTraderResourceScalar")))) + 1)))));
+			if (!(TraderFreqSituation >= Menus.Tune("TuneIAPTraderFrequency")) && Menus.UnibillIsReady) {
+				TraderType = 0;
+				trader.offeredmaterial = civData[((string)("gold"))];
+				trader.offeredamount = UnityEngine.Random.Range(110, 130);
+			}
+			else {
+				if (!Splash.PlayOffline) {
+					if (Menus.UnibillIsReady && TraderFreqSituation < Menus.Tune("TuneIAPTraderFrequency") + Menus.Tune("TuneGoldTraderFrequency") || (!Menus.UnibillIsReady) && !(TraderFreqSituation >= Menus.Tune("TuneGoldTraderFrequency"))) {
+						TraderType = 1;
+						trader.offeredmaterial = civData[((string)("gold"))];
+						trader.offeredamount = 5;
+					}
+					else {
+						TraderType = 2;
+					}
+				}
+				else {
+					TraderType = 2;
+				}
+			}
+			TradeTraderOfferedAmount.text = RuntimeServices.op_Addition("+", trader.offeredamount.ToString());
+			TradeTraderOfferedImage.sprite = trader.offeredmaterial.image;
+			if (TraderType == 0) {
+				TradeTraderRequestedAmount.text = RuntimeServices.op_Addition(" ", Menu.PurchasableItemCost(((string)("trader"))));
+				((TradeTraderRequestedImage) as Behaviour).enabled = false;
+			}
+			else {
+				TradeTraderRequestedAmount.text = RuntimeServices.op_Addition(" -", trader.requestedamount.ToString());
+				TradeTraderRequestedImage.sprite = trader.requestedmaterial.image;
+				((TradeTraderRequestedImage) as Behaviour).enabled = true;
+			}
+		}
+		if (trader.timer > 0) {
+			TradeTraderTimer.text = trader.timer.ToString();
+			if (!HoldTraderForIAP) {
+				trader.timer--;
+			}
+			if (trader.timer <= 0) {
+				TradeTraderPurchaseRow.SetActive(false);
+				TradeNotification.SetActive(false);
+			}
+		}
+		else {
+			TradeTraderPurchaseRow.SetActive(false);
+		}
+	}
+	
+	public virtual void trade() {
+		trader.timer = 1;
+		TradeTraderPurchaseRow.SetActive(false);
+		if (TraderType == 0) {
+			HoldTraderForIAP = true;
+			Menu.Purchase(((string)("trader")));
+		}
+		else {
+			Trades++;
+			Menus.Score(((string)("totalTrades")));
+			trader.requestedmaterial.owned -= trader.requestedamount;
+			trader.offeredmaterial.owned = trader.offeredmaterial.owned + trader.offeredamount;
+			UpdateResourceTotals();
+			if (Settings.Language == "English") {
+				TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(((string)("Traded ")), ((object)(trader.requestedamount))), " "), civData[trader.requestedmaterial.id].getQtyName(trader.requestedamount)));
+			}
+		}
+	}
+	
+	public virtual void buy(string materialId) {
+		if (!(civData[((string)("gold"))].owned >= 1)) {
+			return;
+		}
+		civData[((string)("gold"))].owned--;
+		civData[materialId].owned = civData[materialId].owned + TradeResourceAmountToBuy;
+		UpdateResourceTotals();
+	}
+	
+	public virtual void UpdateTradeResourceTotals() {
+		int AmountToBuy;
+		AmountToBuy = default(int);
+		int FoodLimit;
+		FoodLimit = civData[((string)("food"))].limit();
+		if (((int)(FoodLimit)) < 10000) {
+			AmountToBuy = 10;
+		}
+		else {
+			if (((int)(FoodLimit)) < 1000000) {
+				AmountToBuy = ((int)(100 * Menus.Tune("TuneBuyMultiplier")));
+			}
+			else {
+				AmountToBuy = ((int)(1000 * Menus.Tune("TuneBuyMultiplier")));
+			}
+		}
+		TradeResourceAmountToBuy = ((int)(Mathf.Round(((float)(AmountToBuy)))));
+		TradeResourceBuyValue.text = RuntimeServices.op_Addition(((string)("+")), TradeResourceAmountToBuy.ToString());
+	}
+	
+	public virtual int rndRound(float num) {
+		int numFloor;
+		numFloor = ((int)(Mathf.Floor(num)));
+		return numFloor + ((UnityEngine.Random.value >= num - numFloor? 0 : 1));
+	}
+	
+	public virtual string ConvertToK(float input) {
+		string ret;
+		if (!(input < 100000000)) {
+			input = Mathf.Floor(input * 1f / 1000000);
+			ret = RuntimeServices.op_Addition(input.ToString(), ((string)("m")));
+		}
+		else {
+			if (!(input < 100000)) {
+				input = Mathf.Floor(input * 1f / 1000);
+				ret = RuntimeServices.op_Addition(input.ToString(), ((string)("k")));
+			}
+			else {
+				ret = input.ToString();
+			}
+		}
+		return ret;
+	}
+	
+	public virtual string ConvertToK1(float input, int LimitPoint) {
+		return (input < LimitPoint * 1000? ((input < LimitPoint? input.ToString() : ((Mathf.Round(input / 100) != Mathf.Round(input / 1000) * 10? RuntimeServices.op_Addition((input * 1f / 1000).ToString("F1"), "k") : RuntimeServices.op_Addition(Mathf.Floor(input * 1f / 1000).ToString("F0"), "k"))))) : ((Mathf.Round(input / 100000) != Mathf.Round(input / 1000000) * 10? RuntimeServices.op_Addition((input * 1f / 1000000).ToString("F1"), "m") : RuntimeServices.op_Addition(Mathf.Floor(input * 1f / 1000000).ToString("F0"), "m"))));
+	}
+	
+	public virtual string ConvertToK1WithTenthsAlwaysPresent(float input, int LimitPoint) {
+		return (input < LimitPoint * 1000? ((input < LimitPoint? input.ToString() : RuntimeServices.op_Addition((input * 1f / 1000).ToString("F1"), "k"))) : RuntimeServices.op_Addition((input * 1f / 1000000).ToString("F1"), "m"));
+	}
+	
+	public virtual void doFarmers() {
+		float FlayingChance;
+		FlayingChance = ChanceOfSpecialResource + 0.1f * civData[((string)("flensing"))].owned;
+		civData[((string)("food"))].net = civData[((string)("farmer"))].owned * (1 + civData[((string)("farmer"))].efficiency() * Mathf.Pow(Happiness, 0.25f)) * (1 + WonderBoost(wonder.food)) * Menus.Tune("TuneResourceProduction");
+		civData[((string)("food"))].net -= population.current;
+		if (!(civData[((string)("food"))].net <= 0)) {
+			civData[((string)("food"))].owned = civData[((string)("food"))].owned + (civData[((string)("food"))].net + civData[((string)("food"))].net * CrewMembers * CrewBonusPercentage / 100f);
+		}
+		else {
+			civData[((string)("food"))].owned = civData[((string)("food"))].owned + civData[((string)("food"))].net;
+		}
+		if (!(civData[((string)("skinning"))].owned <= 0) && !(civData[((string)("farmer"))].owned <= 0)) {
+			float EffX;
+			EffX = FlayingChance * (float)((1 + civData[((string)("butchering"))].owned * civData[((string)("farmer"))].owned / 15f)) * (1 + WonderBoost(wonder.skins)) * Menus.Tune("TuneResourceProduction");
+			civData[((string)("skins"))].owned = civData[((string)("skins"))].owned + rndRound(EffX);
+		}
+	}
+	
+	public virtual void doWoodcutters() {
+		civData[((string)("wood"))].net = civData[((string)("woodcutter"))].owned * (civData[((string)("woodcutter"))].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.wood)) * Menus.Tune("TuneResourceProduction");
+		civData[((string)("wood"))].owned = civData[((string)("wood"))].owned + (civData[((string)("wood"))].net + civData[((string)("wood"))].net * CrewMembers * CrewBonusPercentage / 100f);
+		if (!(civData[((string)("harvesting"))].owned <= 0) && !(civData[((string)("woodcutter"))].owned <= 0)) {
+			float EffX;
+			EffX = ChanceOfSpecialResource * (1 + civData[((string)("gardening"))].owned * civData[((string)("woodcutter"))].owned / 5f) * (1 + WonderBoost(wonder.herbs)) * Menus.Tune("TuneResourceProduction");
+			civData[((string)("herbs"))].owned = civData[((string)("herbs"))].owned + rndRound(EffX);
+		}
+	}
+	
+	public virtual void doMiners() {
+		float MiningChance;
+		MiningChance = ChanceOfSpecialResource + (((civData[((string)("macerating"))].owned == 0? 0 : 0.1f)));
+		civData[((string)("stone"))].net = civData[((string)("miner"))].owned * (civData[((string)("miner"))].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.stone)) * Menus.Tune("TuneResourceProduction");
+		civData[((string)("stone"))].owned = civData[((string)("stone"))].owned + (civData[((string)("stone"))].net + civData[((string)("stone"))].net * CrewMembers * CrewBonusPercentage / 100f);
+		if (!(civData[((string)("prospecting"))].owned <= 0) && !(civData[((string)("miner"))].owned <= 0)) {
+			float EffX;
+			EffX = MiningChance * (1 + civData[((string)("extraction"))].owned * civData[((string)("miner"))].owned / 5f) * (1 + WonderBoost(wonder.ore)) * Menus.Tune("TuneResourceProduction");
+			civData[((string)("ore"))].owned = civData[((string)("ore"))].owned + rndRound(EffX);
+		}
+	}
+	
+	public virtual void doBlacksmiths() {
+		if (!(civData[((string)("ore"))].owned < civData[((string)("blacksmith"))].owned * (civData[((string)("blacksmith"))].efficiency() * Mathf.Pow(Happiness, 0.5f)))) {
+			civData[((string)("metal"))].owned = civData[((string)("metal"))].owned + civData[((string)("blacksmith"))].owned * (civData[((string)("blacksmith"))].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.metal));
+			civData[((string)("ore"))].owned = civData[((string)("ore"))].owned - civData[((string)("blacksmith"))].owned * (civData[((string)("blacksmith"))].efficiency() * Mathf.Pow(Happiness, 0.5f));
+		}
+		else {
+			if (!(civData[((string)("blacksmith"))].owned <= 0)) {
+				civData[((string)("metal"))].owned = civData[((string)("metal"))].owned + civData[((string)("ore"))].owned * (1 + WonderBoost(wonder.metal));
+				civData[((string)("ore"))].owned = 0;
+			}
+		}
+	}
+	
+	public virtual void doTanners() {
+		if (!(civData[((string)("skins"))].owned < civData[((string)("tanner"))].owned * (civData[((string)("tanner"))].efficiency() * Mathf.Pow(Happiness, 0.5f)))) {
+			civData[((string)("leather"))].owned = civData[((string)("leather"))].owned + civData[((string)("tanner"))].owned * (civData[((string)("tanner"))].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.leather));
+			civData[((string)("skins"))].owned = civData[((string)("skins"))].owned - civData[((string)("tanner"))].owned * (civData[((string)("tanner"))].efficiency() * Mathf.Pow(Happiness, 0.5f));
+		}
+		else {
+			if (!(civData[((string)("tanner"))].owned <= 0)) {
+				civData[((string)("leather"))].owned = civData[((string)("leather"))].owned + civData[((string)("skins"))].owned * (1 + WonderBoost(wonder.leather));
+				civData[((string)("skins"))].owned = 0;
+			}
+		}
+	}
+	
+	public virtual void doClerics() {
+		civData[((string)("piety"))].owned = civData[((string)("piety"))].owned + civData[((string)("cleric"))].owned * (civData[((string)("cleric"))].efficiency() + civData[((string)("cleric"))].efficiency() * civData[((string)("writing"))].owned) * Mathf.Pow(Happiness, 0.5f) * (1 + WonderBoost(wonder.piety)) * Menus.Tune("TuneResourceProduction");
+	}
+	
+	public virtual int starve(int num) {
+		CivObj starveTarget;
+		starveTarget = null;
+		num = Math.Min(num, population.current);
+		for (int i = 0; i < num; i++) {
+			starveTarget = pickStarveTarget();
+			if (starveTarget == null) {
+				return i;
+			}
+			if (starveTarget.ill != 0) {
+				starveTarget.ill--;
+			}
+			else {
+				starveTarget.owned--;
+			}
+			UpdatePopulation();
+			civData[((string)("corpses"))].owned = civData[((string)("corpses"))].owned + 1;
+		}
+		return num;
+	}
+	
+	public virtual int DoStarve() {
+		int StarveNum;
+		StarveNum = default(int);
+		if (!(civData[((string)("food"))].owned >= 0)) {
+			if (population.current > 1) {
+				if (population.current > 5 || !(UnityEngine.Random.value >= 0.1f)) {
+					int TotalToStarve;
+					TotalToStarve = (int)(Mathf.Ceil((float)((population.current * 1f / 1000))));
+					for (int i = 0; i < TotalToStarve; i++) {
+						CivObj starveTarget;
+						starveTarget = pickStarveTarget();
+						if (starveTarget == null) {
+							return i;
+						}
+						if (starveTarget.ill != 0) {
+							starveTarget.ill--;
+						}
+						else {
+							starveTarget.owned--;
+						}
+						UpdatePopulation();
+						civData[((string)("corpses"))].owned = civData[((string)("corpses"))].owned + 1;
+					}
+					if (Settings.Language == "English") {
+						if (TotalToStarve == 1) {
+							TickerLog("A worker starved to death");
+						}
+						if (TotalToStarve > 1) {
+							TickerLog(RuntimeServices.op_Addition(TotalToStarve.ToString(), " workers starved to death"));
+						}
+					}
+					else {
+						if (((int)(TotalToStarve)) >= 1) {
+							TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L(((string)("Starved_1"))), " "), TotalToStarve.ToString()), " "), Loc.L(((string)("Starved_2")))));
+						}
+					}
+					mood(-0.01f);
+					ConsecutiveStarvations++;
+					if (ConsecutiveStarvations > 5) {
+						TutorialTrigger(((string)("MassStarvation")));
+					}
+				}
+				else {
+					ConsecutiveStarvations = 0;
+				}
+			}
+			else {
+				ConsecutiveStarvations = 0;
+			}
+			civData[((string)("food"))].owned = 0;
+		}
+		else {
+			ConsecutiveStarvations = 0;
+		}
+		return StarveNum;
+	}
+	
+	public virtual CivObj pickStarveTarget() {
+		string[] jr;
+		jr = new[] {((string)("unemployed")), ((string)("blacksmith")), ((string)("tanner")), ((string)("miner")), ((string)("woodcutter")), ((string)("cleric")), ((string)("archer")), ((string)("soldier")), ((string)("dragon")), ((string)("knight")), ((string)("healer")), ((string)("labourer")), ((string)("farmer"))};
+		for (int i = 0; i < jr.Length; i++) {
+			if (civData[jr[i]].ill > 0) {
+				return civData[jr[i]];
+			}
+		}
+		for (int i_0 = 0; i_0 < jr.Length; i_0++) {
+			if (!(civData[jr[i_0]].owned <= 0)) {
+				return civData[jr[i_0]];
+			}
+		}
+		return civData[((string)("dragon"))].owned <= 0? civData[((string)("knight"))].owned <= 0? civData[((string)("archer"))].owned <= 0? civData[((string)("soldier"))].owned <= 0? null : civData[((string)("soldier"))] : civData[((string)("archer"))] : civData[((string)("knight"))] : civData[((string)("dragon"))];
+	}
+	
+	public virtual void doGraveyards() {
+		if (OpenGraves < 0) {
+			OpenGraves = 500000000;
+		}
+		if (!(civData[((string)("corpses"))].owned <= 0) && OpenGraves > 0) {
+			for (int i = 0; i < civData[((string)("cleric"))].owned; i++) {
+				if (!(civData[((string)("corpses"))].owned <= 0) && OpenGraves > 0) {
+					civData[((string)("corpses"))].owned--;
+					OpenGraves--;
+				}
+			}
+			UpdatePopulationUI();
+		}
+	}
+	
+	public virtual void doCorpses() {
+		if (!(civData[((string)("corpses"))].owned > 0)) {
+			return;
+		}
+		float PlagueChance;
+		PlagueChance = 50 * UnityEngine.Random.value;
+		if (!(PlagueChance < 1)) {
+			return;
+		}
+		int SickenedWorkers;
+		SickenedWorkers = ((int)(Mathf.Floor(population.current / 100 * UnityEngine.Random.value)));
+		if (((int)(SickenedWorkers)) <= 0) {
+			return;
+		}
+		SickenedWorkers = plague(SickenedWorkers);
+		if (((int)(SickenedWorkers)) > 0) {
+			UpdatePopulation();
+			if (Settings.Language == "English") {
+				if (SickenedWorkers == 1) {
+					TickerLog("A worker got sick");
+				}
+				else {
+					TickerLog("Workers got sick");
+				}
+			}
+			else {
+				TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L(((string)("Sick_1"))), ((((string)(Loc.L(((string)("Sick_1"))))) == string.Empty? string.Empty : " "))), SickenedWorkers.ToString()), " "), Loc.L(((string)("Sick_2")))));
+			}
+		}
+	}
+	
+	public virtual int heal(string job) {
+		return heal(job, 1);
+	}
+	
+	public virtual int heal(string job, int num) {
+		int healed;
+		if (((((job) as object) == ((null) as object)) || job == string.Empty)) {
+			healed = 0;
+		}
+		else {
+			num = Math.Min(num, civData[job].ill);
+			num = ((int)(Math.Max(((float)(num)), (-civData[job].owned))));
+			civData[job].ill -= num;
+			population.totalSick -= num;
+			civData[job].owned = civData[job].owned + num;
+			population.healthy += num;
+			healed = num;
+		}
+		return healed;
+	}
+	
+	public virtual int plague(int sickNum) {
+		int totalHealed;
+		totalHealed = 0;
+		UpdatePopulation();
+		for (int i = 0; i < sickNum; i++) {
+			totalHealed += (-heal(randomHealthyWorker(), -1));
+		}
+		return totalHealed;
+	}
+	
+	public virtual string getNextPatient() {
+		string[] jobArray;
+		jobArray = new[] {((string)("healer")), ((string)("cleric")), ((string)("farmer")), ((string)("soldier")), ((string)("archer")), ((string)("knight")), ((string)("dragon")), ((string)("labourer")), ((string)("woodcutter")), ((string)("miner")), ((string)("tanner")), ((string)("blacksmith")), ((string)("unemployed"))};
+		for (int i = 0; i < jobArray.Length; i++) {
+			if (civData[jobArray[i]].ill > 0) {
+				return jobArray[i];
+			}
+		}
+		return string.Empty;
+	}
+	
+	public virtual int doHealers() {
+		string CuredJob;
+		CuredJob = null;
+		int IterationsOfTreatment;
+		IterationsOfTreatment = default(int);
+		int HealerCount;
+		HealerCount = ((int)(civData[((string)("healer"))].owned));
+		civData[((string)("healer"))].cureCount += HealerCount * civData[((string)("healer"))].efficiency() * Mathf.Pow(Happiness, 0.5f);
+		civData[((string)("healer"))].cureCount = Math.Min(((float)(civData[((string)("healer"))].cureCount)), ((float)(population.totalSick)));
+		if (civData[((string)("healer"))].owned == 0) {
+			civData[((string)("healer"))].cureCount = 0;
+		}
+		while (!(civData[((string)("healer"))].cureCount < 1) && civData[((string)("herbs"))].owned >= 1) {
+			CuredJob = getNextPatient();
+			if (string.IsNullOrEmpty(CuredJob)) {
+				break;
+			}
+			heal(CuredJob);
+			civData[((string)("healer"))].cureCount -= 1;
+			civData[((string)("herbs"))].owned = civData[((string)("herbs"))].owned - 1;
+			IterationsOfTreatment++;
+		}
+		return IterationsOfTreatment;
+	}
+	
+	public virtual List<CivObj> Filter(List<CivObj> TheList, CompilerGenerated.CivObjPredicate TheFunc) {
+		List<CivObj> ResultingList;
+		ResultingList = new List<CivObj>();
+		foreach (CivObj TheItem in TheList) {
+			if (TheFunc(TheItem)) {
+				ResultingList.Add(TheItem);
+			}
+		}
+		return ResultingList;
+	}
+	
+	public virtual void ForceMob() {
+		ForceMobAttack = true;
+	}
+	
+	public virtual int doMobs() {
+		string MobType;
+		MobType = null;
+		float RandomMod;
+		RandomMod = default(float);
+		if (population.current + Zombies > 0) {
+			AttackCounter++;
+		}
+		if (population.current + Zombies > 0 && AttackCounter > 300 && !raiding.raiding || ForceMobAttack) {
+			if (600 * UnityEngine.Random.value < 1 || ForceMobAttack) {
+				if (RaidButtonMenu.activeSelf) {
+					AttackCounter = 0;
+					MobType = ((string)("wolf"));
+					if (((int)(population.current + Zombies)) >= 10000) {
+						RandomMod = UnityEngine.Random.value;
+						if (!(RandomMod <= 0.5f)) {
+							MobType = ((string)("barbarian"));
+						}
+						else {
+							if (!(RandomMod <= 0.2f)) {
+								MobType = ((string)("bandit"));
+							}
+						}
+					}
+					else {
+						if (((int)(population.current + Zombies)) >= 1000 && !(UnityEngine.Random.value <= 0.5f)) {
+							MobType = ((string)("bandit"));
+						}
+					}
+					ForceMobAttack = false;
+					string TickerAttackMessage;
+					TickerAttackMessage = null;
+					int limiturecount;
+					limiturecount = ((int)((((population.current + Zombies)) * 1f / 100)));
+					int MobAmount;
+					MobAmount = ((int)(Mathf.Ceil((float)((limiturecount * UnityEngine.Random.value)))));
+					if (((int)(MobAmount)) == 0) {
+						return MobAmount;
+					}
+					civData[MobType].owned = civData[MobType].owned + MobAmount;
+					TickerAttackMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(MobAmount.ToString(), " "), civData[MobType].getQtyName(MobAmount)), " attacked");
+					TickerLog(TickerAttackMessage);
+					if (((int)(MobAmount)) > 0 && ActivePane != "conquest") {
+						ConquestNotification.SetActive(true);
+					}
+				}
+			}
+		}
+		getCombatants(((object)("home")), ((object)("enemy"))).ForEach(CompilerGenerated.CivObjHandlerAdapter.Adapt(new CompilerGenerated.CivObjAction((CivObj attacker) => {
+			List<CivObj> defenders;
+			AttackContext context = new AttackContext();
+			context.Attacker = attacker;
+			if (!(context.Attacker.owned > 0)) {
+				return;
+			}
+			defenders = getCombatants(((object)(context.Attacker.place)), ((object)("player")));
+			if (defenders.Count == 0) {
+				defenders = getCombatants(((object)("party")), ((object)("player")));
+			}
+			if (defenders.Count == 0) {
+				context.Attacker.onWin();
+			}
+			else {
+				defenders.ForEach(CompilerGenerated.CivObjHandlerAdapter.Adapt(new CompilerGenerated.CivObjAction(new AttackCallback(context, this).Invoke)));
+			}
+		})));
+		return 0;
+	}
+	
+	public virtual List<CivObj> getCombatants(object place, object alignment) {
+		CombatantFilterArgs args = new CombatantFilterArgs();
+		args.PlaceValue = place;
+		args.AlignmentValue = alignment;
+		return Filter(unitData, new CompilerGenerated.CivObjPredicate(new CombatantFilter(args).Invoke));
+	}
+	
+	public virtual void doFight(CivObj attacker, CivObj defender) {
+		if (attacker.owned <= 0 || !(defender.owned > 0)) {
+			return;
+		}
+		int AttackerPalisadeBonus;
+		AttackerPalisadeBonus = default(int);
+		if (defender.alignment == "player" && !(civData[((string)("palisade"))].owned <= 0)) {
+			AttackerPalisadeBonus = 1;
+		}
+		float Efficiency;
+		Efficiency = AttackerPalisadeBonus * civData[((string)("palisade"))].efficiency();
+		int AttackerCasualties;
+		AttackerCasualties = ((int)(Math.Min(attacker.owned, ((float)(rndRound(getCasualtyMod(((object)(defender.id)), ((object)(attacker.id))) * defender.owned * defender.efficiency() / attacker.efficiency() * 0.05f))))));
+		int DefenderCasualties;
+		DefenderCasualties = ((int)(Math.Min(defender.owned, ((float)(rndRound(getCasualtyMod(((object)(attacker.id)), ((object)(defender.id))) * attacker.owned * (attacker.efficiency() - Efficiency) / defender.efficiency() * 0.05f))))));
+		attacker.owned -= AttackerCasualties;
+		defender.owned -= DefenderCasualties;
+		int KilledEnemies;
+		KilledEnemies = ((attacker.alignment == "player"? DefenderCasualties : ((defender.alignment == "player"? AttackerCasualties : 0))));
+		EnemiesSlain += KilledEnemies;
+		civData[((string)("corpses"))].owned = civData[((string)("corpses"))].owned + (AttackerCasualties + DefenderCasualties);
+		UpdatePopulation();
+	}
+}

@@ -1,0 +1,574 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityScript.Lang;
+
+public partial class Game : MonoBehaviour
+{
+	public virtual void AddToRowDictionary(CivObj Obj, GameObject Parent, string ID)
+	{
+		Transform child = null;
+		RowData Row = new RowData();
+		Row.Row = Parent;
+		Row.Obj = Obj;
+		child = Parent.transform.Find("PurchaseCenter/PurchaseCenterTop");
+		if (child != null)
+		{
+			Row.Top = (Text)(object)((Component)child).GetComponent(typeof(Text));
+		}
+		child = Parent.transform.Find("PurchaseCenter/PurchaseCenterName");
+		if (child != null)
+		{
+			Row.Name = (Text)(object)((Component)child).GetComponent(typeof(Text));
+		}
+		child = Parent.transform.Find("PurchaseCenter/PurchaseCenterValue");
+		if (child != null)
+		{
+			Row.Value = (Text)(object)((Component)child).GetComponent(typeof(Text));
+		}
+		child = Parent.transform.Find("PurchaseCenter/PurchaseCenterImage");
+		if (child != null)
+		{
+			Row.Image = (Image)(object)((Component)child).GetComponent(typeof(Image));
+		}
+		child = Parent.transform.Find("PurchaseButtonPositive");
+		if (child != null)
+		{
+			Row.PurchaseButtonP = (Button)(object)((Component)child).GetComponent(typeof(Button));
+		}
+		child = Parent.transform.Find("PurchaseButtonPositive/ValueRow/PurchaseButtonValuePositive");
+		if (child != null)
+		{
+			Row.PurchaseValuePText = (Text)(object)((Component)child).GetComponent(typeof(Text));
+		}
+		child = Parent.transform.Find("PurchaseButtonNegative");
+		if (child != null)
+		{
+			Row.PurchaseButtonN = (Button)(object)((Component)child).GetComponent(typeof(Button));
+		}
+		child = Parent.transform.Find("PurchaseButtonNegative/ValueRow/PurchaseButtonValueNegative");
+		if (child != null)
+		{
+			Row.PurchaseValueNText = (Text)(object)((Component)child).GetComponent(typeof(Text));
+		}
+		child = Parent.transform.Find("PurchaseButtonPositive/ValueRow/PurchaseButtonIcon");
+		if (child != null)
+		{
+			Row.PurchaseButtonIcon = (Image)(object)((Component)child).GetComponent(typeof(Image));
+		}
+		child = Parent.transform.Find("PurchaseCenter/Requirements");
+		if (child != null)
+		{
+			Row.Requirements = ((Component)child).gameObject;
+		}
+		if (Row.Requirements != null)
+		{
+			Row.ReqAmounts = new Text[4];
+			child = Parent.transform.Find("PurchaseCenter/Requirements/Amount0");
+			if (child != null)
+			{
+				Row.ReqAmounts[0] = (Text)(object)((Component)child).GetComponent(typeof(Text));
+			}
+			child = Parent.transform.Find("PurchaseCenter/Requirements/Amount1");
+			if (child != null)
+			{
+				Row.ReqAmounts[1] = (Text)(object)((Component)child).GetComponent(typeof(Text));
+			}
+			child = Parent.transform.Find("PurchaseCenter/Requirements/Amount2");
+			if (child != null)
+			{
+				Row.ReqAmounts[2] = (Text)(object)((Component)child).GetComponent(typeof(Text));
+			}
+			child = Parent.transform.Find("PurchaseCenter/Requirements/Amount3");
+			if (child != null)
+			{
+				Row.ReqAmounts[3] = (Text)(object)((Component)child).GetComponent(typeof(Text));
+			}
+			Row.ReqImages = new Image[4];
+			child = Parent.transform.Find("PurchaseCenter/Requirements/Image0");
+			if (child != null)
+			{
+				Row.ReqImages[0] = (Image)(object)((Component)child).GetComponent(typeof(Image));
+			}
+			child = Parent.transform.Find("PurchaseCenter/Requirements/Image1");
+			if (child != null)
+			{
+				Row.ReqImages[1] = (Image)(object)((Component)child).GetComponent(typeof(Image));
+			}
+			child = Parent.transform.Find("PurchaseCenter/Requirements/Image2");
+			if (child != null)
+			{
+				Row.ReqImages[2] = (Image)(object)((Component)child).GetComponent(typeof(Image));
+			}
+			child = Parent.transform.Find("PurchaseCenter/Requirements/Image3");
+			if (child != null)
+			{
+				Row.ReqImages[3] = (Image)(object)((Component)child).GetComponent(typeof(Image));
+			}
+		}
+		child = Parent.transform.Find("PurchaseButtonPositive/DurationCounter");
+		if (child != null)
+		{
+			Row.DurationCounter = (Text)(object)((Component)child).GetComponent(typeof(Text));
+		}
+		child = Parent.transform.Find("PurchaseButtonPositive/ValueRow/GoldPanel/DurationGold");
+		if (child != null)
+		{
+			Row.DurationGold = (Image)(object)((Component)child).GetComponent(typeof(Image));
+			((Component)((Component)Row.DurationGold).transform.parent).gameObject.SetActive(false);
+		}
+		child = Parent.transform.Find("PurchaseCenter/DurationBar");
+		if (child != null)
+		{
+			Row.DurationBar = ((Component)child).gameObject;
+			Row.DurationBar.SetActive(false);
+		}
+		child = Parent.transform.Find("PurchaseCenter/DurationBar/DurationFillPanel/DurationFill");
+		if (child != null)
+		{
+			Row.DurationFill = (RectTransform)(object)((Component)child).GetComponent(typeof(RectTransform));
+		}
+		if (Parent.name == "PurchaseRowIAP(Clone)")
+		{
+			child = Parent.transform.Find("PurchaseCenter/NamePanel/PurchaseCenterName");
+			if (child != null)
+			{
+				Row.Name = (Text)(object)((Component)child).GetComponent(typeof(Text));
+			}
+		}
+		if (!RuntimeServices.EqualityOperator(Obj, null))
+		{
+			if (Row.Top != null)
+			{
+				Row.Top.text = Row.Obj.effectText().ToUpper();
+			}
+			if (Row.Name != null)
+			{
+				Row.Name.text = Row.Obj.getQtyName(0).ToUpper();
+			}
+			if (Row.Image != null && Row.Obj.image != null)
+			{
+				Row.Image.sprite = Row.Obj.image;
+				if (Debug.isDebugBuild && Row.Obj.type != "ugprade")
+				{
+					Button component = (Button)(object)((Component)Row.Image).gameObject.AddComponent(typeof(Button));
+					component.onClick.AddListener(delegate {
+						print(Obj.id);
+					});
+				}
+			}
+			if (Obj.id != "unemployed")
+			{
+				if (Row.PurchaseButtonP != null)
+				{
+					Row.PurchaseButtonP.onClick.AddListener(delegate {
+						doPurchase(Obj, 1, false);
+					});
+				}
+				if (Row.PurchaseButtonN != null)
+				{
+					Row.PurchaseButtonN.onClick.AddListener(delegate {
+						doSell(Row);
+					});
+				}
+			}
+			Rows[Obj.id] = Row;
+		}
+		else
+		{
+			Rows[ID] = Row;
+		}
+	}
+
+	public virtual void CreateSprites()
+	{
+		BuildingAndResourceSpriteDictionary = new System.Collections.Generic.Dictionary<string, RectTransform[]>();
+		BuildingAndResourceSpritesAll = new System.Collections.Generic.List<RectTransform>();
+		AddBuildingAndResourceSprites(BackdropBuildingApothecary, "apothecary", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingArmory, "armory", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingBarn, "barn", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingBarracks, "barracks", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingCave, "cave", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingGraveyard, "graveyard", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingHouse, "house", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingHut, "hut", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingMansion, "mansion", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingRange, "range", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingSmithy, "smithy", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingStonestock, "stonestock", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingTannery, "tannery", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingTemple, "temple", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingTent, "tent", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingWoodstock, "woodstock", 30);
+		AddBuildingAndResourceSprites(BackdropBuildingStructure, "structure", 40);
+		AddBuildingAndResourceSprites(BackdropUnitUnemployed, "unemployed", 40);
+		AddBuildingAndResourceSprites(BackdropResourceFood, "food", 40);
+		AddBuildingAndResourceSprites(BackdropResourceWood, "wood", 40);
+		AddBuildingAndResourceSprites(BackdropResourceStone, "stone", 40);
+		int i = default(int);
+		for (; i < BuildingAndResourceSpritesAll.Count; i++)
+		{
+			float ff = UnityEngine.Random.value;
+			float num = -16 + ff * 50;
+			Vector2 anchoredPosition = BuildingAndResourceSpritesAll[i].anchoredPosition;
+			anchoredPosition.y = num;
+			BuildingAndResourceSpritesAll[i].anchoredPosition = anchoredPosition;
+			((Component)BuildingAndResourceSpritesAll[i]).transform.localScale = ((Component)BuildingAndResourceSpritesAll[i]).transform.localScale * (((1f - ff * 0.6f) * 1.5f));
+		}
+		i = 0;
+		for (; i < BuildingAndResourceSpritesAll.Count; i++)
+		{
+			int j = default(int);
+			for (; j < BuildingAndResourceSpritesAll.Count; j++)
+			{
+				if (!(BuildingAndResourceSpritesAll[i].anchoredPosition.y >= BuildingAndResourceSpritesAll[j].anchoredPosition.y) && ((Transform)BuildingAndResourceSpritesAll[i]).GetSiblingIndex() < ((Transform)BuildingAndResourceSpritesAll[j]).GetSiblingIndex())
+				{
+					((Transform)BuildingAndResourceSpritesAll[i]).SetSiblingIndex(((Transform)BuildingAndResourceSpritesAll[j]).GetSiblingIndex());
+				}
+			}
+		}
+		BackdropUnitSoldiers = new RectTransform[30];
+		BackdropUnitArchers = new RectTransform[Extensions.get_length(BackdropUnitSoldiers)];
+		BackdropUnitKnights = new RectTransform[Extensions.get_length(BackdropUnitSoldiers)];
+		BackdropUnitDragons = new RectTransform[Extensions.get_length(BackdropUnitSoldiers)];
+		ConquestSpritesAll = new System.Collections.Generic.List<RectTransform>();
+		AddConquestSprites(BackdropUnitSoldier, BackdropUnitSoldiers);
+		AddConquestSprites(BackdropUnitArcher, BackdropUnitArchers);
+		AddConquestSprites(BackdropUnitKnight, BackdropUnitKnights);
+		AddConquestSprites(BackdropUnitDragon, BackdropUnitDragons);
+		BackdropDustRects = new RectTransform[30];
+		BackdropDustImages = new Image[Extensions.get_length(BackdropDustRects)];
+		BackdropDust.SetActive(false);
+		i = 0;
+		for (; i < Extensions.get_length(BackdropDustRects); i++)
+		{
+			GameObject val2 = UnityEngine.Object.Instantiate<GameObject>(BackdropDust);
+			val2.transform.parent = BackdropDust.transform.parent;
+			val2.transform.localScale = Vector3.one;
+			val2.transform.localPosition = BackdropDust.transform.localPosition;
+			BackdropDustRects[i] = (RectTransform)(object)val2.GetComponent(typeof(RectTransform));
+			BackdropDustImages[i] = (Image)(object)val2.GetComponent(typeof(Image));
+		}
+	}
+
+	public virtual void AddBuildingAndResourceSprites(GameObject Original, string ID, int Num)
+	{
+		RectTransform[] a = new RectTransform[Num];
+		int i = default(int);
+		for (; i < Extensions.get_length(a); i++)
+		{
+			GameObject val;
+			if (i == 0)
+			{
+				val = Original;
+			}
+			else
+			{
+				val = UnityEngine.Object.Instantiate<GameObject>(Original);
+			}
+			val.transform.parent = Original.transform.parent;
+			val.transform.localScale = Original.transform.localScale;
+			val.transform.localPosition = Original.transform.localPosition;
+			val.SetActive(false);
+			if (!(UnityEngine.Random.value >= 0.5f))
+			{
+				float x = val.transform.localPosition.x * -1;
+				Vector3 localPosition = val.transform.localPosition;
+				localPosition.x = x;
+				val.transform.localPosition = localPosition;
+			}
+			a[i] = (RectTransform)(object)val.GetComponent(typeof(RectTransform));
+			BuildingAndResourceSpritesAll.Add(a[i]);
+		}
+		BuildingAndResourceSpriteDictionary.Add(ID, a);
+	}
+
+	public virtual void AddConquestSprites(GameObject Original, RectTransform[] Group)
+	{
+		Original.SetActive(false);
+		int i = default(int);
+		for (; i < Extensions.get_length(Group); i++)
+		{
+			GameObject val = UnityEngine.Object.Instantiate<GameObject>(Original);
+			val.transform.parent = Original.transform.parent;
+			val.transform.localScale = Vector3.one;
+			val.transform.localPosition = Original.transform.localPosition;
+			Group[i] = (RectTransform)(object)val.GetComponent(typeof(RectTransform));
+			ConquestSpritesAll.Add(Group[i]);
+		}
+	}
+
+	public virtual IEnumerator CheckAsyncRaid(bool OpeningCheck)
+	{
+		return new AsyncRaidEnumerator(this).GetEnumerator();
+	}
+
+	public virtual void ResetAsyncRaid()
+	{
+		ScheduleAsyncSessionRaid();
+		ClearRaidNotification();
+		AsyncRaidDataGrabCounter = 0;
+		Saver.Set("NextRaidData", string.Empty);
+		Saver.Save();
+	}
+
+	public virtual void ScheduleAsyncSessionRaid()
+	{
+		AsyncSessionRaidTrigger = (int)(UnityEngine.Random.Range(60, 1200) * Menus.Tune("TuneAsyncRaidSession"));
+		AsyncSessionRaidCounter = 0;
+		print(RuntimeServices.op_Addition("esssiontriggertimer: ", AsyncSessionRaidTrigger));
+	}
+
+	public virtual void GatherAsyncRaidData()
+	{
+		string[] list = System.Text.RegularExpressions.Regex.Split(Saver.Get("NextRaidData"), "`");
+		AsyncRaid = true;
+		AsyncRaidPlayerName = list[1];
+		AsyncRaidCivName = list[2];
+		AsyncRaidTag = list[3].ToUpper();
+		AsyncRaidIcon = int.Parse(list[4]);
+	}
+
+	public virtual void ExecuteAsyncRaid()
+	{
+		GatherAsyncRaidData();
+		if (Settings.Language == "English")
+		{
+			TutorialTrigger("AsyncRaid");
+			TickerLog("You are being raided!");
+		}
+		else
+		{
+			TickerLog(RuntimeServices.op_Addition(Loc.L("Raided"), "!"));
+		}
+		if (ActivePane != "conquest")
+		{
+			ConquestNotification.SetActive(true);
+		}
+		invade(Mathf.Clamp(RaidTargetMax - 1, 0, 999), AsyncRaidPlayerName, AsyncRaidCivName, AsyncRaidTag.ToUpper(), AsyncRaidIcon);
+	}
+
+	public virtual void YouGotPlundered()
+	{
+		int num = GetCivSize(population.current).max_pop;
+		if (num == 999999999)
+		{
+			num = civSizes[Extensions.get_length(civSizes) - 1].min_pop * 2;
+		}
+		int num2 = (int)Mathf.Pow(Mathf.Ceil(num * 0.04f * Menus.Tune("TuneArmyScalar")) + 10, Menus.Tune("TuneArmySize"));
+		string text = string.Empty;
+		if (!(UnityEngine.Random.value <= 0.2f))
+		{
+			text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("(", AsyncRaidTag.ToUpper()), ")");
+		}
+		int num3 = default(int);
+		int num4 = default(int);
+		int num5 = default(int);
+		if (civData["soldier"].owned == 0 && civData["archer"].owned == 0 && civData["knight"].owned == 0 && civData["dragon"].owned == 0)
+		{
+			print("000");
+		}
+		else
+		{
+			if (!(civData["soldier"].owned * 0.8f + civData["archer"].owned * 0.9f + civData["knight"].owned * 1.2f + civData["dragon"].owned * 2f <= num2))
+			{
+				print("111");
+				num3 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.7f) * civData["soldier"].owned * Menus.Tune("TuneOfflineRaidKills"));
+				num4 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.5f) * civData["archer"].owned * Menus.Tune("TuneOfflineRaidKills"));
+				num5 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.4f) * civData["knight"].owned * Menus.Tune("TuneOfflineRaidKills"));
+				civData["soldier"].owned = civData["soldier"].owned - num3;
+				civData["archer"].owned = civData["archer"].owned - num4;
+				civData["knight"].owned = civData["knight"].owned - num5;
+				if (Settings.Language == "English")
+				{
+					Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were raided by ", text), AsyncRaidPlayerName), ". The kingdom of "), AsyncRaidCivName), " killed "), (num3 + num4 + num5).ToString()), " troops, but your army fought them off!"), 1.5f);
+				}
+				else
+				{
+					Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L("Raided"), ": "), text), AsyncRaidPlayerName), 1.5f);
+				}
+				return;
+			}
+			print("222");
+			num3 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.7f) * civData["soldier"].owned * Menus.Tune("TuneOfflineRaidKills"));
+			num4 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.5f) * civData["archer"].owned * Menus.Tune("TuneOfflineRaidKills"));
+			num5 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.4f) * civData["knight"].owned * Menus.Tune("TuneOfflineRaidKills"));
+			civData["soldier"].owned = civData["soldier"].owned - num3;
+			civData["archer"].owned = civData["archer"].owned - num4;
+			civData["knight"].owned = civData["knight"].owned - num5;
+		}
+		string text2 = string.Empty;
+		bool flag = default(bool);
+		Req[] array = new Req[lootable.Count];
+		int i = default(int);
+		for (; i < lootable.Count; i++)
+		{
+			int num6 = (int)Mathf.Floor(Mathf.Min(Mathf.Round((float)num * UnityEngine.Random.value * Menus.Tune("TuneOfflineRaidLoot")), civData[lootable[i].id].owned));
+			if (num6 > 0)
+			{
+				flag = true;
+				if (!(text2 == string.Empty))
+				{
+					text2 += ", ";
+				}
+				array[i] = new Req(lootable[i].id, num6);
+				if (Settings.Language == "English" || Settings.Language == "German" || Settings.Language == "Spanish" || Settings.Language == "Russian")
+				{
+					text2 += array[i].Amount.ToString() + " " + civData[array[i].id].getQtyName(array[i].Amount);
+				}
+				else
+				{
+					text2 += civData[array[i].id].getQtyName(array[i].Amount) + " " + array[i].Amount.ToString();
+				}
+				civData[array[i].id].owned = civData[array[i].id].owned - array[i].Amount;
+			}
+		}
+		int num7;
+		num7 = ((num3 > 0) ? 1 : 0);
+		if (num7 == 0)
+		{
+			num7 = ((num4 > 0) ? 1 : 0);
+		}
+		if (num7 == 0)
+		{
+			num7 = ((num5 > 0) ? 1 : 0);
+		}
+		bool num8 = num7 != 0;
+		if (!flag && !num8)
+		{
+			if (Settings.Language == "English")
+			{
+				Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were raided by ", text), AsyncRaidPlayerName), ", but they came up empty!"), 1.5f);
+			}
+			else
+			{
+				Menu.Popup(RuntimeServices.op_Addition(Loc.L("Raided"), "! "), 1.5f);
+			}
+		}
+		else if (flag)
+		{
+			if (Settings.Language == "English")
+			{
+				Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were raided by ", text), AsyncRaidPlayerName), ". The kingdom of "), AsyncRaidCivName), " killed "), (num3 + num4 + num5).ToString()), " troops and stole: "), text2), 1.5f);
+			}
+			else
+			{
+				Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L("Raided"), ": "), text), AsyncRaidPlayerName), 1.5f);
+			}
+		}
+		else if (Settings.Language == "English")
+		{
+			Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were raided by ", text), AsyncRaidPlayerName), ". The kingdom of "), AsyncRaidCivName), " killed "), (num3 + num4 + num5).ToString()), " troops."), 1.5f);
+		}
+		else
+		{
+			Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L("Raided"), ": "), text), AsyncRaidPlayerName), 1.5f);
+		}
+	}
+
+	public virtual void PopupSpeechBubblePressed()
+	{
+		if (EnteringPopupName)
+		{
+			((Selectable)PopupNameEntry).Select();
+		}
+		else if (((Selectable)PopupExit).interactable)
+		{
+			PopupMenu.SetActive(false);
+		}
+	}
+
+	public virtual void PopupGetMoreGold(bool Which)
+	{
+		if (Which)
+		{
+			paneSelect("trade");
+		}
+	}
+
+	public virtual void PopupCompleteProject(bool Which)
+	{
+		if (Which)
+		{
+			doPurchase(ObjectToSkipAfterConfirmation, AmountAfterConfirmation, true);
+		}
+	}
+
+	public virtual void CompletePurchase(string message)
+	{
+		if (message == "gold0")
+		{
+			AddCurrency(IAPAmounts[0]);
+		}
+		else if (message == "gold1")
+		{
+			AddCurrency(IAPAmounts[1]);
+		}
+		else if (message == "gold2")
+		{
+			AddCurrency(IAPAmounts[2]);
+		}
+		else if (message == "gold3")
+		{
+			AddCurrency(IAPAmounts[3]);
+		}
+		else if (message == "gold4")
+		{
+			AddCurrency(IAPAmounts[4]);
+		}
+		else if (message == "trader")
+		{
+			Trades++;
+			AddCurrency(trader.offeredamount);
+			Menus.Score("totalTrades");
+		}
+		HoldTraderForIAP = false;
+	}
+
+	public virtual void FinishedRewardedVideo(bool DidComplete)
+	{
+		if (DidComplete && !RuntimeServices.EqualityOperator(RewardedVideoObject, null))
+		{
+			RewardedVideoObject.DurationTotal = 0;
+		}
+	}
+
+	public virtual void AddCurrency(int Amount)
+	{
+		civData["gold"].owned = civData["gold"].owned + Amount;
+		UpdateResourceTotals();
+		SaveCounter = 0;
+		SaveGame();
+	}
+
+	public virtual void UnibillPurchaseFailed()
+	{
+		HoldTraderForIAP = false;
+	}
+
+	public virtual void UnibillPurchaseCancelled()
+	{
+		HoldTraderForIAP = false;
+	}
+
+	public virtual void AddXP(int Change)
+	{
+		int num = Menu.Level();
+		Menu.AddExperience(Change);
+		int num2;
+		float x = Menu.Progress() * 395;
+		Vector2 sizeDelta = TapBannerRankFill.sizeDelta;
+		sizeDelta.x = x;
+		TapBannerRankFill.sizeDelta = sizeDelta;
+		num2 = Menu.Level();
+		TapBannerRank.text = Menu.Level().ToString();
+		if (num2 != num)
+		{
+			PopupSource.Play();
+			TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Leveled up! +", num2.ToString()), " Gold!"));
+			AddCurrency(num2);
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using System;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+[System.Serializable]
+public enum StickSelect
+{
+	Up,
+	Down,
+	Left,
+	Right,
+}
