@@ -98,6 +98,7 @@ public class CivObj {
 	public bool isCombatant;
 	public CompilerGenerated.VoidAction onWin;
 	public int ill = 0;
+	public int lootValue;
 	
 	
 	
@@ -238,6 +239,11 @@ public class CivObj {
 
 	internal bool IsHomeNormalPlayerUnit() {
 		return (place == "home" && alignment == "player" && subType == "normal");
+	}
+
+	// A unit's attack: its efficiency in battle.
+	public float getAttack() {
+		return (efficiency != null) ? efficiency() : 0;
 	}
 
 	internal int GetAchievementLimit() {

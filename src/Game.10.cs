@@ -373,7 +373,7 @@ public partial class Game : MonoBehaviour
 	
 	public virtual IEnumerator plunder ()
 		{
-		return new PlunderRoutine(this).GetEnumerator();
+		return Plunder();
 	
 		}
 	

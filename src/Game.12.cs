@@ -545,7 +545,7 @@ public partial class Game : MonoBehaviour {
             if(TickerIndex >= TickerTexts.Length)
                 TickerIndex = 0;
             if(ProfileLog.Count > 100)
-                ProfileLog.RemoveAt(99);
+                ProfileLog.RemoveAt(0);
             ProfileLog.Add(message);
         }
         LastMessage = message;

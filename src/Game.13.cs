@@ -224,7 +224,7 @@ public partial class Game : MonoBehaviour
         // initOwned is a starting amount. Gold begins at 50 and freeLand at 500; no other entry
         // assigns initOwned here. No Req anywhere in this method names gold, so it is never a cost
         // or prerequisite in this catalogue.
-        obj.initOwned = 50f;
+        obj.initOwned = 50;
         obj.image = ResourceGoldImage;
         civData[obj.id] = obj;
         obj = new CivObj("Resource");
@@ -266,7 +266,7 @@ public partial class Game : MonoBehaviour
         obj.prereqs = null;
         obj.require = null;
         obj.vulnerable = new BoolGetter(IsQuestLocked);
-        obj.initOwned = 500f;
+        obj.initOwned = 500;
         // Each language gets its own TextGetter delegate, invoked when the text is needed, so
         // effect texts can include values computed at that time. Seven are set per entry: English
         // and six translations. An entry that skips a language keeps the CivObj value for that

@@ -884,6 +884,18 @@ public partial class Game : UnityEngine.MonoBehaviour
 			{
 				Owner = self_;
 			}
+
+			internal System.Collections.IEnumerator Sender;
+
+			// Sends through SendCrewMessage, the fuller twin of this routine.
+			public override bool MoveNext()
+			{
+				if (Sender == null)
+					Sender = Owner.SendCrewMessage();
+				if (!Sender.MoveNext())
+					return false;
+				return Yield(2, Sender.Current as UnityEngine.WWW);
+			}
 		}
 	}
 }

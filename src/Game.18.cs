@@ -14,6 +14,13 @@ using System.Collections.Generic;
 public partial class Game : MonoBehaviour {
 
 	internal sealed partial class IdleGenerator : Boo.Lang.GenericGenerator<object> {
+		internal Game Owner;
+		public IdleGenerator(Game self_) {
+			Owner = self_;
+		}
+		public override IEnumerator<object> GetEnumerator() {
+			return new IdleEnumerator(Owner);
+		}
 		/// <summary>
 		/// MoveNext switches on _state. The default case runs the setup once and falls through to
 		/// the per-frame update, and state 2 resumes with the update only. It always yields, so it

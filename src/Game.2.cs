@@ -9,6 +9,7 @@ public partial class Game : MonoBehaviour
 public virtual void Start()
 {
 Menu = (Menus)GetComponent(typeof(Menus));
+InitializeTune();
 SetupCivData();
 LocalizeCivData();
 YourCrew = new Crew();
@@ -427,7 +428,7 @@ public virtual IEnumerator OnApplicationPause(bool pause)
 	{
 		if (!Globals.OpenedFromNotification)
 		{
-			ReVerifySubtraction = Time.time;
+			ReVerifySubtraction = (int)Time.time;
 		}
 		else 
 		{

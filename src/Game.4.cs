@@ -164,13 +164,13 @@ public partial class Game : MonoBehaviour
 				if (Row.PurchaseButtonP != null)
 				{
 					Row.PurchaseButtonP.onClick.AddListener(delegate {
-						doPurchase(Obj, 1, false);
+						doPurchase(Obj, Row.PurchaseQuantityP, false);
 					});
 				}
 				if (Row.PurchaseButtonN != null)
 				{
 					Row.PurchaseButtonN.onClick.AddListener(delegate {
-						doSell(Row);
+						doPurchase(Row.Obj, Row.PurchaseQuantityN);
 					});
 				}
 			}

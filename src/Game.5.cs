@@ -550,8 +550,8 @@ public partial class Game : MonoBehaviour {
     if (Call.text.Length >= 3) {
       if (Call.text.Substring(0, 3) == "|||") {
         var Messages = Regex.Split(Call.text.Substring(3, Call.text.Length - 3), "~");
-        CrewChatPlayers = new string[Messages.Length];
-        CrewChatMessages = new string[Messages.Length];
+        CrewChatPlayers = new List<string>(new string[Messages.Length]);
+        CrewChatMessages = new List<string>(new string[Messages.Length]);
         var MessageText = "";
         for (var i = 0; i < Messages.Length; i++) {
           var NumFields = Regex.Split(Messages[i], "\\*");
@@ -562,7 +562,7 @@ public partial class Game : MonoBehaviour {
           CrewChatLastMessageID = int.Parse(NumFields[0]);
           CrewChatLastMessageTime = long.Parse(NumFields[1]);
         }
-        if (CrewChatPlayers.Length > 0 && IsMenuOpen && MenuOpening == "CrewChat") {
+        if (CrewChatPlayers.Count > 0 && IsMenuOpen && MenuOpening == "CrewChat") {
           CrewChatMessage.text = MessageText;
           CrewChatScroll.verticalNormalizedPosition = CrewChatScroll.verticalScrollbar.size;
         }

@@ -334,7 +334,7 @@ public partial class Game : MonoBehaviour
 				if (CalculateDuration(purchaseObj, num) == 0)  FinishPurchase(purchaseObj, num);
 				else 
 				{
-					StartCoroutine(HandleSprite(BuildingAndResourceSpriteDictionary["structure"], num));
+					StartCoroutine(BackdropAnimation(BuildingAndResourceSpriteDictionary["structure"], num));
 					UpdateStuffAfterPurchase(purchaseObj);
 				}
 				if (purchaseObj.id == "unemployed") UpdatePopulation();
@@ -399,7 +399,7 @@ public partial class Game : MonoBehaviour
 		}
 		
 		if (BuildingAndResourceSpriteDictionary.ContainsKey(purchaseObj.id))
-			StartCoroutine(HandleSprite(BuildingAndResourceSpriteDictionary[purchaseObj.id],num));
+			StartCoroutine(BackdropAnimation(BuildingAndResourceSpriteDictionary[purchaseObj.id],num));
 		if (purchaseObj.id == "unemployed") UpdatePopulation();
 		
 		UpdateStuffAfterPurchase(purchaseObj);

@@ -335,7 +335,7 @@ public partial class Game : MonoBehaviour
 		PlusThing(amount);
 		if (BuildingAndResourceSpriteDictionary.ContainsKey(obj.id))
 		{
-			StartCoroutine(HandleSprite(BuildingAndResourceSpriteDictionary[obj.id], 1));
+			StartCoroutine(BackdropAnimation(BuildingAndResourceSpriteDictionary[obj.id], 1));
 		}
 		UpdateResourceTotals();
 	}
@@ -582,11 +582,11 @@ public partial class Game : MonoBehaviour
 	{
 		int goal = 10;
 		getCombatants("home", "enemy").Clear();
-		civData["wolf"].owned = civSizes[CivSize].wolves * TuneReadFloat("TuneArmyScalar");
+		civData["wolf"].owned = civSizes[CivSize].wolves * Menus.Tune("TuneArmyScalar");
 		civData["wolf"].lootValue = 100 * CivSize;
-		civData["bandit"].owned = civSizes[CivSize].bandits * TuneReadFloat("TuneArmyScalar");
+		civData["bandit"].owned = civSizes[CivSize].bandits * Menus.Tune("TuneArmyScalar");
 		civData["bandit"].lootValue = 100 * CivSize;
-		civData["barbarian"].owned = civSizes[CivSize].barbarians * TuneReadFloat("TuneArmyScalar");
+		civData["barbarian"].owned = civSizes[CivSize].barbarians * Menus.Tune("TuneArmyScalar");
 		civData["barbarian"].lootValue = 100 * CivSize;
 		bool over = false;
 		while (!over)

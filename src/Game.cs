@@ -464,6 +464,12 @@ public partial class Game : MonoBehaviour
 	private List<string> CrewChatPlayers;
 	private List<string> CrewChatMessages;
 	private int CrewChatLastMessageID;
+	private long CrewChatLastMessageTime;
+	private int CrewMaxMessagesShown = 50;
+	private bool IsMenuOpen;
+	private string MenuOpening;
+	public Text CrewChatMessage;
+	public ScrollRect CrewChatScroll;
 
 	// Crew Stats
 	private int LastConquestBoardUpdate;
