@@ -265,6 +265,10 @@ public partial class Game : MonoBehaviour
 		TutorialTrigger("BasicResource");
 		CivObj obj = civData[objId];
 		int amount = (int)(1 + 9 * civData["civilservice"].owned + 40 * civData["feudalism"].owned + 400 * civData["wealth"].owned + 550 * civData["industry"].owned);
+		if (!(amount <= obj.limit() - obj.owned))
+		{
+			amount = (int)(obj.limit() - obj.owned);
+		}
 		obj.owned = obj.owned + amount;
 		AddXP(1);
 		PlayCreateSound(CreateClips);
@@ -327,10 +331,6 @@ public partial class Game : MonoBehaviour
 		if (!(obj.owned <= obj.limit()))
 		{
 			obj.owned = obj.limit();
-		}
-		if (!(amount <= obj.limit() - obj.owned))
-		{
-			amount = (int)(obj.limit() - obj.owned);
 		}
 		PlusThing(amount);
 		if (BuildingAndResourceSpriteDictionary.ContainsKey(obj.id))

@@ -29,12 +29,15 @@ public class Menus : MonoBehaviour
 
 	private Game TheGame;
 	private PopupCallback Callback;
+	// Popups asked for while another is open wait their turn.
+	private Queue<Action> Waiting = new Queue<Action>();
 
 	public virtual void Awake()
 	{
 		TheGame = (Game)GetComponent(typeof(Game));
 		LoadingMenu = LoadingPanel;
 		LoadingMenu.SetActive(false);
+		TheGame.PopupMenu.SetActive(false);
 		TheGame.PopupButton1.onClick.AddListener(delegate { PopupAnswer(true); });
 		PopupButton2.onClick.AddListener(delegate { PopupAnswer(false); });
 		TheGame.PopupExit.onClick.AddListener(delegate { PopupAnswer(false); });
@@ -62,6 +65,11 @@ public class Menus : MonoBehaviour
 
 	private void Show(string Title, string Body, string Yes, string No, Sprite Icon, PopupCallback Answer)
 	{
+		if (TheGame.PopupMenu.activeSelf)
+		{
+			if (Body != TheGame.PopupText.text) Waiting.Enqueue(delegate { Show(Title, Body, Yes, No, Icon, Answer); });
+			return;
+		}
 		Callback = Answer;
 		TheGame.PopupMenu.SetActive(true);
 		TheGame.PopupNameEntry.gameObject.SetActive(false);
@@ -82,6 +90,7 @@ public class Menus : MonoBehaviour
 		Callback = null;
 		TheGame.PopupMenu.SetActive(false);
 		if (Answer != null) Answer(Which);
+		if (!TheGame.PopupMenu.activeSelf && Waiting.Count > 0) Waiting.Dequeue()();
 	}
 
 	// Loading overlay

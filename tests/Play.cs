@@ -13,7 +13,12 @@ public class Play
 
 	public Play(string saveFile = null, string language = "English")
 	{
-		SaveFile = saveFile ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".json");
+		if (saveFile == null)
+		{
+			saveFile = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".json");
+			AppDomain.CurrentDomain.ProcessExit += delegate { File.Delete(saveFile); };
+		}
+		SaveFile = saveFile;
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", SaveFile);
 		Host = Host.Load(language, Output);
 	}
@@ -33,6 +38,13 @@ public class Play
 	}
 
 	public Game Game { get { return Host.Game; } }
+
+	// Closes the information popups (one button) that are open or waiting their turn.
+	public Play CloseInfoPopups()
+	{
+		while (Game.PopupMenu.activeSelf && !Host.Menu.PopupButton2.gameObject.activeSelf) Do("yes");
+		return this;
+	}
 
 	public float Owned(string id) { return Game.civData[id].owned; }
 
