@@ -35,6 +35,7 @@ public class Menus : MonoBehaviour
 		TheGame = (Game)GetComponent(typeof(Game));
 		LoadingMenu = LoadingPanel;
 		LoadingMenu.SetActive(false);
+		TheGame.PopupMenu.SetActive(false);
 		TheGame.PopupButton1.onClick.AddListener(delegate { PopupAnswer(true); });
 		PopupButton2.onClick.AddListener(delegate { PopupAnswer(false); });
 		TheGame.PopupExit.onClick.AddListener(delegate { PopupAnswer(false); });
