@@ -29,8 +29,9 @@ public class Menus : MonoBehaviour
 
 	private Game TheGame;
 	private PopupCallback Callback;
-	// Popups asked for while another is open wait their turn.
-	private Queue<Action> Waiting = new Queue<Action>();
+	// Popups asked for while another is open wait their turn; a question goes before information.
+	private List<Action> Waiting = new List<Action>();
+	private Action Current;
 
 	public virtual void Awake()
 	{
@@ -67,9 +68,14 @@ public class Menus : MonoBehaviour
 	{
 		if (TheGame.PopupMenu.activeSelf)
 		{
-			if (Body != TheGame.PopupText.text) Waiting.Enqueue(delegate { Show(Title, Body, Yes, No, Icon, Answer); });
-			return;
+			if (Answer == null || Callback != null)
+			{
+				if (Body != TheGame.PopupText.text) Waiting.Add(delegate { Show(Title, Body, Yes, No, Icon, Answer); });
+				return;
+			}
+			Waiting.Insert(0, Current);
 		}
+		Current = delegate { Show(Title, Body, Yes, No, Icon, Answer); };
 		Callback = Answer;
 		TheGame.PopupMenu.SetActive(true);
 		TheGame.PopupNameEntry.gameObject.SetActive(false);
@@ -90,7 +96,12 @@ public class Menus : MonoBehaviour
 		Callback = null;
 		TheGame.PopupMenu.SetActive(false);
 		if (Answer != null) Answer(Which);
-		if (!TheGame.PopupMenu.activeSelf && Waiting.Count > 0) Waiting.Dequeue()();
+		if (!TheGame.PopupMenu.activeSelf && Waiting.Count > 0)
+		{
+			Action Next = Waiting[0];
+			Waiting.RemoveAt(0);
+			Next();
+		}
 	}
 
 	// Loading overlay
