@@ -398,13 +398,13 @@ public partial class Game : MonoBehaviour {
         if(Cat == 0)
             MyCrewMenu.SetActive(true);
         else if(Cat == 1)
-            StartCoroutine(CrewBoards(0));
+            StartCoroutine(JumpToBoard(0));
         else if(Cat == 2)
-            StartCoroutine(CrewBoards(1));
+            StartCoroutine(JumpToBoard(1));
         else if(Cat == 3)
-            StartCoroutine(CheckChat());
+            StartCoroutine(new ChatRefreshGenerator(this).GetEnumerator());
         else if(Cat == 4)
-            StartCoroutine(CrewBoards(2));
+            StartCoroutine(JumpToBoard(2));
     }
 
     public virtual void ChangePopulationCategory(int Cat)

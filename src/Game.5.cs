@@ -198,7 +198,7 @@ public partial class Game : MonoBehaviour {
   yield return Call;
   if (string.IsNullOrEmpty(Call.error)) {
    print("CrewUnfilled(): " + Call.text);
-   if (ParseUnfilled(Call.text)) {
+   if (ParseUnfilled(Call.text) || Call.text == string.Empty) {
     CrewSearchButton.interactable = false;
     CrewSearchCancelButton.interactable = false;
     CrewSearchInput.text = string.Empty;
@@ -441,6 +441,7 @@ public partial class Game : MonoBehaviour {
   StartCoroutine("ScrollMessage");
   if (NeedToSubtractCost && civData["piety"].owned >= CrewPietyRequirement) 
    civData["piety"].owned -= CrewPietyRequirement;
+  NeedToSubtractCost = false;
   print(YourCrew.Members.Length);
   if (YourCrew.IsAdmin == true) {
    if (YourCrew.Members.Length > 1)

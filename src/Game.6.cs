@@ -14,7 +14,7 @@ public partial class Game : MonoBehaviour {
     while (CrewChatMenu.activeInHierarchy) {
       yield return new WaitForSeconds(Menus.Tune("TuneChatAutoRefresh"));
       LastCrewChatUpdate = 9999;
-      StartCoroutine(CheckChat());
+      StartCoroutine(new ChatRefreshGenerator(this).GetEnumerator());
       yield break;
     }
   }
@@ -23,7 +23,7 @@ public partial class Game : MonoBehaviour {
     if ((CrewChatInput.text == "") || (CrewChatInput.text == " "))
       return;
 
-    StartCoroutine(CrewSendMessage());
+    StartCoroutine(SendCrewMessage());
   }
 
   public IEnumerator CrewSendMessage () {
