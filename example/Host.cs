@@ -25,6 +25,12 @@ public class Host
 	// Containers whose children the code walks.
 	static readonly string[] Containers = { "PlusesMenu", "TickerMenu", "CrewKickMenu" };
 
+	// Menus that stand inside another whose name doesn't begin theirs: the clan pane's.
+	static readonly Dictionary<string, string> Inside = new Dictionary<string, string> {
+		{ "CrewOutMenu", "CrewPane" }, { "CrewInMenu", "CrewPane" }, { "CrewLoadingWheel", "CrewPane" }, { "CrewJoinMenu", "CrewOutMenu" },
+		{ "CrewCreateMenu", "CrewOutMenu" }, { "MyCrewMenu", "CrewInMenu" }, { "CrewBoardsMenu", "CrewInMenu" }, { "CrewChatMenu", "CrewInMenu" },
+		{ "CrewBoardsConquestEnds", "CrewBoardsConquestBanner" }, { "CrewBoardsTowerEnds", "CrewBoardsTowerBanner" } };
+
 	public Game Game;
 	public Menus Menu;
 	readonly TextWriter Out;
@@ -129,6 +135,7 @@ public class Host
 				string k = p.EndsWith("Menu") && p.Length > 8 ? p.Substring(0, p.Length - 4) : p;
 				if (p != o.Key && o.Key.StartsWith(k) && (prefix == null || k.Length > prefix.Length) && Field(p) is GameObject) { parent = p; prefix = k; }
 			}
+			if (Inside.ContainsKey(o.Key)) parent = Inside[o.Key];
 			if (parent != null) o.Value.transform.parent.parent = Objects[parent].transform;
 		}
 	}
@@ -265,6 +272,13 @@ public class Host
 		{
 			Text t = f.GetValue(Game) as Text;
 			if (t != null && t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)) Out.WriteLine(f.Name + ": " + t.text.Replace("\n", " "));
+		}
+		// The lists of texts the code fills (clan rows, members, boards, chat), one line each.
+		foreach (FieldInfo f in typeof(Game).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+		{
+			IEnumerable<Text> list = f.Name == "Pluses" || f.Name == "TickerTexts" ? null : f.GetValue(Game) as IEnumerable<Text>;
+			string shown = list == null ? string.Empty : string.Join(" | ", list.Where(t => t != null && t.gameObject.activeInHierarchy && t.text != string.Empty).Select(t => t.text.Replace("\n", " ")));
+			if (shown != string.Empty) Out.WriteLine(f.Name + ": " + shown);
 		}
 		foreach (KeyValuePair<string, RowData> r in Game.Rows)
 		{
