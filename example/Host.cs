@@ -149,7 +149,7 @@ public class Host
 		try
 		{
 			if (verb == "") return;
-			else if (verb == "wait") Engine.Run(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture), Step);
+			else if (verb == "wait") Wait(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
 			else if (verb == "show") Show();
 			else if (verb == "yes") Tap(Game.PopupButton1);
 			else if (verb == "no") Tap(Menu.PopupButton2);
@@ -163,6 +163,16 @@ public class Host
 			Out.WriteLine("! " + (e is TargetInvocationException ? e.InnerException : e).Message);
 		}
 		Report();
+	}
+
+	// Runs frames for that many seconds; a popup that opens on the way is printed.
+	void Wait(float seconds)
+	{
+		for (float t = 0; t < seconds - Step / 2; t += Step)
+		{
+			Engine.Step(Step);
+			ReportPopup();
+		}
 	}
 
 	// A tap: the focus leaves the input, a frame passes, then the button's onClick runs.
@@ -224,12 +234,17 @@ public class Host
 	// Prints the popup when a new one opens and the journal lines added since the last command.
 	void Report()
 	{
-		string popup = Game.PopupMenu.activeInHierarchy ? PopupLine() : string.Empty;
-		if (popup != LastPopup && popup != string.Empty) Out.WriteLine(popup);
-		LastPopup = popup;
+		ReportPopup();
 		List<string> log = Journal();
 		foreach (string l in NewLines(LastLog, log)) Out.WriteLine("> " + l);
 		LastLog = new List<string>(log);
+	}
+
+	void ReportPopup()
+	{
+		string popup = Game.PopupMenu.activeInHierarchy ? PopupLine() : string.Empty;
+		if (popup != LastPopup && popup != string.Empty) Out.WriteLine(popup);
+		LastPopup = popup;
 	}
 
 	string PopupLine()

@@ -319,7 +319,7 @@ public class ClanTests
 		Assert.Equal(50, Game.civData["stone"].owned);
 		Assert.InRange(PlayerPrefs.GetFloat("TowerProgress"), 0.005f, 0.015f);
 		PlayerPrefs.SetFloat("TowerProgress", 99.999f);
-		p.Do("TowerBuild", "wait 2");
+		p.Do("TowerBuild", "wait 2").CloseInfoPopups();
 		Assert.Equal("100/200", Shown(p, "TowerHeight"));
 		Assert.Equal(55, Game.civData["gold"].owned);
 		Assert.Contains("Popup: Congratulations! Your clan reached a new tower goal. You each earned 5 gold!", p.Output.ToString());

@@ -276,7 +276,8 @@ namespace UnityEngine
 		{
 			object w = c.waitingOn;
 			if (w == null) return true;
-			if (w is WaitForSeconds) return Time.time >= c.resumeAt;
+			// The frame nearest the due time, so a wait of whole seconds keeps in step with the clock.
+			if (w is WaitForSeconds) return Time.time >= c.resumeAt - Time.deltaTime / 2;
 			if (w is WWW) return ((WWW)w).isDone;
 			if (w is Coroutine) return ((Coroutine)w).finished;
 			return true;
