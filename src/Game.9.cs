@@ -588,6 +588,7 @@ public partial class Game : MonoBehaviour
 		civData["bandit"].lootValue = 100 * CivSize;
 		civData["barbarian"].owned = civSizes[CivSize].barbarians * Menus.Tune("TuneArmyScalar");
 		civData["barbarian"].lootValue = 100 * CivSize;
+		yield return StartCoroutine(BarbarianWavesSetUp(CivSize));
 		bool over = false;
 		while (!over)
 		{
