@@ -24,14 +24,10 @@ public partial class Game : MonoBehaviour
 		return Mathf.Min(Owned, rndRound(Attack / Types));
 	}
 
-	// How hard a unit type is hit by another (enemy units are their player twins with an "e" before
-	// the id): archers shoot soldiers down, knights ride archers down and soldiers stand against knights.
+	// How hard a unit type is hit by another: the code names no matchup between unit types (their
+	// strengths are their efficiencies, in calculateAttack), so every type is hit alike.
 	public virtual float potency(string Victim, string Attacker)
 	{
-		string V = civData[Victim].alignment == "enemy" ? Victim.Substring(1) : Victim;
-		string A = civData[Attacker].alignment == "enemy" ? Attacker.Substring(1) : Attacker;
-		if ((V == "soldier" && A == "archer") || (V == "archer" && A == "knight") || (V == "knight" && A == "soldier"))
-			return 1.5f;
 		return 1f;
 	}
 
