@@ -25,6 +25,11 @@ public class Host
 	// Containers whose children the code walks.
 	static readonly string[] Containers = { "PlusesMenu", "TickerMenu", "CrewKickMenu" };
 
+	// Objects the scene holds inside one whose name doesn't begin theirs (by name prefix): the trader's
+	// parts in its row, the row in the trade pane.
+	static readonly Dictionary<string, string> Inside = new Dictionary<string, string> {
+		{ "TradeTrader", "TradeTraderPurchaseRow" }, { "TradeTraderPurchaseRow", "TradePanePanel" } };
+
 	public Game Game;
 	public Menus Menu;
 	readonly TextWriter Out;
@@ -129,6 +134,7 @@ public class Host
 				string k = p.EndsWith("Menu") && p.Length > 8 ? p.Substring(0, p.Length - 4) : p;
 				if (p != o.Key && o.Key.StartsWith(k) && (prefix == null || k.Length > prefix.Length) && Field(p) is GameObject) { parent = p; prefix = k; }
 			}
+			foreach (KeyValuePair<string, string> i in Inside) if (o.Key.StartsWith(i.Key) && o.Key != i.Value) parent = i.Value;
 			if (parent != null) o.Value.transform.parent.parent = Objects[parent].transform;
 		}
 	}
@@ -271,7 +277,8 @@ public class Host
 			RowData row = r.Value;
 			if (!row.Row.activeInHierarchy || row.Row.transform.parent == null) continue;
 			string timer = row.DurationBar != null && row.DurationBar.activeInHierarchy ? " timer " + row.DurationCounter.text : string.Empty;
-			Out.WriteLine("Row " + r.Key + ": " + Text(row.Top) + " | " + Text(row.Name) + " | " + Text(row.Value) + " | +" + Text(row.PurchaseValuePText) + " -" + Text(row.PurchaseValueNText) + timer);
+			string req = row.ReqAmounts == null ? string.Empty : string.Concat(row.ReqAmounts.Select(a => Text(a) == string.Empty ? string.Empty : " " + Text(a)));
+			Out.WriteLine("Row " + r.Key + ": " + Text(row.Top) + " | " + Text(row.Name) + " | " + Text(row.Value) + " | +" + Text(row.PurchaseValuePText) + " -" + Text(row.PurchaseValueNText) + timer + (req == string.Empty ? string.Empty : " | costs" + req));
 		}
 	}
 
