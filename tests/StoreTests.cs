@@ -103,6 +103,7 @@ public class StoreTests
 	[Fact]
 	public void TheStoresTraderPackGivesGoldOnlyWhenPaid()
 	{
+		GameServices.Scores.Clear();
 		Play p = Trading();
 		Set(p, "TraderType", 0);
 		Trader(p).offeredamount = 120;
