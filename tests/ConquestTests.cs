@@ -61,7 +61,7 @@ public class ConquestTests : IDisposable
 		Game.civData["barracks"].owned = soldiers / 10 + 1;
 		Game.civData["soldier"].owned = soldiers;
 		Game.civData["barn"].owned = 20;
-		Game.civData["food"].owned = 4000;
+		Game.civData["food"].owned = 2900;
 		return p;
 	}
 
@@ -90,7 +90,7 @@ public class ConquestTests : IDisposable
 		StartServer();
 		Play p = Army(20);
 		Set(p, "RaidTargetMax", 5);
-		p.Do("paneSelect conquest", "wait 4", "RaidButtonEvent 1", "wait 40");
+		p.Do("paneSelect conquest", "wait 4", "RaidButtonEvent 1", "wait 40").CloseInfoPopups();
 		Assert.Contains("Popup: Your raid was defeated!", p.Output.ToString());
 		Assert.Equal(0, p.Owned("soldier"));
 		Assert.Equal(0, p.Owned("esoldier") + p.Owned("earcher") + p.Owned("eknight"));
@@ -103,7 +103,7 @@ public class ConquestTests : IDisposable
 	{
 		Environment.SetEnvironmentVariable("GAME_SERVER", FreeLoopback());
 		Play p = Army(20);
-		p.Do("paneSelect conquest", "wait 4", "RaidButtonEvent 0", "wait 10");
+		p.Do("paneSelect conquest", "wait 4", "RaidButtonEvent 0", "wait 10").CloseInfoPopups();
 		Assert.Contains("Popup: Matchmaking failed.", p.Output.ToString());
 		Assert.False(Get<RaidingClass>(p, "raiding").raiding);
 		Assert.Equal(20, p.Owned("soldier"));
@@ -153,14 +153,14 @@ public class ConquestTests : IDisposable
 		Play p = Play.Named();
 		RaidingClass raid = Get<RaidingClass>(p, "raiding");
 		raid.raiding = true;
-		Game.civData["soldier"].owned = 100; // attack 5, shared by the two enemy types
+		Game.civData["soldier"].owned = 100; // attack 5, shared by the two enemy types, an archer being tougher
 		Game.civData["esoldier"].owned = 1000;
 		Game.civData["earcher"].owned = 1000;
 		p.Game.doRaid("party", "player", "enemy");
 		Assert.Equal(0, p.Owned("soldier"));
 		Assert.Equal(100f, raid.TroopsLost["soldier"]);
 		Assert.InRange(1000 - p.Owned("esoldier"), 2, 3);
-		Assert.InRange(1000 - p.Owned("earcher"), 2, 3);
+		Assert.InRange(1000 - p.Owned("earcher"), 1, 2);
 		Assert.Equal(2100 - p.Owned("esoldier") - p.Owned("earcher"), p.Owned("corpses"));
 	}
 
@@ -252,8 +252,8 @@ public class ConquestTests : IDisposable
 		Game.civData["food"].owned = 100;
 		p.Game.YouGotPlundered();
 		Assert.Equal(100, p.Owned("food"));
-		p.Do("wait 2");
-		Assert.Contains("troops, but your army fought them off!", p.Game.PopupText.text);
+		p.Do("wait 2").CloseInfoPopups();
+		Assert.Contains("troops, but your army fought them off!", p.Output.ToString());
 	}
 
 	[Fact]
