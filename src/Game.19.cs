@@ -24,12 +24,12 @@ public partial class Game : MonoBehaviour
 		return Mathf.Min(Owned, rndRound(Attack / Types));
 	}
 
-	// How hard a unit type is hit by another: as in doFight, the losses an attack deals are
-	// scaled by 0.05 over the victim's own efficiency, so a stronger type falls more slowly.
+	// How hard a unit type is hit by another, as a bonus beside getCasualtyMod (doRaid keeps whole
+	// losses, so a factor under 1 would stop a small army from ever killing): the code names no
+	// matchup between unit types, whose strengths are their efficiencies in calculateAttack.
 	public virtual float potency(string Victim, string Attacker)
 	{
-		float Toughness = civData[Victim].getAttack();
-		return Toughness > 0 ? 0.05f / Toughness : 1f;
+		return 1f;
 	}
 
 	// Takes the fallen from a unit: they become corpses; the player's are counted among the raid's

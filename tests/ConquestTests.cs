@@ -153,14 +153,14 @@ public class ConquestTests : IDisposable
 		Play p = Play.Named();
 		RaidingClass raid = Get<RaidingClass>(p, "raiding");
 		raid.raiding = true;
-		Game.civData["soldier"].owned = 100; // attack 5, shared by the two enemy types, an archer being tougher
+		Game.civData["soldier"].owned = 100; // attack 5, shared by the two enemy types
 		Game.civData["esoldier"].owned = 1000;
 		Game.civData["earcher"].owned = 1000;
 		p.Game.doRaid("party", "player", "enemy");
 		Assert.Equal(0, p.Owned("soldier"));
 		Assert.Equal(100f, raid.TroopsLost["soldier"]);
 		Assert.InRange(1000 - p.Owned("esoldier"), 2, 3);
-		Assert.InRange(1000 - p.Owned("earcher"), 1, 2);
+		Assert.InRange(1000 - p.Owned("earcher"), 2, 3);
 		Assert.Equal(2100 - p.Owned("esoldier") - p.Owned("earcher"), p.Owned("corpses"));
 	}
 
