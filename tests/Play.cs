@@ -20,6 +20,9 @@ public class Play
 		}
 		SaveFile = saveFile;
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", SaveFile);
+		// With no server stand-in started, requests go to a closed loopback port (the "try later" paths).
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER")))
+			Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:1");
 		Host = Host.Load(language, Output);
 	}
 
