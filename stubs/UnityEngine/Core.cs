@@ -11,26 +11,8 @@ namespace UnityEngine
 	{
 		public string name = "";
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original); }
-		public static Object Instantiate(Object original) { return Clone(original); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { T copy = (T)Clone(original); Transform t = copy is GameObject ? ((GameObject)(object)copy).transform : ((Component)(object)copy).transform; t.parent = parent; return copy; }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { T copy = (T)Clone(original); Transform t = copy is GameObject ? ((GameObject)(object)copy).transform : ((Component)(object)copy).transform; t.localPosition = position; t.localRotation = rotation; return copy; }
-
-		static Object Clone(Object original)
-		{
-			if (original is GameObject) return ((GameObject)original).CloneTree(null);
-			Component c = (Component)original;
-			GameObject copy = c.gameObject.CloneTree(null);
-			return copy.GetComponent(c.GetType());
-		}
-
-		public static void Destroy(Object obj)
-		{
-			if (obj is GameObject) ((GameObject)obj).Remove();
-			else if (obj is Component && ((Component)obj).gameObject != null) ((Component)obj).gameObject.components.Remove((Component)obj);
-		}
-		public static void Destroy(Object obj, float delay) { Destroy(obj); }
-		public static void DontDestroyOnLoad(Object obj) { }
+		/// <summary>A copy of the GameObject with its children and components.</summary>
+		public static T Instantiate<T>(T original) where T : Object { return (T)(Object)((GameObject)(Object)original).CloneTree(null); }
 		public override string ToString() { return name; }
 	}
 
@@ -40,7 +22,6 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		/// <summary>Copy for a cloned GameObject; subclasses renew what must not be shared.</summary>
 		internal virtual Component CloneFor(GameObject owner) { Component c = (Component)MemberwiseClone(); c.gameObject = owner; return c; }
 	}
@@ -48,7 +29,6 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		public bool enabled = true;
-		public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class GameObject : Object
@@ -94,7 +74,6 @@ namespace UnityEngine
 			return AddComponent(type);
 		}
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-		public T[] GetComponents<T>() where T : Component { List<T> list = new List<T>(); foreach (Component c in components) if (c is T) list.Add((T)c); return list.ToArray(); }
 
 		internal GameObject CloneTree(Transform parent)
 		{
@@ -113,20 +92,6 @@ namespace UnityEngine
 			if (parent != null) copy.transform.parent = parent;
 			foreach (Transform child in transform.children.ToArray()) child.gameObject.CloneTree(copy.transform);
 			return copy;
-		}
-
-		internal void Remove()
-		{
-			if (transform.parent != null) transform.parent.children.Remove(transform);
-			transform.parentTransform = null;
-			roots.Remove(this);
-			foreach (Component c in components) if (c is MonoBehaviour) Engine.Unregister((MonoBehaviour)c);
-		}
-
-		public static GameObject Find(string name)
-		{
-			foreach (GameObject g in roots) if (g.name == name) return g;
-			return null;
 		}
 	}
 
@@ -150,12 +115,6 @@ namespace UnityEngine
 				else GameObject.roots.Add(gameObject);
 			}
 		}
-		public void SetParent(Transform p) { parent = p; }
-		public void SetParent(Transform p, bool worldPositionStays) { parent = p; }
-		public Vector3 position { get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; } set { localPosition = parentTransform == null ? value : value - parentTransform.position; } }
-		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-		public Vector3 eulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
@@ -166,8 +125,6 @@ namespace UnityEngine
 			list.Remove(this);
 			list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
 		}
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		/// <summary>The named descendant ("a/b/c"); created blank when the scene lacks it.</summary>
@@ -183,7 +140,6 @@ namespace UnityEngine
 			}
 			return current;
 		}
-		public Transform FindChild(string path) { return Find(path); }
 
 		internal override Component CloneFor(GameObject owner)
 		{
@@ -197,10 +153,7 @@ namespace UnityEngine
 	{
 		public Vector2 anchoredPosition { get { return new Vector2(localPosition.x, localPosition.y); } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
 		public Vector2 sizeDelta = new Vector2(100, 100);
-		public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f), offsetMin, offsetMax;
-		public Rect rect { get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); } }
-		public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size) { if (axis == Axis.Horizontal) sizeDelta.x = size; else sizeDelta.y = size; }
-		public enum Axis { Horizontal, Vertical }
+		public Rect rect { get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
 	}
 
 	public class YieldInstruction { }
@@ -234,10 +187,7 @@ namespace UnityEngine
 			return Engine.Start(this, (IEnumerator)m.Invoke(this, args), methodName);
 		}
 		public void StopCoroutine(string methodName) { Engine.Stop(this, methodName); }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.finished = true; }
-		public void StopAllCoroutines() { Engine.Stop(this, null); }
 		public static void print(object message) { Debug.Log(message); }
-		public void Invoke(string methodName, float time) { Engine.Start(this, Engine.Delayed(this, methodName, time), null); }
 	}
 
 	/// <summary>The host's entry to the engine stand-in: runs frames of simulated time.</summary>
@@ -248,7 +198,6 @@ namespace UnityEngine
 		static readonly Dictionary<Type, MethodInfo> updates = new Dictionary<Type, MethodInfo>();
 
 		internal static void Register(MonoBehaviour b) { behaviours.Add(b); }
-		internal static void Unregister(MonoBehaviour b) { behaviours.Remove(b); foreach (Coroutine c in coroutines) if (c.owner == b) c.finished = true; }
 
 		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
 		{
@@ -264,12 +213,6 @@ namespace UnityEngine
 		internal static void Stop(MonoBehaviour owner, string methodName)
 		{
 			foreach (Coroutine c in coroutines) if (c.owner == owner && (methodName == null || c.methodName == methodName)) c.finished = true;
-		}
-
-		internal static IEnumerator Delayed(MonoBehaviour owner, string methodName, float time)
-		{
-			yield return new WaitForSeconds(time);
-			owner.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(owner, null);
 		}
 
 		static bool Ready(Coroutine c)
@@ -311,7 +254,6 @@ namespace UnityEngine
 		{
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			Time.frameCount++;
 			foreach (MonoBehaviour b in behaviours.ToArray())
 			{
 				if (!b.enabled || b.gameObject == null || !b.gameObject.activeInHierarchy) continue;
@@ -329,12 +271,6 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.finished);
 		}
 
-		/// <summary>Runs frames of the given step until that many seconds have passed.</summary>
-		public static void Run(float seconds, float step)
-		{
-			for (float t = 0; t < seconds - step / 2; t += step) Step(step);
-		}
-
 		/// <summary>Clears the scene, the behaviours and the clock: a new launch in this process.</summary>
 		public static void Reset()
 		{
@@ -342,7 +278,6 @@ namespace UnityEngine
 			coroutines.Clear();
 			GameObject.roots.Clear();
 			Time.time = 0;
-			Time.frameCount = 0;
 			EventSystems.EventSystem.selected = null;
 		}
 

@@ -11,16 +11,12 @@ namespace UnityEngine
 	{
 		public static float time;
 		public static float deltaTime;
-		public static int frameCount;
-		public static float realtimeSinceStartup { get { return time; } }
-		public static float timeScale = 1f;
 	}
 
 	public static class Screen
 	{
 		public static int width = 1080;
 		public static int height = 1920;
-		public static float dpi = 320;
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -29,7 +25,6 @@ namespace UnityEngine
 	{
 		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
 	}
 
@@ -37,32 +32,18 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Touch[] touches { get { return new Touch[0]; } }
-		public static int touchCount { get { return 0; } }
 		public static Vector3 mousePosition { get { return new Vector3(Screen.width / 2, Screen.height / 2, 0); } }
-		public static bool GetMouseButton(int button) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetKeyDown(KeyCode key) { return false; }
 	}
-
-	public enum KeyCode { None, Escape, Return }
-
-	public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
 
 	public static class Application
 	{
-		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-		public static string version = "1.0";
-		public static bool isMobilePlatform = false;
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
-		public static void Quit() { Engine.Quit(); }
 	}
 
 	public static class Debug
 	{
 		public static bool isDebugBuild { get { return false; } }
 		public static void Log(object message) { Console.Error.WriteLine(message); }
-		public static void LogWarning(object message) { Console.Error.WriteLine(message); }
-		public static void LogError(object message) { Console.Error.WriteLine(message); }
 		public static void LogException(Exception e) { Console.Error.WriteLine(e); }
 	}
 
@@ -87,8 +68,6 @@ namespace UnityEngine
 		public static void Reload() { values = null; }
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
@@ -100,8 +79,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { Values[key] = value.ToString("R", System.Globalization.CultureInfo.InvariantCulture); }
 		public static void Save() { File.WriteAllText(FilePath, JsonSerializer.Serialize(Values)); }
 	}
-
-	public class Texture2D : Object { }
 
 	/// <summary>A blank placeholder: the game's art is not here.</summary>
 	public class Sprite : Object
@@ -133,19 +110,13 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public float time;
-		public bool loop;
-		public bool mute;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; time = 0; }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 	}
 
 	public static class AudioListener
 	{
 		public static float volume = 1f;
-		public static bool pause;
 	}
 }

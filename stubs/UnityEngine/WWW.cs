@@ -14,7 +14,7 @@ namespace UnityEngine
 		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 	}
 
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
 
@@ -22,8 +22,6 @@ namespace UnityEngine
 		public string text { get; private set; }
 		public string error { get; private set; }
 		public bool isDone { get; private set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text ?? ""); } }
 
 		public WWW(string url) : this(url, null) { }
 
@@ -55,8 +53,5 @@ namespace UnityEngine
 			return server.TrimEnd('/') + u.PathAndQuery;
 		}
 
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
-		public void Dispose() { }
 	}
 }
