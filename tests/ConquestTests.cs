@@ -1,52 +1,21 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
 // Conquest: raids, plunder, attacks at home, raids while away, wonders and prestige.
 public class ConquestTests : IDisposable
 {
-	Process Server;
+	TestServer Server;
 
-	// The server stand-in as a child process on a free loopback port; GAME_SERVER points the game at it.
-	void StartServer()
-	{
-		string url = FreeLoopback();
-		string dir = AppContext.BaseDirectory.TrimEnd('/', '\\');
-		string config = Directory.GetParent(dir).Name, root = dir;
-		while (!File.Exists(Path.Combine(root, "Program.slnx"))) root = Directory.GetParent(root).FullName;
-		string dll = Path.Combine(root, "stubs", "GameServer", "bin", config, "net10.0", "GameServer.dll");
-		ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + dll + "\" --urls " + url) { UseShellExecute = false, RedirectStandardOutput = true };
-		Server = Process.Start(info);
-		Server.BeginOutputReadLine();
-		using (HttpClient client = new HttpClient())
-			for (int i = 0; i < 100; i++)
-			{
-				try { client.GetStringAsync(url + "/System/CivTapper/Raid.php").Wait(); break; }
-				catch (AggregateException) { Thread.Sleep(100); }
-			}
-		Environment.SetEnvironmentVariable("GAME_SERVER", url);
-	}
+	void StartServer() { Server = new TestServer(); }
 
-	static string FreeLoopback()
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return "http://127.0.0.1:" + port;
-	}
+	static string FreeLoopback() { return "http://127.0.0.1:" + TestServer.FreePort(); }
 
 	public void Dispose()
 	{
-		if (Server != null) { Server.Kill(); Server.WaitForExit(); }
+		if (Server != null) Server.Dispose();
 		Environment.SetEnvironmentVariable("GAME_SERVER", null);
 	}
 
