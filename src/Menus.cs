@@ -226,6 +226,7 @@ public class Menus : MonoBehaviour
 	{
 		Application.OpenURL("https://store.example/apps/" + App.SystemName);
 		TheGame.RatedApp();
+		TheGame.AddCurrency(20);
 	}
 
 	// Ads

@@ -114,11 +114,13 @@ public class SaveTests
 		Play p = Play.Named();
 		StringWriter urls = new StringWriter();
 		TextWriter console = Console.Out;
+		float gold = p.Owned("gold");
 		Console.SetOut(urls);
 		try { p.Do("ToggleSound", "RatePopup false", "ProfileHelp", "OpenLicensePage"); }
 		finally { Console.SetOut(console); }
 		Assert.Equal(0, AudioListener.volume);
 		Assert.False(Saver.GetBoolean("HasShared"));
+		Assert.Equal(gold, p.Owned("gold"));
 		Assert.Equal(2, urls.ToString().Split("OpenURL: ").Length - 1);
 		Assert.Contains("support", urls.ToString());
 		Assert.Contains("license", urls.ToString());
@@ -128,6 +130,7 @@ public class SaveTests
 		finally { Console.SetOut(console); }
 		Assert.Contains("OpenURL: https://store.example/apps/", urls.ToString());
 		Assert.True(Saver.GetBoolean("HasShared"));
+		Assert.Equal(gold + 20, p.Owned("gold"));
 
 		Play q = p.Restart();
 		Assert.Equal(0, AudioListener.volume);
