@@ -204,7 +204,7 @@ public partial class Game : MonoBehaviour
 			if (((attackers.Count>0) && (defenders.Count==0)))
 				{
 				List<CivObj> forgetters = Filter(unitData, (delegate (CivObj elem) {
-					return (((elem.id!="tsoldier") && (elem.id!="watcher")) && (elem.place==place));
+					return (((elem.id!="tsoldier") && (elem.id!="watcher")) && (elem.place==place) && elem.alignment.Contains("enemy"));
 					}));
 				forgetters.ForEach(delegate (CivObj elem) {
 					elem.owned = 0;

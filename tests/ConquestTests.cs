@@ -37,7 +37,7 @@ public class ConquestTests : IDisposable
 	static Play Victory()
 	{
 		Play p = Army(50);
-		p.Do("paneSelect conquest", "wait 4", "RaidButtonEvent 0", "wait 60");
+		p.Do("paneSelect conquest", "wait 4", "RaidButtonEvent 0", "wait 40");
 		return p;
 	}
 
@@ -51,6 +51,10 @@ public class ConquestTests : IDisposable
 		Assert.True(p.Game.ConquestPlunderButton.transform.parent.gameObject.activeSelf);
 		Assert.True(Game.civData["corpses"].owned > 0);
 		Assert.False(Menus.LoadingMenu.activeSelf);
+		float lost;
+		Get<RaidingClass>(p, "raiding").TroopsLost.TryGetValue("soldier", out lost);
+		Assert.True(p.Owned("soldier") > 0);
+		Assert.Equal(50 - lost, p.Owned("soldier"));
 	}
 
 	[Fact]
