@@ -546,7 +546,7 @@ public partial class Game : MonoBehaviour
     }
     public virtual void SavePieceAdd(string Name, float Value)
     {
-        SavePieceAdd(Name, Value.ToString());
+        SavePieceAdd(Name, Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
     }
     public virtual void SavePieceAdd(string Name, int Value)
     {
@@ -642,7 +642,7 @@ public partial class Game : MonoBehaviour
                 data[Pair[0]] = Pair[1];
             }
             // Retrieve owned. The save value.
-            Obj.owned = float.Parse(data["owned"]);
+            Obj.owned = float.Parse(data["owned"], System.Globalization.CultureInfo.InvariantCulture);
             if (Obj.HasTimer)
             {
                 // Check if these keys exist before trying to set the value.
@@ -665,7 +665,7 @@ public partial class Game : MonoBehaviour
             }
             if (Obj.id == "healer")
             {
-                Obj.cureCount = float.Parse(data["cureCount"]);
+                Obj.cureCount = float.Parse(data["cureCount"], System.Globalization.CultureInfo.InvariantCulture);
             }
             if (Obj.type == "unit")
             {
@@ -694,7 +694,7 @@ public partial class Game : MonoBehaviour
             wonder.piety = int.Parse(data["piety"]);
             wonder.building = bool.Parse(data["building"]);
             wonder.completed = bool.Parse(data["completed"]);
-            wonder.progress = float.Parse(data["progress"]);
+            wonder.progress = float.Parse(data["progress"], System.Globalization.CultureInfo.InvariantCulture);
         }
         CivName = Saver.Get("CivName");
         Menus.PlayerName = Saver.Get("RulerName");

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -33,6 +34,22 @@ public class SaveTests
 		Play other = new Play();
 		Assert.NotEqual(device, Settings.DeviceID);
 		Assert.Contains("Would you kindly tell me your name?", other.Output.ToString());
+	}
+
+	// A device that writes decimals with a comma keeps a saved fraction.
+	[Fact]
+	public void AFractionIsSavedAndLoadedWhereTheDecimalSeparatorIsAComma()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			Play p = Play.Named("Ada");
+			Game.civData["ore"].owned = 2.5f;
+			p.Do("wait 2");
+			Assert.Equal(2.5f, p.Restart().Owned("ore"));
+		}
+		finally { CultureInfo.CurrentCulture = culture; }
 	}
 
 	// A save from before timers and the wonder: what it has loads, the rest keeps its start value.
