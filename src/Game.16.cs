@@ -420,6 +420,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 						{
 							Game.Menu.Popup("This clan is full");
 							Owner.CrewLoadingWheel.SetActive(false);
+							Owner.CrewOutMenu.SetActive(true);
 						}
 						else if (Owner.ParseYourCrew(JoinRequest.text))
 						{

@@ -333,7 +333,7 @@ public partial class Game : MonoBehaviour {
   if (string.IsNullOrEmpty(Call.error)) {
    print(Call.text);
    if (Call.text    == "-1") CrewFormatError("3");
-   else if (Call.text == "-2") { Menu.Popup("This clan is full"); CrewLoadingWheel.SetActive(false); }
+   else if (Call.text == "-2") { Menu.Popup("This clan is full"); CrewLoadingWheel.SetActive(false); CrewOutMenu.SetActive(true); }
    else if (ParseYourCrew(Call.text)) InCrew();
    else CrewFormatError("4");
   } else CrewConnectionError();

@@ -84,6 +84,7 @@ public class ClanTests
 		s.Crew("z1", "Open");
 		Play p = Member("Bob").Do("click CrewSearchInput", "type " + full[4], "CrewCheckSearchCode", "SearchCrewButton", "wait 1", "JoinCrewButton 0", "wait 1");
 		Assert.Contains("Popup: This clan is full", p.Output.ToString());
+		Assert.True(p.Game.CrewOutMenu.activeSelf);
 		p.Do("yes", "SearchCrewCancel", "JoinCrewButton 0", "wait 1");
 		Assert.Equal("Open", Shown(p, "MyCrewName"));
 		Assert.Equal("2/20", Shown(p, "MyCrewMembersValue"));
