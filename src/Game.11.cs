@@ -195,7 +195,7 @@ public partial class Game : MonoBehaviour {
 			request = null;
 			Req offer;
 			offer = null;
-			request = rr[((int)(Mathf.Floor((UnityEngine.Random.value * rr.Length))))];
+			request = rr[UnityEngine.Random.Range(0, rr.Length)];
 			trader.requestedmaterial = civData[request.id];
 			trader.requestedamount = ((int)(Mathf.Ceil((float)((request.Amount * ((float)((UnityEngine.Random.value * scale * Menus.Tune("TuneTraderResourceScalar")))) + 1)))));
 			string[] tpArray;
@@ -207,7 +207,7 @@ public partial class Game : MonoBehaviour {
 				TradeTraderTop.text = Loc.L(((string)("Sale"))).ToUpper();
 			}
 			while (RuntimeServices.EqualityOperator(offer, null) || offer.id == request.id) {
-				offer = rr[((int)(Mathf.Floor((UnityEngine.Random.value * rr.Length))))];
+				offer = rr[UnityEngine.Random.Range(0, rr.Length)];
 			}
 			trader.offeredmaterial = civData[offer.id];
 			trader.offeredamount = ((int)(Mathf.Ceil((float)((offer.Amount * ((float)((UnityEngine.Random.value * scale * 1.4f * Menus.Tune("TuneTraderResourceScalar")))) + 1)))));
@@ -452,6 +452,7 @@ public partial class Game : MonoBehaviour {
 						UpdatePopulation();
 						civData[((string)("corpses"))].owned = civData[((string)("corpses"))].owned + 1;
 					}
+					StarveNum = TotalToStarve;
 					if (Settings.Language == "English") {
 						if (TotalToStarve == 1) {
 							TickerLog("A worker starved to death");

@@ -35,7 +35,7 @@ public partial class Game : MonoBehaviour {
 
     public virtual void doLoot(CivObj attacker)
     {
-        CivObj lootTarget = lootable[((int)Mathf.Floor(((float)UnityEngine.Random.value * lootable.Count)))];
+        CivObj lootTarget = lootable[UnityEngine.Random.Range(0, lootable.Count)];
         float lootAmount = Mathf.Floor(((float)UnityEngine.Random.value * 1000));
         lootAmount = Math.Min(lootAmount, Mathf.Floor(((float)lootTarget.owned)));
         if (lootAmount > 0)
@@ -56,7 +56,7 @@ public partial class Game : MonoBehaviour {
 
     public virtual void doSack(CivObj attacker)
     {
-        CivObj sackTarget = sackable[((int)Mathf.Floor(((float)UnityEngine.Random.value * sackable.Count)))];
+        CivObj sackTarget = sackable[UnityEngine.Random.Range(0, sackable.Count)];
         String action = "burned";
         if (sackTarget.owned > 0)
         {

@@ -1279,7 +1279,7 @@ public partial class Game : MonoBehaviour
 
 	internal string MoreHerbsLabelRu()
     {
-        return "Лесорубы дают больше дерева";
+        return "Лесорубы дают больше трав";
 	}
 
 	internal string MoreHerbsLabelZh()
@@ -2679,6 +2679,6 @@ public partial class Game : MonoBehaviour
 
     internal string RequireRangesLabelFr()
     {
-        return "besoin: tiro con arco";
+        return "besoin: tir à l'arc";
     }
 }

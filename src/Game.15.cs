@@ -783,7 +783,7 @@ public partial class Game : MonoBehaviour
 				if (OwnerGame.PopulationLeaderboardCounter > 120)
 				{
 					OwnerGame.PopulationLeaderboardCounter = 0;
-					Menus.HighScore("totalPopulation", (int)Mathf.Ceil((float)(OwnerGame.population.current / 1000)));
+					Menus.HighScore("totalPopulation", (int)Mathf.Ceil(OwnerGame.population.current / 1000f));
 				}
 				if (OwnerGame.SaveCounter > 1)
 					OwnerGame.SaveGame();

@@ -111,7 +111,7 @@ public partial class Game : MonoBehaviour {
 				}
 				ParseUnfilled (buckets[1]);
 				for (var i =0 ; i < ParsedUnfilledCrew.Count; i++) {
-					if (i == 0) crewFlip.Add(ParsedUnfilledCrew[1]);
+					if (i == 0 && ParsedUnfilledCrew.Count > 1) crewFlip.Add(ParsedUnfilledCrew[1]);
 					else if (i == 1) crewFlip.Add(ParsedUnfilledCrew[0]);
 					else crewFlip.Add(ParsedUnfilledCrew[i]);
 				}

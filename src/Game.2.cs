@@ -221,8 +221,8 @@ TickerRects = new RectTransform[TickerMenu.transform.childCount];
 							bool FirstTimeHappy = false;
 							if (!Saver.GetBoolean("LaunchedBefore"))
 							{
-								CivName = TownNames.TownNameList[UnityEngine.Random.Range(0, TownNames.TownNameList.Length - 1)];
-								Menus.PlayerName = RulerNames.Names[UnityEngine.Random.Range(0, RulerNames.Names.Length - 1)];
+								CivName = TownNames.TownNameList[UnityEngine.Random.Range(0, TownNames.TownNameList.Length)];
+								Menus.PlayerName = RulerNames.Names[UnityEngine.Random.Range(0, RulerNames.Names.Length)];
 								foreach (string CivDataKey in civData.Keys)
 								{
 									civData[CivDataKey].init(0);

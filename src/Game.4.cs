@@ -151,7 +151,7 @@ public partial class Game : MonoBehaviour
 			if (Row.Image != null && Row.Obj.image != null)
 			{
 				Row.Image.sprite = Row.Obj.image;
-				if (Debug.isDebugBuild && Row.Obj.type != "ugprade")
+				if (Debug.isDebugBuild && Row.Obj.type != "upgrade")
 				{
 					Button component = (Button)(object)((Component)Row.Image).gameObject.AddComponent(typeof(Button));
 					component.onClick.AddListener(delegate {

@@ -84,6 +84,7 @@ public partial class Game : MonoBehaviour {
   ConquestSecondsRemaining = int.Parse(Starts[13]);
   
   if (int.Parse(Starts[14]) == 1) YourCrew.IsPrivate = true;
+  else YourCrew.IsPrivate = false;
    YourCrew.Tower = int.Parse(Starts[15]);
   Saver.Set("YourCrewTowerHeight", YourCrew.Tower); 
   Saver.Save();
@@ -559,7 +560,7 @@ public partial class Game : MonoBehaviour {
           CrewChatPlayers[i] = Menus.NUnEscapeURL(NumFields[2]) + ":";
           CrewChatMessages[i] = Menus.NUnEscapeURL(NumFields[3]);
           if (i == CrewMaxMessagesShown - 1) MessageText += "...";
-          else MessageText += CrewChatPlayers[i] + " " + CrewChatMessages[i] + "\n";
+          else if (i < CrewMaxMessagesShown - 1) MessageText += CrewChatPlayers[i] + " " + CrewChatMessages[i] + "\n";
           CrewChatLastMessageID = int.Parse(NumFields[0]);
           CrewChatLastMessageTime = long.Parse(NumFields[1]);
         }
