@@ -6,19 +6,19 @@ using UnityEngine.UI;
 
 public partial class Game : MonoBehaviour {
 	public virtual void UpdateTower() {
-		if (Saver.GetInt(((string)("CrewID"))) == 0) {
+		if (Saver.GetInt("CrewID") == 0) {
 			return;
 		}
-		if (Saver.GetInt(((string)("TowerTap"))) < 2) {
-			Saver.Set(((string)("TowerTap")), Saver.GetInt(((string)("TowerTap"))) + 1);
+		if (Saver.GetInt("TowerTap") < 2) {
+			Saver.Set("TowerTap", Saver.GetInt("TowerTap") + 1);
 		}
 		else {
 			TowerTap.SetActive(false);
 		}
-		TowerLevelsValue.text = Saver.GetInt(((string)("TowerLevels"))).ToString();
-		float num = (Saver.GetFloat(((string)("TowerProgress"))) / 100f);
-		if (!(Saver.GetFloat(((string)("TowerProgress"))) >= 0)) {
-			Saver.Set(((string)("TowerProgress")), 0);
+		TowerLevelsValue.text = Saver.GetInt("TowerLevels").ToString();
+		float num = (Saver.GetFloat("TowerProgress") / 100f);
+		if (!(Saver.GetFloat("TowerProgress") >= 0)) {
+			Saver.Set("TowerProgress", 0);
 		}
 		float height;
 		height = (TowerRect.sizeDelta.y * num);
@@ -26,8 +26,8 @@ public partial class Game : MonoBehaviour {
 		maskSize = TowerMask.sizeDelta;
 		maskSize.y = height;
 		TowerMask.sizeDelta = maskSize;
-		TowerProgressValue.text = RuntimeServices.op_Addition((num * 100).ToString("F2"), ((string)("%")));
-		if (!(civData[((string)("stone"))].owned >= 100)) {
+		TowerProgressValue.text = RuntimeServices.op_Addition((num * 100).ToString("F2"), "%");
+		if (!(civData["stone"].owned >= 100)) {
 			((TowerRequired) as Graphic).color = ((Color)(LightRed));
 			((TowerButton) as Selectable).interactable = false;
 			float value;
@@ -60,8 +60,8 @@ public partial class Game : MonoBehaviour {
 			((Tower) as Graphic).color = towerColor;
 		}
 		int LastTowerSize;
-		LastTowerSize = Saver.GetInt(((string)("YourCrewTowerHeight")));
-		TowerHeight.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(ConvertToK1(LastTowerSize, 1000).ToString(), ((string)("/"))), ConvertToK1(TowerNextGoal(), 1000).ToString());
+		LastTowerSize = Saver.GetInt("YourCrewTowerHeight");
+		TowerHeight.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(ConvertToK1(LastTowerSize, 1000).ToString(), "/"), ConvertToK1(TowerNextGoal(), 1000).ToString());
 		float value_1;
 		value_1 = (((1f - ((Menus.Tune("TuneTowerGoalSpacing") - (TowerNextGoal() - LastTowerSize)) / Menus.Tune("TuneTowerGoalSpacing"))) * -TowerBar.sizeDelta.y));
 		Vector2 fillSize;
@@ -72,38 +72,38 @@ public partial class Game : MonoBehaviour {
 	
 	public virtual int TowerNextGoal() {
 		int LastTowerSize;
-		LastTowerSize = Saver.GetInt(((string)("YourCrewTowerHeight")));
+		LastTowerSize = Saver.GetInt("YourCrewTowerHeight");
 		int TowerGoal;
 		TowerGoal = default(int);
 		for (; TowerGoal <= LastTowerSize; TowerGoal = ((int)(TowerGoal + Menus.Tune("TuneTowerGoalSpacing")))) {
 		}
-		if (Saver.GetInt(((string)("LastTowerGoal"))) != 0 && Saver.GetInt(((string)("LastTowerGoal"))) != TowerGoal) {
+		if (Saver.GetInt("LastTowerGoal") != 0 && Saver.GetInt("LastTowerGoal") != TowerGoal) {
 			AddCurrency(((int)(Mathf.Round(Menus.Tune("TuneTowerPrizeFixedVersion")))));
 			if (!(PopupMenu.activeInHierarchy) || BuildingsPane.activeInHierarchy) {
-				Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(((string)("Congratulations! Your clan reached a new tower goal. You each earned ")), Mathf.Round(Menus.Tune("TuneTowerPrizeFixedVersion")).ToString()), " gold!"), 1.5f);
+				Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Congratulations! Your clan reached a new tower goal. You each earned ", Mathf.Round(Menus.Tune("TuneTowerPrizeFixedVersion")).ToString()), " gold!"), 1.5f);
 			}
 		}
-		Saver.Set(((string)("LastTowerGoal")), TowerGoal);
+		Saver.Set("LastTowerGoal", TowerGoal);
 		return TowerGoal;
 	}
 	
 	public virtual void TowerBuild() {
 		float Mult;
 		Mult = 1f;
-		if (!(civData[((string)("bricklaying"))].owned <= 0)) {
+		if (!(civData["bricklaying"].owned <= 0)) {
 			Mult = 1.2f;
 		}
 		if (Debug.isDebugBuild) {
 			Mult = 1000;
 		}
-		MonoBehaviour.print(((object)(Menus.Tune("TuneTowerSpeed"))));
-		Saver.Set(((string)("TowerProgress")), Mathf.Clamp(Saver.GetFloat(((string)("TowerProgress"))) + UnityEngine.Random.Range(0.03f, 0.07f) * Menus.Tune("TuneTowerSpeed") * Mult, 0, 100) * 1f);
-		if (Saver.GetFloat(((string)("TowerProgress"))) == 100) {
+		MonoBehaviour.print(Menus.Tune("TuneTowerSpeed"));
+		Saver.Set("TowerProgress", Mathf.Clamp(Saver.GetFloat("TowerProgress") + UnityEngine.Random.Range(0.03f, 0.07f) * Menus.Tune("TuneTowerSpeed") * Mult, 0, 100) * 1f);
+		if (Saver.GetFloat("TowerProgress") == 100) {
 			StartCoroutine(TowerSubmit());
 		}
 		else {
 			PlusThing(1);
-			civData[((string)("stone"))].owned = civData[((string)("stone"))].owned - 100;
+			civData["stone"].owned = civData["stone"].owned - 100;
 			UpdateResourceTotals();
 			PlayCreateSound(CreateClips);
 		}
@@ -115,7 +115,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual void TowerDown() {
-		if (!(civData[((string)("stone"))].owned >= 100)) {
+		if (!(civData["stone"].owned >= 100)) {
 			return;
 		}
 		((TowerDark) as Graphic).color = new Color(0.5f, 0.5f, 0.5f);
@@ -123,7 +123,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual void TowerUp() {
-		if (!(civData[((string)("stone"))].owned >= 100)) {
+		if (!(civData["stone"].owned >= 100)) {
 			return;
 		}
 		((TowerDark) as Graphic).color = new Color((float)1, (float)1, (float)1);
@@ -135,18 +135,18 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual void tickTraders() {
-		if (!(civData[((string)("trade"))].owned <= 0)) {
+		if (!(civData["trade"].owned <= 0)) {
 			TradeCounter++;
 		}
 		int DelayMultiplier;
-		DelayMultiplier = Saver.GetInt(((string)("delayMult")));
+		DelayMultiplier = Saver.GetInt("delayMult");
 		if (DelayMultiplier == 0) {
-			Saver.Set(((string)("delayMult")), UnityEngine.Random.Range(120, 1000));
+			Saver.Set("delayMult", UnityEngine.Random.Range(120, 1000));
 		}
 		if (TradeCounter > DelayMultiplier || RuntimeServices.ToBool(ForceTraderAppearance)) {
 			ForceTraderAppearance = false;
 			TradeCounter = 0;
-			Saver.Set(((string)("delayMult")), UnityEngine.Random.Range(120, 1000));
+			Saver.Set("delayMult", UnityEngine.Random.Range(120, 1000));
 			TradeTraderPurchaseRow.SetActive(true);
 			if (ActivePane != "trade") {
 				TradeNotification.SetActive(true);
@@ -156,13 +156,13 @@ public partial class Game : MonoBehaviour {
 			TradeTraderImage.sprite = TradeTraderImages[((int)(Mathf.Clamp(Mathf.Floor((UnityEngine.Random.value * TradeTraderImages.Length)), 0, (TradeTraderImages.Length - 1))))];
 			float TraderFreqSituation;
 			TraderFreqSituation = UnityEngine.Random.value;
-			if (!Saver.GetBoolean(((string)("SeenTraderBefore")))) {
-				Saver.Set(((string)("SeenTraderBefore")), true);
+			if (!Saver.GetBoolean("SeenTraderBefore")) {
+				Saver.Set("SeenTraderBefore", true);
 				TraderFreqSituation = 1f;
 			}
 			TradeTraderTop.text = string.Empty;
 			Req[] rr;
-			rr = new[] {new Req(((string)("food")),5000), new Req(((string)("wood")),5000), new Req(((string)("stone")),5000), new Req(((string)("skins")),500), new Req(((string)("herbs")),500), new Req(((string)("ore")),500), new Req(((string)("leather")),250), new Req(((string)("metal")),250)};
+			rr = new[] {new Req("food",5000), new Req("wood",5000), new Req("stone",5000), new Req("skins",500), new Req("herbs",500), new Req("ore",500), new Req("leather",250), new Req("metal",250)};
 			int scale;
 			scale = default(int);
 			if (population.cap < 1000) {
@@ -199,12 +199,12 @@ public partial class Game : MonoBehaviour {
 			trader.requestedmaterial = civData[request.id];
 			trader.requestedamount = ((int)(Mathf.Ceil((float)((request.Amount * ((float)((UnityEngine.Random.value * scale * Menus.Tune("TuneTraderResourceScalar")))) + 1)))));
 			string[] tpArray;
-			tpArray = new[] {((string)("Just for you!")), ((string)("Step right up!")), ((string)("Have a look!")), ((string)("Brand new shipment in today!")), ((string)("On sale now!")), ((string)("Limited time only!")), ((string)("What a deal!"))};
+			tpArray = new[] {"Just for you!", "Step right up!", "Have a look!", "Brand new shipment in today!", "On sale now!", "Limited time only!", "What a deal!"};
 			if (Settings.Language == "English") {
 				TradeTraderTop.text = tpArray[UnityEngine.Random.Range(0, tpArray.Length)];
 			}
 			else {
-				TradeTraderTop.text = Loc.L(((string)("Sale"))).ToUpper();
+				TradeTraderTop.text = Loc.L("Sale").ToUpper();
 			}
 			while (RuntimeServices.EqualityOperator(offer, null) || offer.id == request.id) {
 				offer = rr[UnityEngine.Random.Range(0, rr.Length)];
@@ -220,7 +220,7 @@ public partial class Game : MonoBehaviour {
 				if (!Splash.PlayOffline) {
 					if (Menus.UnibillIsReady && TraderFreqSituation < Menus.Tune("TuneIAPTraderFrequency") + Menus.Tune("TuneGoldTraderFrequency") || (!Menus.UnibillIsReady) && !(TraderFreqSituation >= Menus.Tune("TuneGoldTraderFrequency"))) {
 						TraderType = 1;
-						trader.offeredmaterial = civData[((string)("gold"))];
+						trader.offeredmaterial = civData["gold"];
 						trader.offeredamount = 5;
 					}
 					else {
@@ -267,21 +267,21 @@ public partial class Game : MonoBehaviour {
 		}
 		else {
 			Trades++;
-			Menus.Score(((string)("totalTrades")));
+			Menus.Score("totalTrades");
 			trader.requestedmaterial.owned -= trader.requestedamount;
 			trader.offeredmaterial.owned = trader.offeredmaterial.owned + trader.offeredamount;
 			UpdateResourceTotals();
 			if (Settings.Language == "English") {
-				TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(((string)("Traded ")), ((object)(trader.requestedamount))), " "), civData[trader.requestedmaterial.id].getQtyName(trader.requestedamount)));
+				TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Traded ", ((object)(trader.requestedamount))), " "), civData[trader.requestedmaterial.id].getQtyName(trader.requestedamount)));
 			}
 		}
 	}
 	
 	public virtual void buy(string materialId) {
-		if (!(civData[((string)("gold"))].owned >= 1)) {
+		if (!(civData["gold"].owned >= 1)) {
 			return;
 		}
-		civData[((string)("gold"))].owned--;
+		civData["gold"].owned--;
 		civData[materialId].owned = civData[materialId].owned + TradeResourceAmountToBuy;
 		UpdateResourceTotals();
 	}
@@ -290,7 +290,7 @@ public partial class Game : MonoBehaviour {
 		int AmountToBuy;
 		AmountToBuy = default(int);
 		int FoodLimit;
-		FoodLimit = civData[((string)("food"))].limit();
+		FoodLimit = civData["food"].limit();
 		if (((int)(FoodLimit)) < 10000) {
 			AmountToBuy = 10;
 		}
@@ -303,7 +303,7 @@ public partial class Game : MonoBehaviour {
 			}
 		}
 		TradeResourceAmountToBuy = ((int)(Mathf.Round(((float)(AmountToBuy)))));
-		TradeResourceBuyValue.text = RuntimeServices.op_Addition(((string)("+")), TradeResourceAmountToBuy.ToString());
+		TradeResourceBuyValue.text = RuntimeServices.op_Addition("+", TradeResourceAmountToBuy.ToString());
 	}
 	
 	public virtual int rndRound(float num) {
@@ -316,12 +316,12 @@ public partial class Game : MonoBehaviour {
 		string ret;
 		if (!(input < 100000000)) {
 			input = Mathf.Floor(input * 1f / 1000000);
-			ret = RuntimeServices.op_Addition(input.ToString(), ((string)("m")));
+			ret = RuntimeServices.op_Addition(input.ToString(), "m");
 		}
 		else {
 			if (!(input < 100000)) {
 				input = Mathf.Floor(input * 1f / 1000);
-				ret = RuntimeServices.op_Addition(input.ToString(), ((string)("k")));
+				ret = RuntimeServices.op_Addition(input.ToString(), "k");
 			}
 			else {
 				ret = input.ToString();
@@ -340,72 +340,72 @@ public partial class Game : MonoBehaviour {
 	
 	public virtual void doFarmers() {
 		float FlayingChance;
-		FlayingChance = ChanceOfSpecialResource + 0.1f * civData[((string)("flensing"))].owned;
-		civData[((string)("food"))].net = civData[((string)("farmer"))].owned * (1 + civData[((string)("farmer"))].efficiency() * Mathf.Pow(Happiness, 0.25f)) * (1 + WonderBoost(wonder.food)) * Menus.Tune("TuneResourceProduction");
-		civData[((string)("food"))].net -= population.current;
-		if (!(civData[((string)("food"))].net <= 0)) {
-			civData[((string)("food"))].owned = civData[((string)("food"))].owned + (civData[((string)("food"))].net + civData[((string)("food"))].net * CrewMembers * CrewBonusPercentage / 100f);
+		FlayingChance = ChanceOfSpecialResource + 0.1f * civData["flensing"].owned;
+		civData["food"].net = civData["farmer"].owned * (1 + civData["farmer"].efficiency() * Mathf.Pow(Happiness, 0.25f)) * (1 + WonderBoost(wonder.food)) * Menus.Tune("TuneResourceProduction");
+		civData["food"].net -= population.current;
+		if (!(civData["food"].net <= 0)) {
+			civData["food"].owned = civData["food"].owned + (civData["food"].net + civData["food"].net * CrewMembers * CrewBonusPercentage / 100f);
 		}
 		else {
-			civData[((string)("food"))].owned = civData[((string)("food"))].owned + civData[((string)("food"))].net;
+			civData["food"].owned = civData["food"].owned + civData["food"].net;
 		}
-		if (!(civData[((string)("skinning"))].owned <= 0) && !(civData[((string)("farmer"))].owned <= 0)) {
+		if (!(civData["skinning"].owned <= 0) && !(civData["farmer"].owned <= 0)) {
 			float EffX;
-			EffX = FlayingChance * (float)((1 + civData[((string)("butchering"))].owned * civData[((string)("farmer"))].owned / 15f)) * (1 + WonderBoost(wonder.skins)) * Menus.Tune("TuneResourceProduction");
-			civData[((string)("skins"))].owned = civData[((string)("skins"))].owned + rndRound(EffX);
+			EffX = FlayingChance * (float)((1 + civData["butchering"].owned * civData["farmer"].owned / 15f)) * (1 + WonderBoost(wonder.skins)) * Menus.Tune("TuneResourceProduction");
+			civData["skins"].owned = civData["skins"].owned + rndRound(EffX);
 		}
 	}
 	
 	public virtual void doWoodcutters() {
-		civData[((string)("wood"))].net = civData[((string)("woodcutter"))].owned * (civData[((string)("woodcutter"))].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.wood)) * Menus.Tune("TuneResourceProduction");
-		civData[((string)("wood"))].owned = civData[((string)("wood"))].owned + (civData[((string)("wood"))].net + civData[((string)("wood"))].net * CrewMembers * CrewBonusPercentage / 100f);
-		if (!(civData[((string)("harvesting"))].owned <= 0) && !(civData[((string)("woodcutter"))].owned <= 0)) {
+		civData["wood"].net = civData["woodcutter"].owned * (civData["woodcutter"].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.wood)) * Menus.Tune("TuneResourceProduction");
+		civData["wood"].owned = civData["wood"].owned + (civData["wood"].net + civData["wood"].net * CrewMembers * CrewBonusPercentage / 100f);
+		if (!(civData["harvesting"].owned <= 0) && !(civData["woodcutter"].owned <= 0)) {
 			float EffX;
-			EffX = ChanceOfSpecialResource * (1 + civData[((string)("gardening"))].owned * civData[((string)("woodcutter"))].owned / 5f) * (1 + WonderBoost(wonder.herbs)) * Menus.Tune("TuneResourceProduction");
-			civData[((string)("herbs"))].owned = civData[((string)("herbs"))].owned + rndRound(EffX);
+			EffX = ChanceOfSpecialResource * (1 + civData["gardening"].owned * civData["woodcutter"].owned / 5f) * (1 + WonderBoost(wonder.herbs)) * Menus.Tune("TuneResourceProduction");
+			civData["herbs"].owned = civData["herbs"].owned + rndRound(EffX);
 		}
 	}
 	
 	public virtual void doMiners() {
 		float MiningChance;
-		MiningChance = ChanceOfSpecialResource + (((civData[((string)("macerating"))].owned == 0? 0 : 0.1f)));
-		civData[((string)("stone"))].net = civData[((string)("miner"))].owned * (civData[((string)("miner"))].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.stone)) * Menus.Tune("TuneResourceProduction");
-		civData[((string)("stone"))].owned = civData[((string)("stone"))].owned + (civData[((string)("stone"))].net + civData[((string)("stone"))].net * CrewMembers * CrewBonusPercentage / 100f);
-		if (!(civData[((string)("prospecting"))].owned <= 0) && !(civData[((string)("miner"))].owned <= 0)) {
+		MiningChance = ChanceOfSpecialResource + (((civData["macerating"].owned == 0? 0 : 0.1f)));
+		civData["stone"].net = civData["miner"].owned * (civData["miner"].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.stone)) * Menus.Tune("TuneResourceProduction");
+		civData["stone"].owned = civData["stone"].owned + (civData["stone"].net + civData["stone"].net * CrewMembers * CrewBonusPercentage / 100f);
+		if (!(civData["prospecting"].owned <= 0) && !(civData["miner"].owned <= 0)) {
 			float EffX;
-			EffX = MiningChance * (1 + civData[((string)("extraction"))].owned * civData[((string)("miner"))].owned / 5f) * (1 + WonderBoost(wonder.ore)) * Menus.Tune("TuneResourceProduction");
-			civData[((string)("ore"))].owned = civData[((string)("ore"))].owned + rndRound(EffX);
+			EffX = MiningChance * (1 + civData["extraction"].owned * civData["miner"].owned / 5f) * (1 + WonderBoost(wonder.ore)) * Menus.Tune("TuneResourceProduction");
+			civData["ore"].owned = civData["ore"].owned + rndRound(EffX);
 		}
 	}
 	
 	public virtual void doBlacksmiths() {
-		if (!(civData[((string)("ore"))].owned < civData[((string)("blacksmith"))].owned * (civData[((string)("blacksmith"))].efficiency() * Mathf.Pow(Happiness, 0.5f)))) {
-			civData[((string)("metal"))].owned = civData[((string)("metal"))].owned + civData[((string)("blacksmith"))].owned * (civData[((string)("blacksmith"))].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.metal));
-			civData[((string)("ore"))].owned = civData[((string)("ore"))].owned - civData[((string)("blacksmith"))].owned * (civData[((string)("blacksmith"))].efficiency() * Mathf.Pow(Happiness, 0.5f));
+		if (!(civData["ore"].owned < civData["blacksmith"].owned * (civData["blacksmith"].efficiency() * Mathf.Pow(Happiness, 0.5f)))) {
+			civData["metal"].owned = civData["metal"].owned + civData["blacksmith"].owned * (civData["blacksmith"].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.metal));
+			civData["ore"].owned = civData["ore"].owned - civData["blacksmith"].owned * (civData["blacksmith"].efficiency() * Mathf.Pow(Happiness, 0.5f));
 		}
 		else {
-			if (!(civData[((string)("blacksmith"))].owned <= 0)) {
-				civData[((string)("metal"))].owned = civData[((string)("metal"))].owned + civData[((string)("ore"))].owned * (1 + WonderBoost(wonder.metal));
-				civData[((string)("ore"))].owned = 0;
+			if (!(civData["blacksmith"].owned <= 0)) {
+				civData["metal"].owned = civData["metal"].owned + civData["ore"].owned * (1 + WonderBoost(wonder.metal));
+				civData["ore"].owned = 0;
 			}
 		}
 	}
 	
 	public virtual void doTanners() {
-		if (!(civData[((string)("skins"))].owned < civData[((string)("tanner"))].owned * (civData[((string)("tanner"))].efficiency() * Mathf.Pow(Happiness, 0.5f)))) {
-			civData[((string)("leather"))].owned = civData[((string)("leather"))].owned + civData[((string)("tanner"))].owned * (civData[((string)("tanner"))].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.leather));
-			civData[((string)("skins"))].owned = civData[((string)("skins"))].owned - civData[((string)("tanner"))].owned * (civData[((string)("tanner"))].efficiency() * Mathf.Pow(Happiness, 0.5f));
+		if (!(civData["skins"].owned < civData["tanner"].owned * (civData["tanner"].efficiency() * Mathf.Pow(Happiness, 0.5f)))) {
+			civData["leather"].owned = civData["leather"].owned + civData["tanner"].owned * (civData["tanner"].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.leather));
+			civData["skins"].owned = civData["skins"].owned - civData["tanner"].owned * (civData["tanner"].efficiency() * Mathf.Pow(Happiness, 0.5f));
 		}
 		else {
-			if (!(civData[((string)("tanner"))].owned <= 0)) {
-				civData[((string)("leather"))].owned = civData[((string)("leather"))].owned + civData[((string)("skins"))].owned * (1 + WonderBoost(wonder.leather));
-				civData[((string)("skins"))].owned = 0;
+			if (!(civData["tanner"].owned <= 0)) {
+				civData["leather"].owned = civData["leather"].owned + civData["skins"].owned * (1 + WonderBoost(wonder.leather));
+				civData["skins"].owned = 0;
 			}
 		}
 	}
 	
 	public virtual void doClerics() {
-		civData[((string)("piety"))].owned = civData[((string)("piety"))].owned + civData[((string)("cleric"))].owned * (civData[((string)("cleric"))].efficiency() + civData[((string)("cleric"))].efficiency() * civData[((string)("writing"))].owned) * Mathf.Pow(Happiness, 0.5f) * (1 + WonderBoost(wonder.piety)) * Menus.Tune("TuneResourceProduction");
+		civData["piety"].owned = civData["piety"].owned + civData["cleric"].owned * (civData["cleric"].efficiency() + civData["cleric"].efficiency() * civData["writing"].owned) * Mathf.Pow(Happiness, 0.5f) * (1 + WonderBoost(wonder.piety)) * Menus.Tune("TuneResourceProduction");
 	}
 	
 	public virtual int starve(int num) {
@@ -424,7 +424,7 @@ public partial class Game : MonoBehaviour {
 				starveTarget.owned--;
 			}
 			UpdatePopulation();
-			civData[((string)("corpses"))].owned = civData[((string)("corpses"))].owned + 1;
+			civData["corpses"].owned = civData["corpses"].owned + 1;
 		}
 		return num;
 	}
@@ -432,7 +432,7 @@ public partial class Game : MonoBehaviour {
 	public virtual int DoStarve() {
 		int StarveNum;
 		StarveNum = default(int);
-		if (!(civData[((string)("food"))].owned >= 0)) {
+		if (!(civData["food"].owned >= 0)) {
 			if (population.current > 1) {
 				if (population.current > 5 || !(UnityEngine.Random.value >= 0.1f)) {
 					int TotalToStarve;
@@ -450,7 +450,7 @@ public partial class Game : MonoBehaviour {
 							starveTarget.owned--;
 						}
 						UpdatePopulation();
-						civData[((string)("corpses"))].owned = civData[((string)("corpses"))].owned + 1;
+						civData["corpses"].owned = civData["corpses"].owned + 1;
 					}
 					StarveNum = TotalToStarve;
 					if (Settings.Language == "English") {
@@ -463,13 +463,13 @@ public partial class Game : MonoBehaviour {
 					}
 					else {
 						if (((int)(TotalToStarve)) >= 1) {
-							TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L(((string)("Starved_1"))), " "), TotalToStarve.ToString()), " "), Loc.L(((string)("Starved_2")))));
+							TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L("Starved_1"), " "), TotalToStarve.ToString()), " "), Loc.L("Starved_2")));
 						}
 					}
 					mood(-0.01f);
 					ConsecutiveStarvations++;
 					if (ConsecutiveStarvations > 5) {
-						TutorialTrigger(((string)("MassStarvation")));
+						TutorialTrigger("MassStarvation");
 					}
 				}
 				else {
@@ -479,7 +479,7 @@ public partial class Game : MonoBehaviour {
 			else {
 				ConsecutiveStarvations = 0;
 			}
-			civData[((string)("food"))].owned = 0;
+			civData["food"].owned = 0;
 		}
 		else {
 			ConsecutiveStarvations = 0;
@@ -489,7 +489,7 @@ public partial class Game : MonoBehaviour {
 	
 	public virtual CivObj pickStarveTarget() {
 		string[] jr;
-		jr = new[] {((string)("unemployed")), ((string)("blacksmith")), ((string)("tanner")), ((string)("miner")), ((string)("woodcutter")), ((string)("cleric")), ((string)("archer")), ((string)("soldier")), ((string)("dragon")), ((string)("knight")), ((string)("healer")), ((string)("labourer")), ((string)("farmer"))};
+		jr = new[] {"unemployed", "blacksmith", "tanner", "miner", "woodcutter", "cleric", "archer", "soldier", "dragon", "knight", "healer", "labourer", "farmer"};
 		for (int i = 0; i < jr.Length; i++) {
 			if (civData[jr[i]].ill > 0) {
 				return civData[jr[i]];
@@ -500,17 +500,17 @@ public partial class Game : MonoBehaviour {
 				return civData[jr[i_0]];
 			}
 		}
-		return civData[((string)("dragon"))].owned <= 0? civData[((string)("knight"))].owned <= 0? civData[((string)("archer"))].owned <= 0? civData[((string)("soldier"))].owned <= 0? null : civData[((string)("soldier"))] : civData[((string)("archer"))] : civData[((string)("knight"))] : civData[((string)("dragon"))];
+		return civData["dragon"].owned <= 0? civData["knight"].owned <= 0? civData["archer"].owned <= 0? civData["soldier"].owned <= 0? null : civData["soldier"] : civData["archer"] : civData["knight"] : civData["dragon"];
 	}
 	
 	public virtual void doGraveyards() {
 		if (OpenGraves < 0) {
 			OpenGraves = 500000000;
 		}
-		if (!(civData[((string)("corpses"))].owned <= 0) && OpenGraves > 0) {
-			for (int i = 0; i < civData[((string)("cleric"))].owned; i++) {
-				if (!(civData[((string)("corpses"))].owned <= 0) && OpenGraves > 0) {
-					civData[((string)("corpses"))].owned--;
+		if (!(civData["corpses"].owned <= 0) && OpenGraves > 0) {
+			for (int i = 0; i < civData["cleric"].owned; i++) {
+				if (!(civData["corpses"].owned <= 0) && OpenGraves > 0) {
+					civData["corpses"].owned--;
 					OpenGraves--;
 				}
 			}
@@ -519,7 +519,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual void doCorpses() {
-		if (!(civData[((string)("corpses"))].owned > 0)) {
+		if (!(civData["corpses"].owned > 0)) {
 			return;
 		}
 		float PlagueChance;
@@ -544,7 +544,7 @@ public partial class Game : MonoBehaviour {
 				}
 			}
 			else {
-				TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L(((string)("Sick_1"))), ((((string)(Loc.L(((string)("Sick_1"))))) == string.Empty? string.Empty : " "))), SickenedWorkers.ToString()), " "), Loc.L(((string)("Sick_2")))));
+				TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L("Sick_1"), ((Loc.L("Sick_1") == string.Empty? string.Empty : " "))), SickenedWorkers.ToString()), " "), Loc.L("Sick_2")));
 			}
 		}
 	}
@@ -582,7 +582,7 @@ public partial class Game : MonoBehaviour {
 	
 	public virtual string getNextPatient() {
 		string[] jobArray;
-		jobArray = new[] {((string)("healer")), ((string)("cleric")), ((string)("farmer")), ((string)("soldier")), ((string)("archer")), ((string)("knight")), ((string)("dragon")), ((string)("labourer")), ((string)("woodcutter")), ((string)("miner")), ((string)("tanner")), ((string)("blacksmith")), ((string)("unemployed"))};
+		jobArray = new[] {"healer", "cleric", "farmer", "soldier", "archer", "knight", "dragon", "labourer", "woodcutter", "miner", "tanner", "blacksmith", "unemployed"};
 		for (int i = 0; i < jobArray.Length; i++) {
 			if (civData[jobArray[i]].ill > 0) {
 				return jobArray[i];
@@ -597,20 +597,20 @@ public partial class Game : MonoBehaviour {
 		int IterationsOfTreatment;
 		IterationsOfTreatment = default(int);
 		int HealerCount;
-		HealerCount = ((int)(civData[((string)("healer"))].owned));
-		civData[((string)("healer"))].cureCount += HealerCount * civData[((string)("healer"))].efficiency() * Mathf.Pow(Happiness, 0.5f);
-		civData[((string)("healer"))].cureCount = Math.Min(((float)(civData[((string)("healer"))].cureCount)), ((float)(population.totalSick)));
-		if (civData[((string)("healer"))].owned == 0) {
-			civData[((string)("healer"))].cureCount = 0;
+		HealerCount = ((int)(civData["healer"].owned));
+		civData["healer"].cureCount += HealerCount * civData["healer"].efficiency() * Mathf.Pow(Happiness, 0.5f);
+		civData["healer"].cureCount = Math.Min(((float)(civData["healer"].cureCount)), ((float)(population.totalSick)));
+		if (civData["healer"].owned == 0) {
+			civData["healer"].cureCount = 0;
 		}
-		while (!(civData[((string)("healer"))].cureCount < 1) && civData[((string)("herbs"))].owned >= 1) {
+		while (!(civData["healer"].cureCount < 1) && civData["herbs"].owned >= 1) {
 			CuredJob = getNextPatient();
 			if (string.IsNullOrEmpty(CuredJob)) {
 				break;
 			}
 			heal(CuredJob);
-			civData[((string)("healer"))].cureCount -= 1;
-			civData[((string)("herbs"))].owned = civData[((string)("herbs"))].owned - 1;
+			civData["healer"].cureCount -= 1;
+			civData["herbs"].owned = civData["herbs"].owned - 1;
 			IterationsOfTreatment++;
 		}
 		return IterationsOfTreatment;
@@ -643,21 +643,21 @@ public partial class Game : MonoBehaviour {
 			if (600 * UnityEngine.Random.value < 1 || ForceMobAttack) {
 				if (RaidButtonMenu.activeSelf) {
 					AttackCounter = 0;
-					MobType = ((string)("wolf"));
+					MobType = "wolf";
 					if (((int)(population.current + Zombies)) >= 10000) {
 						RandomMod = UnityEngine.Random.value;
 						if (!(RandomMod <= 0.5f)) {
-							MobType = ((string)("barbarian"));
+							MobType = "barbarian";
 						}
 						else {
 							if (!(RandomMod <= 0.2f)) {
-								MobType = ((string)("bandit"));
+								MobType = "bandit";
 							}
 						}
 					}
 					else {
 						if (((int)(population.current + Zombies)) >= 1000 && !(UnityEngine.Random.value <= 0.5f)) {
-							MobType = ((string)("bandit"));
+							MobType = "bandit";
 						}
 					}
 					ForceMobAttack = false;
@@ -679,16 +679,16 @@ public partial class Game : MonoBehaviour {
 				}
 			}
 		}
-		getCombatants(((object)("home")), ((object)("enemy"))).ForEach(CompilerGenerated.CivObjHandlerAdapter.Adapt(new CompilerGenerated.CivObjAction((CivObj attacker) => {
+		getCombatants("home", "enemy").ForEach(CompilerGenerated.CivObjHandlerAdapter.Adapt(new CompilerGenerated.CivObjAction((CivObj attacker) => {
 			List<CivObj> defenders;
 			AttackContext context = new AttackContext();
 			context.Attacker = attacker;
 			if (!(context.Attacker.owned > 0)) {
 				return;
 			}
-			defenders = getCombatants(((object)(context.Attacker.place)), ((object)("player")));
+			defenders = getCombatants(context.Attacker.place, "player");
 			if (defenders.Count == 0) {
-				defenders = getCombatants(((object)("party")), ((object)("player")));
+				defenders = getCombatants("party", "player");
 			}
 			if (defenders.Count == 0) {
 				context.Attacker.onWin();
@@ -713,21 +713,21 @@ public partial class Game : MonoBehaviour {
 		}
 		int AttackerPalisadeBonus;
 		AttackerPalisadeBonus = default(int);
-		if (defender.alignment == "player" && !(civData[((string)("palisade"))].owned <= 0)) {
+		if (defender.alignment == "player" && !(civData["palisade"].owned <= 0)) {
 			AttackerPalisadeBonus = 1;
 		}
 		float Efficiency;
-		Efficiency = AttackerPalisadeBonus * civData[((string)("palisade"))].efficiency();
+		Efficiency = AttackerPalisadeBonus * civData["palisade"].efficiency();
 		int AttackerCasualties;
-		AttackerCasualties = ((int)(Math.Min(attacker.owned, ((float)(rndRound(getCasualtyMod(((object)(defender.id)), ((object)(attacker.id))) * defender.owned * defender.efficiency() / attacker.efficiency() * 0.05f))))));
+		AttackerCasualties = ((int)(Math.Min(attacker.owned, ((float)(rndRound(getCasualtyMod(defender.id, attacker.id) * defender.owned * defender.efficiency() / attacker.efficiency() * 0.05f))))));
 		int DefenderCasualties;
-		DefenderCasualties = ((int)(Math.Min(defender.owned, ((float)(rndRound(getCasualtyMod(((object)(attacker.id)), ((object)(defender.id))) * attacker.owned * (attacker.efficiency() - Efficiency) / defender.efficiency() * 0.05f))))));
+		DefenderCasualties = ((int)(Math.Min(defender.owned, ((float)(rndRound(getCasualtyMod(attacker.id, defender.id) * attacker.owned * (attacker.efficiency() - Efficiency) / defender.efficiency() * 0.05f))))));
 		attacker.owned -= AttackerCasualties;
 		defender.owned -= DefenderCasualties;
 		int KilledEnemies;
 		KilledEnemies = ((attacker.alignment == "player"? DefenderCasualties : ((defender.alignment == "player"? AttackerCasualties : 0))));
 		EnemiesSlain += KilledEnemies;
-		civData[((string)("corpses"))].owned = civData[((string)("corpses"))].owned + (AttackerCasualties + DefenderCasualties);
+		civData["corpses"].owned = civData["corpses"].owned + (AttackerCasualties + DefenderCasualties);
 		UpdatePopulation();
 	}
 }
