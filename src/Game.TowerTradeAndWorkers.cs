@@ -28,36 +28,36 @@ public partial class Game : MonoBehaviour {
 		TowerMask.sizeDelta = maskSize;
 		TowerProgressValue.text = RuntimeServices.op_Addition((num * 100).ToString("F2"), "%");
 		if (!(civData["stone"].owned >= 100)) {
-			((TowerRequired) as Graphic).color = ((Color)(LightRed));
-			((TowerButton) as Selectable).interactable = false;
+			TowerRequired.color = ((Color)(LightRed));
+			TowerButton.interactable = false;
 			float value;
 			value = 0.3f;
 			Color darkColor;
-			darkColor = ((TowerDark) as Graphic).color;
+			darkColor = TowerDark.color;
 			darkColor.a = value;
-			((TowerDark) as Graphic).color = darkColor;
+			TowerDark.color = darkColor;
 			float value_0;
 			value_0 = 0.3f;
 			Color towerColor;
-			towerColor = ((Tower) as Graphic).color;
+			towerColor = Tower.color;
 			towerColor.a = value_0;
-			((Tower) as Graphic).color = towerColor;
+			Tower.color = towerColor;
 		}
 		else {
-			((TowerRequired) as Graphic).color = new Color32((byte)255, (byte)242, (byte)221, (byte)255);
-			((TowerButton) as Selectable).interactable = true;
+			TowerRequired.color = new Color32((byte)255, (byte)242, (byte)221, (byte)255);
+			TowerButton.interactable = true;
 			float value;
 			value = 1;
 			Color darkColor;
-			darkColor = ((TowerDark) as Graphic).color;
+			darkColor = TowerDark.color;
 			darkColor.a = value;
-			((TowerDark) as Graphic).color = darkColor;
+			TowerDark.color = darkColor;
 			float value_0;
 			value_0 = 1;
 			Color towerColor;
-			towerColor = ((Tower) as Graphic).color;
+			towerColor = Tower.color;
 			towerColor.a = value_0;
-			((Tower) as Graphic).color = towerColor;
+			Tower.color = towerColor;
 		}
 		int LastTowerSize;
 		LastTowerSize = Saver.GetInt("YourCrewTowerHeight");
@@ -118,16 +118,16 @@ public partial class Game : MonoBehaviour {
 		if (!(civData["stone"].owned >= 100)) {
 			return;
 		}
-		((TowerDark) as Graphic).color = new Color(0.5f, 0.5f, 0.5f);
-		((Tower) as Graphic).color = new Color(0.5f, 0.5f, 0.5f);
+		TowerDark.color = new Color(0.5f, 0.5f, 0.5f);
+		Tower.color = new Color(0.5f, 0.5f, 0.5f);
 	}
 	
 	public virtual void TowerUp() {
 		if (!(civData["stone"].owned >= 100)) {
 			return;
 		}
-		((TowerDark) as Graphic).color = new Color((float)1, (float)1, (float)1);
-		((Tower) as Graphic).color = new Color((float)1, (float)1, (float)1);
+		TowerDark.color = new Color(1f, 1f, 1f);
+		Tower.color = new Color(1f, 1f, 1f);
 	}
 	
 	public virtual void ForceTrader() {
@@ -235,12 +235,12 @@ public partial class Game : MonoBehaviour {
 			TradeTraderOfferedImage.sprite = trader.offeredmaterial.image;
 			if (TraderType == 0) {
 				TradeTraderRequestedAmount.text = RuntimeServices.op_Addition(" ", Menu.PurchasableItemCost(((string)("trader"))));
-				((TradeTraderRequestedImage) as Behaviour).enabled = false;
+				TradeTraderRequestedImage.enabled = false;
 			}
 			else {
 				TradeTraderRequestedAmount.text = RuntimeServices.op_Addition(" -", trader.requestedamount.ToString());
 				TradeTraderRequestedImage.sprite = trader.requestedmaterial.image;
-				((TradeTraderRequestedImage) as Behaviour).enabled = true;
+				TradeTraderRequestedImage.enabled = true;
 			}
 		}
 		if (trader.timer > 0) {
@@ -291,11 +291,11 @@ public partial class Game : MonoBehaviour {
 		AmountToBuy = default(int);
 		int FoodLimit;
 		FoodLimit = civData["food"].limit();
-		if (((int)(FoodLimit)) < 10000) {
+		if (FoodLimit < 10000) {
 			AmountToBuy = 10;
 		}
 		else {
-			if (((int)(FoodLimit)) < 1000000) {
+			if (FoodLimit < 1000000) {
 				AmountToBuy = ((int)(100 * Menus.Tune("TuneBuyMultiplier")));
 			}
 			else {
@@ -462,7 +462,7 @@ public partial class Game : MonoBehaviour {
 						}
 					}
 					else {
-						if (((int)(TotalToStarve)) >= 1) {
+						if (TotalToStarve >= 1) {
 							TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L("Starved_1"), " "), TotalToStarve.ToString()), " "), Loc.L("Starved_2")));
 						}
 					}
@@ -529,11 +529,11 @@ public partial class Game : MonoBehaviour {
 		}
 		int SickenedWorkers;
 		SickenedWorkers = ((int)(Mathf.Floor(population.current / 100 * UnityEngine.Random.value)));
-		if (((int)(SickenedWorkers)) <= 0) {
+		if (SickenedWorkers <= 0) {
 			return;
 		}
 		SickenedWorkers = plague(SickenedWorkers);
-		if (((int)(SickenedWorkers)) > 0) {
+		if (SickenedWorkers > 0) {
 			UpdatePopulation();
 			if (Settings.Language == "English") {
 				if (SickenedWorkers == 1) {
@@ -555,7 +555,7 @@ public partial class Game : MonoBehaviour {
 	
 	public virtual int heal(string job, int num) {
 		int healed;
-		if (((((job) as object) == ((null) as object)) || job == string.Empty)) {
+		if (job == null || job == string.Empty) {
 			healed = 0;
 		}
 		else {
@@ -644,7 +644,7 @@ public partial class Game : MonoBehaviour {
 				if (RaidButtonMenu.activeSelf) {
 					AttackCounter = 0;
 					MobType = "wolf";
-					if (((int)(population.current + Zombies)) >= 10000) {
+					if (population.current + Zombies >= 10000) {
 						RandomMod = UnityEngine.Random.value;
 						if (!(RandomMod <= 0.5f)) {
 							MobType = "barbarian";
@@ -656,7 +656,7 @@ public partial class Game : MonoBehaviour {
 						}
 					}
 					else {
-						if (((int)(population.current + Zombies)) >= 1000 && !(UnityEngine.Random.value <= 0.5f)) {
+						if (population.current + Zombies >= 1000 && !(UnityEngine.Random.value <= 0.5f)) {
 							MobType = "bandit";
 						}
 					}
@@ -667,13 +667,13 @@ public partial class Game : MonoBehaviour {
 					limiturecount = ((int)((((population.current + Zombies)) * 1f / 100)));
 					int MobAmount;
 					MobAmount = ((int)(Mathf.Ceil((float)((limiturecount * UnityEngine.Random.value)))));
-					if (((int)(MobAmount)) == 0) {
+					if (MobAmount == 0) {
 						return MobAmount;
 					}
 					civData[MobType].owned = civData[MobType].owned + MobAmount;
 					TickerAttackMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(MobAmount.ToString(), " "), civData[MobType].getQtyName(MobAmount)), " attacked");
 					TickerLog(TickerAttackMessage);
-					if (((int)(MobAmount)) > 0 && ActivePane != "conquest") {
+					if (MobAmount > 0 && ActivePane != "conquest") {
 						ConquestNotification.SetActive(true);
 					}
 				}
