@@ -26,7 +26,7 @@ public partial class Game : MonoBehaviour {
 		maskSize = TowerMask.sizeDelta;
 		maskSize.y = height;
 		TowerMask.sizeDelta = maskSize;
-		TowerProgressValue.text = RuntimeServices.op_Addition((num * 100).ToString("F2"), "%");
+		TowerProgressValue.text = (num * 100).ToString("F2") + "%";
 		if (!(civData["stone"].owned >= 100)) {
 			TowerRequired.color = ((Color)(LightRed));
 			TowerButton.interactable = false;
@@ -61,7 +61,7 @@ public partial class Game : MonoBehaviour {
 		}
 		int LastTowerSize;
 		LastTowerSize = Saver.GetInt("YourCrewTowerHeight");
-		TowerHeight.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(ConvertToK1(LastTowerSize, 1000).ToString(), "/"), ConvertToK1(TowerNextGoal(), 1000).ToString());
+		TowerHeight.text = ConvertToK1(LastTowerSize, 1000).ToString() + "/" + ConvertToK1(TowerNextGoal(), 1000).ToString();
 		float value_1;
 		value_1 = (((1f - ((Menus.Tune("TuneTowerGoalSpacing") - (TowerNextGoal() - LastTowerSize)) / Menus.Tune("TuneTowerGoalSpacing"))) * -TowerBar.sizeDelta.y));
 		Vector2 fillSize;
@@ -80,7 +80,7 @@ public partial class Game : MonoBehaviour {
 		if (Saver.GetInt("LastTowerGoal") != 0 && Saver.GetInt("LastTowerGoal") != TowerGoal) {
 			AddCurrency(((int)(Mathf.Round(Menus.Tune("TuneTowerPrizeFixedVersion")))));
 			if (!(PopupMenu.activeInHierarchy) || BuildingsPane.activeInHierarchy) {
-				Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Congratulations! Your clan reached a new tower goal. You each earned ", Mathf.Round(Menus.Tune("TuneTowerPrizeFixedVersion")).ToString()), " gold!"), 1.5f);
+				Menu.Popup("Congratulations! Your clan reached a new tower goal. You each earned " + Mathf.Round(Menus.Tune("TuneTowerPrizeFixedVersion")).ToString() + " gold!", 1.5f);
 			}
 		}
 		Saver.Set("LastTowerGoal", TowerGoal);
@@ -231,14 +231,14 @@ public partial class Game : MonoBehaviour {
 					TraderType = 2;
 				}
 			}
-			TradeTraderOfferedAmount.text = RuntimeServices.op_Addition("+", trader.offeredamount.ToString());
+			TradeTraderOfferedAmount.text = "+" + trader.offeredamount.ToString();
 			TradeTraderOfferedImage.sprite = trader.offeredmaterial.image;
 			if (TraderType == 0) {
 				TradeTraderRequestedAmount.text = RuntimeServices.op_Addition(" ", Menu.PurchasableItemCost(((string)("trader"))));
 				TradeTraderRequestedImage.enabled = false;
 			}
 			else {
-				TradeTraderRequestedAmount.text = RuntimeServices.op_Addition(" -", trader.requestedamount.ToString());
+				TradeTraderRequestedAmount.text = " -" + trader.requestedamount.ToString();
 				TradeTraderRequestedImage.sprite = trader.requestedmaterial.image;
 				TradeTraderRequestedImage.enabled = true;
 			}
@@ -272,7 +272,7 @@ public partial class Game : MonoBehaviour {
 			trader.offeredmaterial.owned = trader.offeredmaterial.owned + trader.offeredamount;
 			UpdateResourceTotals();
 			if (Settings.Language == "English") {
-				TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Traded ", ((object)(trader.requestedamount))), " "), civData[trader.requestedmaterial.id].getQtyName(trader.requestedamount)));
+				TickerLog("Traded " + trader.requestedamount + " " + civData[trader.requestedmaterial.id].getQtyName(trader.requestedamount));
 			}
 		}
 	}
@@ -303,7 +303,7 @@ public partial class Game : MonoBehaviour {
 			}
 		}
 		TradeResourceAmountToBuy = ((int)(Mathf.Round(((float)(AmountToBuy)))));
-		TradeResourceBuyValue.text = RuntimeServices.op_Addition("+", TradeResourceAmountToBuy.ToString());
+		TradeResourceBuyValue.text = "+" + TradeResourceAmountToBuy.ToString();
 	}
 	
 	public virtual int rndRound(float num) {
@@ -316,12 +316,12 @@ public partial class Game : MonoBehaviour {
 		string ret;
 		if (!(input < 100000000)) {
 			input = Mathf.Floor(input * 1f / 1000000);
-			ret = RuntimeServices.op_Addition(input.ToString(), "m");
+			ret = input.ToString() + "m";
 		}
 		else {
 			if (!(input < 100000)) {
 				input = Mathf.Floor(input * 1f / 1000);
-				ret = RuntimeServices.op_Addition(input.ToString(), "k");
+				ret = input.ToString() + "k";
 			}
 			else {
 				ret = input.ToString();
@@ -331,11 +331,11 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual string ConvertToK1(float input, int LimitPoint) {
-		return (input < LimitPoint * 1000? ((input < LimitPoint? input.ToString() : ((Mathf.Round(input / 100) != Mathf.Round(input / 1000) * 10? RuntimeServices.op_Addition((input * 1f / 1000).ToString("F1"), "k") : RuntimeServices.op_Addition(Mathf.Floor(input * 1f / 1000).ToString("F0"), "k"))))) : ((Mathf.Round(input / 100000) != Mathf.Round(input / 1000000) * 10? RuntimeServices.op_Addition((input * 1f / 1000000).ToString("F1"), "m") : RuntimeServices.op_Addition(Mathf.Floor(input * 1f / 1000000).ToString("F0"), "m"))));
+		return (input < LimitPoint * 1000? ((input < LimitPoint? input.ToString() : ((Mathf.Round(input / 100) != Mathf.Round(input / 1000) * 10? (input * 1f / 1000).ToString("F1") + "k" : Mathf.Floor(input * 1f / 1000).ToString("F0") + "k")))) : ((Mathf.Round(input / 100000) != Mathf.Round(input / 1000000) * 10? (input * 1f / 1000000).ToString("F1") + "m" : Mathf.Floor(input * 1f / 1000000).ToString("F0") + "m")));
 	}
 	
 	public virtual string ConvertToK1WithTenthsAlwaysPresent(float input, int LimitPoint) {
-		return (input < LimitPoint * 1000? ((input < LimitPoint? input.ToString() : RuntimeServices.op_Addition((input * 1f / 1000).ToString("F1"), "k"))) : RuntimeServices.op_Addition((input * 1f / 1000000).ToString("F1"), "m"));
+		return (input < LimitPoint * 1000? ((input < LimitPoint? input.ToString() : (input * 1f / 1000).ToString("F1") + "k")) : (input * 1f / 1000000).ToString("F1") + "m");
 	}
 	
 	public virtual void doFarmers() {
@@ -458,12 +458,12 @@ public partial class Game : MonoBehaviour {
 							TickerLog("A worker starved to death");
 						}
 						if (TotalToStarve > 1) {
-							TickerLog(RuntimeServices.op_Addition(TotalToStarve.ToString(), " workers starved to death"));
+							TickerLog(TotalToStarve.ToString() + " workers starved to death");
 						}
 					}
 					else {
 						if (TotalToStarve >= 1) {
-							TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L("Starved_1"), " "), TotalToStarve.ToString()), " "), Loc.L("Starved_2")));
+							TickerLog(Loc.L("Starved_1") + " " + TotalToStarve.ToString() + " " + Loc.L("Starved_2"));
 						}
 					}
 					mood(-0.01f);
@@ -544,7 +544,7 @@ public partial class Game : MonoBehaviour {
 				}
 			}
 			else {
-				TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L("Sick_1"), ((Loc.L("Sick_1") == string.Empty? string.Empty : " "))), SickenedWorkers.ToString()), " "), Loc.L("Sick_2")));
+				TickerLog(Loc.L("Sick_1") + (Loc.L("Sick_1") == string.Empty? string.Empty : " ") + SickenedWorkers.ToString() + " " + Loc.L("Sick_2"));
 			}
 		}
 	}
@@ -671,7 +671,7 @@ public partial class Game : MonoBehaviour {
 						return MobAmount;
 					}
 					civData[MobType].owned = civData[MobType].owned + MobAmount;
-					TickerAttackMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(MobAmount.ToString(), " "), civData[MobType].getQtyName(MobAmount)), " attacked");
+					TickerAttackMessage = MobAmount.ToString() + " " + civData[MobType].getQtyName(MobAmount) + " attacked";
 					TickerLog(TickerAttackMessage);
 					if (MobAmount > 0 && ActivePane != "conquest") {
 						ConquestNotification.SetActive(true);
