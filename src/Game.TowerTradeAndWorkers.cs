@@ -20,61 +20,42 @@ public partial class Game : MonoBehaviour {
 		if (!(Saver.GetFloat("TowerProgress") >= 0)) {
 			Saver.Set("TowerProgress", 0);
 		}
-		float height;
-		height = (TowerRect.sizeDelta.y * num);
-		Vector2 maskSize;
-		maskSize = TowerMask.sizeDelta;
+		float height = (TowerRect.sizeDelta.y * num);
+		Vector2 maskSize = TowerMask.sizeDelta;
 		maskSize.y = height;
 		TowerMask.sizeDelta = maskSize;
 		TowerProgressValue.text = (num * 100).ToString("F2") + "%";
 		if (!(civData["stone"].owned >= 100)) {
 			TowerRequired.color = ((Color)(LightRed));
 			TowerButton.interactable = false;
-			float value;
-			value = 0.3f;
-			Color darkColor;
-			darkColor = TowerDark.color;
-			darkColor.a = value;
+			Color darkColor = TowerDark.color;
+			darkColor.a = 0.3f;
 			TowerDark.color = darkColor;
-			float value_0;
-			value_0 = 0.3f;
-			Color towerColor;
-			towerColor = Tower.color;
-			towerColor.a = value_0;
+			Color towerColor = Tower.color;
+			towerColor.a = 0.3f;
 			Tower.color = towerColor;
 		}
 		else {
 			TowerRequired.color = new Color32((byte)255, (byte)242, (byte)221, (byte)255);
 			TowerButton.interactable = true;
-			float value;
-			value = 1;
-			Color darkColor;
-			darkColor = TowerDark.color;
-			darkColor.a = value;
+			Color darkColor = TowerDark.color;
+			darkColor.a = 1;
 			TowerDark.color = darkColor;
-			float value_0;
-			value_0 = 1;
-			Color towerColor;
-			towerColor = Tower.color;
-			towerColor.a = value_0;
+			Color towerColor = Tower.color;
+			towerColor.a = 1;
 			Tower.color = towerColor;
 		}
-		int LastTowerSize;
-		LastTowerSize = Saver.GetInt("YourCrewTowerHeight");
+		int LastTowerSize = Saver.GetInt("YourCrewTowerHeight");
 		TowerHeight.text = ConvertToK1(LastTowerSize, 1000).ToString() + "/" + ConvertToK1(TowerNextGoal(), 1000).ToString();
-		float value_1;
-		value_1 = (((1f - ((Menus.Tune("TuneTowerGoalSpacing") - (TowerNextGoal() - LastTowerSize)) / Menus.Tune("TuneTowerGoalSpacing"))) * -TowerBar.sizeDelta.y));
-		Vector2 fillSize;
-		fillSize = TowerFill.sizeDelta;
+		float value_1 = (((1f - ((Menus.Tune("TuneTowerGoalSpacing") - (TowerNextGoal() - LastTowerSize)) / Menus.Tune("TuneTowerGoalSpacing"))) * -TowerBar.sizeDelta.y));
+		Vector2 fillSize = TowerFill.sizeDelta;
 		fillSize.y = value_1;
 		TowerFill.sizeDelta = fillSize;
 	}
 	
 	public virtual int TowerNextGoal() {
-		int LastTowerSize;
-		LastTowerSize = Saver.GetInt("YourCrewTowerHeight");
-		int TowerGoal;
-		TowerGoal = default(int);
+		int LastTowerSize = Saver.GetInt("YourCrewTowerHeight");
+		int TowerGoal = 0;
 		for (; TowerGoal <= LastTowerSize; TowerGoal = ((int)(TowerGoal + Menus.Tune("TuneTowerGoalSpacing")))) {
 		}
 		if (Saver.GetInt("LastTowerGoal") != 0 && Saver.GetInt("LastTowerGoal") != TowerGoal) {
@@ -88,8 +69,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual void TowerBuild() {
-		float Mult;
-		Mult = 1f;
+		float Mult = 1f;
 		if (!(civData["bricklaying"].owned <= 0)) {
 			Mult = 1.2f;
 		}
@@ -138,8 +118,7 @@ public partial class Game : MonoBehaviour {
 		if (!(civData["trade"].owned <= 0)) {
 			TradeCounter++;
 		}
-		int DelayMultiplier;
-		DelayMultiplier = Saver.GetInt("delayMult");
+		int DelayMultiplier = Saver.GetInt("delayMult");
 		if (DelayMultiplier == 0) {
 			Saver.Set("delayMult", UnityEngine.Random.Range(120, 1000));
 		}
@@ -154,17 +133,14 @@ public partial class Game : MonoBehaviour {
 			trader.timer = 60;
 			NotificationSource.Play();
 			TradeTraderImage.sprite = TradeTraderImages[((int)(Mathf.Clamp(Mathf.Floor((UnityEngine.Random.value * TradeTraderImages.Length)), 0, (TradeTraderImages.Length - 1))))];
-			float TraderFreqSituation;
-			TraderFreqSituation = UnityEngine.Random.value;
+			float TraderFreqSituation = UnityEngine.Random.value;
 			if (!Saver.GetBoolean("SeenTraderBefore")) {
 				Saver.Set("SeenTraderBefore", true);
 				TraderFreqSituation = 1f;
 			}
 			TradeTraderTop.text = string.Empty;
-			Req[] rr;
-			rr = new[] {new Req("food",5000), new Req("wood",5000), new Req("stone",5000), new Req("skins",500), new Req("herbs",500), new Req("ore",500), new Req("leather",250), new Req("metal",250)};
+			Req[] rr = new[] {new Req("food",5000), new Req("wood",5000), new Req("stone",5000), new Req("skins",500), new Req("herbs",500), new Req("ore",500), new Req("leather",250), new Req("metal",250)};
 			int scale;
-			scale = default(int);
 			if (population.cap < 1000) {
 				scale = 1;
 			}
@@ -191,15 +167,11 @@ public partial class Game : MonoBehaviour {
 					}
 				}
 			}
-			Req request;
-			request = null;
-			Req offer;
-			offer = null;
-			request = rr[UnityEngine.Random.Range(0, rr.Length)];
+			Req offer = null;
+			Req request = rr[UnityEngine.Random.Range(0, rr.Length)];
 			trader.requestedmaterial = civData[request.id];
 			trader.requestedamount = ((int)(Mathf.Ceil((float)((request.Amount * ((float)((UnityEngine.Random.value * scale * Menus.Tune("TuneTraderResourceScalar")))) + 1)))));
-			string[] tpArray;
-			tpArray = new[] {"Just for you!", "Step right up!", "Have a look!", "Brand new shipment in today!", "On sale now!", "Limited time only!", "What a deal!"};
+			string[] tpArray = new[] {"Just for you!", "Step right up!", "Have a look!", "Brand new shipment in today!", "On sale now!", "Limited time only!", "What a deal!"};
 			if (Settings.Language == "English") {
 				TradeTraderTop.text = tpArray[UnityEngine.Random.Range(0, tpArray.Length)];
 			}
@@ -288,9 +260,7 @@ public partial class Game : MonoBehaviour {
 	
 	public virtual void UpdateTradeResourceTotals() {
 		int AmountToBuy;
-		AmountToBuy = default(int);
-		int FoodLimit;
-		FoodLimit = civData["food"].limit();
+		int FoodLimit = civData["food"].limit();
 		if (FoodLimit < 10000) {
 			AmountToBuy = 10;
 		}
@@ -307,8 +277,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual int rndRound(float num) {
-		int numFloor;
-		numFloor = ((int)(Mathf.Floor(num)));
+		int numFloor = ((int)(Mathf.Floor(num)));
 		return numFloor + ((UnityEngine.Random.value >= num - numFloor? 0 : 1));
 	}
 	
@@ -339,8 +308,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual void doFarmers() {
-		float FlayingChance;
-		FlayingChance = ChanceOfSpecialResource + 0.1f * civData["flensing"].owned;
+		float FlayingChance = ChanceOfSpecialResource + 0.1f * civData["flensing"].owned;
 		civData["food"].net = civData["farmer"].owned * (1 + civData["farmer"].efficiency() * Mathf.Pow(Happiness, 0.25f)) * (1 + WonderBoost(wonder.food)) * Menus.Tune("TuneResourceProduction");
 		civData["food"].net -= population.current;
 		if (!(civData["food"].net <= 0)) {
@@ -350,8 +318,7 @@ public partial class Game : MonoBehaviour {
 			civData["food"].owned = civData["food"].owned + civData["food"].net;
 		}
 		if (!(civData["skinning"].owned <= 0) && !(civData["farmer"].owned <= 0)) {
-			float EffX;
-			EffX = FlayingChance * (float)((1 + civData["butchering"].owned * civData["farmer"].owned / 15f)) * (1 + WonderBoost(wonder.skins)) * Menus.Tune("TuneResourceProduction");
+			float EffX = FlayingChance * (float)((1 + civData["butchering"].owned * civData["farmer"].owned / 15f)) * (1 + WonderBoost(wonder.skins)) * Menus.Tune("TuneResourceProduction");
 			civData["skins"].owned = civData["skins"].owned + rndRound(EffX);
 		}
 	}
@@ -360,20 +327,17 @@ public partial class Game : MonoBehaviour {
 		civData["wood"].net = civData["woodcutter"].owned * (civData["woodcutter"].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.wood)) * Menus.Tune("TuneResourceProduction");
 		civData["wood"].owned = civData["wood"].owned + (civData["wood"].net + civData["wood"].net * CrewMembers * CrewBonusPercentage / 100f);
 		if (!(civData["harvesting"].owned <= 0) && !(civData["woodcutter"].owned <= 0)) {
-			float EffX;
-			EffX = ChanceOfSpecialResource * (1 + civData["gardening"].owned * civData["woodcutter"].owned / 5f) * (1 + WonderBoost(wonder.herbs)) * Menus.Tune("TuneResourceProduction");
+			float EffX = ChanceOfSpecialResource * (1 + civData["gardening"].owned * civData["woodcutter"].owned / 5f) * (1 + WonderBoost(wonder.herbs)) * Menus.Tune("TuneResourceProduction");
 			civData["herbs"].owned = civData["herbs"].owned + rndRound(EffX);
 		}
 	}
 	
 	public virtual void doMiners() {
-		float MiningChance;
-		MiningChance = ChanceOfSpecialResource + (((civData["macerating"].owned == 0? 0 : 0.1f)));
+		float MiningChance = ChanceOfSpecialResource + (((civData["macerating"].owned == 0? 0 : 0.1f)));
 		civData["stone"].net = civData["miner"].owned * (civData["miner"].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.stone)) * Menus.Tune("TuneResourceProduction");
 		civData["stone"].owned = civData["stone"].owned + (civData["stone"].net + civData["stone"].net * CrewMembers * CrewBonusPercentage / 100f);
 		if (!(civData["prospecting"].owned <= 0) && !(civData["miner"].owned <= 0)) {
-			float EffX;
-			EffX = MiningChance * (1 + civData["extraction"].owned * civData["miner"].owned / 5f) * (1 + WonderBoost(wonder.ore)) * Menus.Tune("TuneResourceProduction");
+			float EffX = MiningChance * (1 + civData["extraction"].owned * civData["miner"].owned / 5f) * (1 + WonderBoost(wonder.ore)) * Menus.Tune("TuneResourceProduction");
 			civData["ore"].owned = civData["ore"].owned + rndRound(EffX);
 		}
 	}
@@ -409,11 +373,9 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual int starve(int num) {
-		CivObj starveTarget;
-		starveTarget = null;
 		num = Math.Min(num, population.current);
 		for (int i = 0; i < num; i++) {
-			starveTarget = pickStarveTarget();
+			CivObj starveTarget = pickStarveTarget();
 			if (starveTarget == null) {
 				return i;
 			}
@@ -430,16 +392,13 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual int DoStarve() {
-		int StarveNum;
-		StarveNum = default(int);
+		int StarveNum = 0;
 		if (!(civData["food"].owned >= 0)) {
 			if (population.current > 1) {
 				if (population.current > 5 || !(UnityEngine.Random.value >= 0.1f)) {
-					int TotalToStarve;
-					TotalToStarve = (int)(Mathf.Ceil((float)((population.current * 1f / 1000))));
+					int TotalToStarve = (int)(Mathf.Ceil((float)((population.current * 1f / 1000))));
 					for (int i = 0; i < TotalToStarve; i++) {
-						CivObj starveTarget;
-						starveTarget = pickStarveTarget();
+						CivObj starveTarget = pickStarveTarget();
 						if (starveTarget == null) {
 							return i;
 						}
@@ -488,8 +447,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual CivObj pickStarveTarget() {
-		string[] jr;
-		jr = new[] {"unemployed", "blacksmith", "tanner", "miner", "woodcutter", "cleric", "archer", "soldier", "dragon", "knight", "healer", "labourer", "farmer"};
+		string[] jr = new[] {"unemployed", "blacksmith", "tanner", "miner", "woodcutter", "cleric", "archer", "soldier", "dragon", "knight", "healer", "labourer", "farmer"};
 		for (int i = 0; i < jr.Length; i++) {
 			if (civData[jr[i]].ill > 0) {
 				return civData[jr[i]];
@@ -522,13 +480,11 @@ public partial class Game : MonoBehaviour {
 		if (!(civData["corpses"].owned > 0)) {
 			return;
 		}
-		float PlagueChance;
-		PlagueChance = 50 * UnityEngine.Random.value;
+		float PlagueChance = 50 * UnityEngine.Random.value;
 		if (!(PlagueChance < 1)) {
 			return;
 		}
-		int SickenedWorkers;
-		SickenedWorkers = ((int)(Mathf.Floor(population.current / 100 * UnityEngine.Random.value)));
+		int SickenedWorkers = ((int)(Mathf.Floor(population.current / 100 * UnityEngine.Random.value)));
 		if (SickenedWorkers <= 0) {
 			return;
 		}
@@ -571,8 +527,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual int plague(int sickNum) {
-		int totalHealed;
-		totalHealed = 0;
+		int totalHealed = 0;
 		UpdatePopulation();
 		for (int i = 0; i < sickNum; i++) {
 			totalHealed += (-heal(randomHealthyWorker(), -1));
@@ -581,8 +536,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual string getNextPatient() {
-		string[] jobArray;
-		jobArray = new[] {"healer", "cleric", "farmer", "soldier", "archer", "knight", "dragon", "labourer", "woodcutter", "miner", "tanner", "blacksmith", "unemployed"};
+		string[] jobArray = new[] {"healer", "cleric", "farmer", "soldier", "archer", "knight", "dragon", "labourer", "woodcutter", "miner", "tanner", "blacksmith", "unemployed"};
 		for (int i = 0; i < jobArray.Length; i++) {
 			if (civData[jobArray[i]].ill > 0) {
 				return jobArray[i];
@@ -592,19 +546,15 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual int doHealers() {
-		string CuredJob;
-		CuredJob = null;
-		int IterationsOfTreatment;
-		IterationsOfTreatment = default(int);
-		int HealerCount;
-		HealerCount = ((int)(civData["healer"].owned));
+		int IterationsOfTreatment = 0;
+		int HealerCount = ((int)(civData["healer"].owned));
 		civData["healer"].cureCount += HealerCount * civData["healer"].efficiency() * Mathf.Pow(Happiness, 0.5f);
 		civData["healer"].cureCount = Math.Min(((float)(civData["healer"].cureCount)), ((float)(population.totalSick)));
 		if (civData["healer"].owned == 0) {
 			civData["healer"].cureCount = 0;
 		}
 		while (!(civData["healer"].cureCount < 1) && civData["herbs"].owned >= 1) {
-			CuredJob = getNextPatient();
+			string CuredJob = getNextPatient();
 			if (string.IsNullOrEmpty(CuredJob)) {
 				break;
 			}
@@ -617,8 +567,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual List<CivObj> Filter(List<CivObj> TheList, CompilerGenerated.CivObjPredicate TheFunc) {
-		List<CivObj> ResultingList;
-		ResultingList = new List<CivObj>();
+		List<CivObj> ResultingList = new List<CivObj>();
 		foreach (CivObj TheItem in TheList) {
 			if (TheFunc(TheItem)) {
 				ResultingList.Add(TheItem);
@@ -632,10 +581,6 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual int doMobs() {
-		string MobType;
-		MobType = null;
-		float RandomMod;
-		RandomMod = default(float);
 		if (population.current + Zombies > 0) {
 			AttackCounter++;
 		}
@@ -643,9 +588,9 @@ public partial class Game : MonoBehaviour {
 			if (600 * UnityEngine.Random.value < 1 || ForceMobAttack) {
 				if (RaidButtonMenu.activeSelf) {
 					AttackCounter = 0;
-					MobType = "wolf";
+					string MobType = "wolf";
 					if (population.current + Zombies >= 10000) {
-						RandomMod = UnityEngine.Random.value;
+						float RandomMod = UnityEngine.Random.value;
 						if (!(RandomMod <= 0.5f)) {
 							MobType = "barbarian";
 						}
@@ -661,17 +606,13 @@ public partial class Game : MonoBehaviour {
 						}
 					}
 					ForceMobAttack = false;
-					string TickerAttackMessage;
-					TickerAttackMessage = null;
-					int limiturecount;
-					limiturecount = ((int)((((population.current + Zombies)) * 1f / 100)));
-					int MobAmount;
-					MobAmount = ((int)(Mathf.Ceil((float)((limiturecount * UnityEngine.Random.value)))));
+					int limiturecount = ((int)((((population.current + Zombies)) * 1f / 100)));
+					int MobAmount = ((int)(Mathf.Ceil((float)((limiturecount * UnityEngine.Random.value)))));
 					if (MobAmount == 0) {
 						return MobAmount;
 					}
 					civData[MobType].owned = civData[MobType].owned + MobAmount;
-					TickerAttackMessage = MobAmount.ToString() + " " + civData[MobType].getQtyName(MobAmount) + " attacked";
+					string TickerAttackMessage = MobAmount.ToString() + " " + civData[MobType].getQtyName(MobAmount) + " attacked";
 					TickerLog(TickerAttackMessage);
 					if (MobAmount > 0 && ActivePane != "conquest") {
 						ConquestNotification.SetActive(true);
@@ -680,13 +621,12 @@ public partial class Game : MonoBehaviour {
 			}
 		}
 		getCombatants("home", "enemy").ForEach(CompilerGenerated.CivObjHandlerAdapter.Adapt(new CompilerGenerated.CivObjAction((CivObj attacker) => {
-			List<CivObj> defenders;
 			AttackContext context = new AttackContext();
 			context.Attacker = attacker;
 			if (!(context.Attacker.owned > 0)) {
 				return;
 			}
-			defenders = getCombatants(context.Attacker.place, "player");
+			List<CivObj> defenders = getCombatants(context.Attacker.place, "player");
 			if (defenders.Count == 0) {
 				defenders = getCombatants("party", "player");
 			}
@@ -711,21 +651,16 @@ public partial class Game : MonoBehaviour {
 		if (attacker.owned <= 0 || !(defender.owned > 0)) {
 			return;
 		}
-		int AttackerPalisadeBonus;
-		AttackerPalisadeBonus = default(int);
+		int AttackerPalisadeBonus = 0;
 		if (defender.alignment == "player" && !(civData["palisade"].owned <= 0)) {
 			AttackerPalisadeBonus = 1;
 		}
-		float Efficiency;
-		Efficiency = AttackerPalisadeBonus * civData["palisade"].efficiency();
-		int AttackerCasualties;
-		AttackerCasualties = ((int)(Math.Min(attacker.owned, ((float)(rndRound(getCasualtyMod(defender.id, attacker.id) * defender.owned * defender.efficiency() / attacker.efficiency() * 0.05f))))));
-		int DefenderCasualties;
-		DefenderCasualties = ((int)(Math.Min(defender.owned, ((float)(rndRound(getCasualtyMod(attacker.id, defender.id) * attacker.owned * (attacker.efficiency() - Efficiency) / defender.efficiency() * 0.05f))))));
+		float Efficiency = AttackerPalisadeBonus * civData["palisade"].efficiency();
+		int AttackerCasualties = ((int)(Math.Min(attacker.owned, ((float)(rndRound(getCasualtyMod(defender.id, attacker.id) * defender.owned * defender.efficiency() / attacker.efficiency() * 0.05f))))));
+		int DefenderCasualties = ((int)(Math.Min(defender.owned, ((float)(rndRound(getCasualtyMod(attacker.id, defender.id) * attacker.owned * (attacker.efficiency() - Efficiency) / defender.efficiency() * 0.05f))))));
 		attacker.owned -= AttackerCasualties;
 		defender.owned -= DefenderCasualties;
-		int KilledEnemies;
-		KilledEnemies = ((attacker.alignment == "player"? DefenderCasualties : ((defender.alignment == "player"? AttackerCasualties : 0))));
+		int KilledEnemies = ((attacker.alignment == "player"? DefenderCasualties : ((defender.alignment == "player"? AttackerCasualties : 0))));
 		EnemiesSlain += KilledEnemies;
 		civData["corpses"].owned = civData["corpses"].owned + (AttackerCasualties + DefenderCasualties);
 		UpdatePopulation();
