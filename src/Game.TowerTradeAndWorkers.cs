@@ -16,15 +16,15 @@ public partial class Game : MonoBehaviour {
 			TowerTap.SetActive(false);
 		}
 		TowerLevelsValue.text = Saver.GetInt("TowerLevels").ToString();
-		float num = (Saver.GetFloat("TowerProgress") / 100f);
+		float towerProgress = Saver.GetFloat("TowerProgress") / 100f;
 		if (!(Saver.GetFloat("TowerProgress") >= 0)) {
 			Saver.Set("TowerProgress", 0);
 		}
-		float height = (TowerRect.sizeDelta.y * num);
+		float height = TowerRect.sizeDelta.y * towerProgress;
 		Vector2 maskSize = TowerMask.sizeDelta;
 		maskSize.y = height;
 		TowerMask.sizeDelta = maskSize;
-		TowerProgressValue.text = (num * 100).ToString("F2") + "%";
+		TowerProgressValue.text = (towerProgress * 100).ToString("F2") + "%";
 		if (!(civData["stone"].owned >= 100)) {
 			TowerRequired.color = ((Color)(LightRed));
 			TowerButton.interactable = false;
@@ -47,9 +47,9 @@ public partial class Game : MonoBehaviour {
 		}
 		int LastTowerSize = Saver.GetInt("YourCrewTowerHeight");
 		TowerHeight.text = ConvertToK1(LastTowerSize, 1000).ToString() + "/" + ConvertToK1(TowerNextGoal(), 1000).ToString();
-		float value_1 = (((1f - ((Menus.Tune("TuneTowerGoalSpacing") - (TowerNextGoal() - LastTowerSize)) / Menus.Tune("TuneTowerGoalSpacing"))) * -TowerBar.sizeDelta.y));
+		float fillHeight = (1f - ((Menus.Tune("TuneTowerGoalSpacing") - (TowerNextGoal() - LastTowerSize)) / Menus.Tune("TuneTowerGoalSpacing"))) * -TowerBar.sizeDelta.y;
 		Vector2 fillSize = TowerFill.sizeDelta;
-		fillSize.y = value_1;
+		fillSize.y = fillHeight;
 		TowerFill.sizeDelta = fillSize;
 	}
 	
@@ -118,11 +118,11 @@ public partial class Game : MonoBehaviour {
 		if (!(civData["trade"].owned <= 0)) {
 			TradeCounter++;
 		}
-		int DelayMultiplier = Saver.GetInt("delayMult");
-		if (DelayMultiplier == 0) {
+		int TraderDelay = Saver.GetInt("delayMult");
+		if (TraderDelay == 0) {
 			Saver.Set("delayMult", UnityEngine.Random.Range(120, 1000));
 		}
-		if (TradeCounter > DelayMultiplier || RuntimeServices.ToBool(ForceTraderAppearance)) {
+		if (TradeCounter > TraderDelay || RuntimeServices.ToBool(ForceTraderAppearance)) {
 			ForceTraderAppearance = false;
 			TradeCounter = 0;
 			Saver.Set("delayMult", UnityEngine.Random.Range(120, 1000));
@@ -139,7 +139,7 @@ public partial class Game : MonoBehaviour {
 				TraderFreqSituation = 1f;
 			}
 			TradeTraderTop.text = string.Empty;
-			Req[] rr = new[] {new Req("food",5000), new Req("wood",5000), new Req("stone",5000), new Req("skins",500), new Req("herbs",500), new Req("ore",500), new Req("leather",250), new Req("metal",250)};
+			Req[] tradeGoods = new[] {new Req("food",5000), new Req("wood",5000), new Req("stone",5000), new Req("skins",500), new Req("herbs",500), new Req("ore",500), new Req("leather",250), new Req("metal",250)};
 			int scale;
 			if (population.cap < 1000) {
 				scale = 1;
@@ -168,18 +168,18 @@ public partial class Game : MonoBehaviour {
 				}
 			}
 			Req offer = null;
-			Req request = rr[UnityEngine.Random.Range(0, rr.Length)];
+			Req request = tradeGoods[UnityEngine.Random.Range(0, tradeGoods.Length)];
 			trader.requestedmaterial = civData[request.id];
 			trader.requestedamount = ((int)(Mathf.Ceil((float)((request.Amount * ((float)((UnityEngine.Random.value * scale * Menus.Tune("TuneTraderResourceScalar")))) + 1)))));
-			string[] tpArray = new[] {"Just for you!", "Step right up!", "Have a look!", "Brand new shipment in today!", "On sale now!", "Limited time only!", "What a deal!"};
+			string[] salesPitches = new[] {"Just for you!", "Step right up!", "Have a look!", "Brand new shipment in today!", "On sale now!", "Limited time only!", "What a deal!"};
 			if (Settings.Language == "English") {
-				TradeTraderTop.text = tpArray[UnityEngine.Random.Range(0, tpArray.Length)];
+				TradeTraderTop.text = salesPitches[UnityEngine.Random.Range(0, salesPitches.Length)];
 			}
 			else {
 				TradeTraderTop.text = Loc.L("Sale").ToUpper();
 			}
 			while (RuntimeServices.EqualityOperator(offer, null) || offer.id == request.id) {
-				offer = rr[UnityEngine.Random.Range(0, rr.Length)];
+				offer = tradeGoods[UnityEngine.Random.Range(0, tradeGoods.Length)];
 			}
 			trader.offeredmaterial = civData[offer.id];
 			trader.offeredamount = ((int)(Mathf.Ceil((float)((offer.Amount * ((float)((UnityEngine.Random.value * scale * 1.4f * Menus.Tune("TuneTraderResourceScalar")))) + 1)))));
@@ -277,7 +277,7 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual int rndRound(float num) {
-		int numFloor = ((int)(Mathf.Floor(num)));
+		int numFloor = (int)Mathf.Floor(num);
 		return numFloor + ((UnityEngine.Random.value >= num - numFloor? 0 : 1));
 	}
 	
@@ -318,8 +318,8 @@ public partial class Game : MonoBehaviour {
 			civData["food"].owned = civData["food"].owned + civData["food"].net;
 		}
 		if (!(civData["skinning"].owned <= 0) && !(civData["farmer"].owned <= 0)) {
-			float EffX = FlayingChance * (float)((1 + civData["butchering"].owned * civData["farmer"].owned / 15f)) * (1 + WonderBoost(wonder.skins)) * Menus.Tune("TuneResourceProduction");
-			civData["skins"].owned = civData["skins"].owned + rndRound(EffX);
+			float expectedSkins = FlayingChance * (float)((1 + civData["butchering"].owned * civData["farmer"].owned / 15f)) * (1 + WonderBoost(wonder.skins)) * Menus.Tune("TuneResourceProduction");
+			civData["skins"].owned = civData["skins"].owned + rndRound(expectedSkins);
 		}
 	}
 	
@@ -327,18 +327,18 @@ public partial class Game : MonoBehaviour {
 		civData["wood"].net = civData["woodcutter"].owned * (civData["woodcutter"].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.wood)) * Menus.Tune("TuneResourceProduction");
 		civData["wood"].owned = civData["wood"].owned + (civData["wood"].net + civData["wood"].net * CrewMembers * CrewBonusPercentage / 100f);
 		if (!(civData["harvesting"].owned <= 0) && !(civData["woodcutter"].owned <= 0)) {
-			float EffX = ChanceOfSpecialResource * (1 + civData["gardening"].owned * civData["woodcutter"].owned / 5f) * (1 + WonderBoost(wonder.herbs)) * Menus.Tune("TuneResourceProduction");
-			civData["herbs"].owned = civData["herbs"].owned + rndRound(EffX);
+			float expectedHerbs = ChanceOfSpecialResource * (1 + civData["gardening"].owned * civData["woodcutter"].owned / 5f) * (1 + WonderBoost(wonder.herbs)) * Menus.Tune("TuneResourceProduction");
+			civData["herbs"].owned = civData["herbs"].owned + rndRound(expectedHerbs);
 		}
 	}
 	
 	public virtual void doMiners() {
-		float MiningChance = ChanceOfSpecialResource + (((civData["macerating"].owned == 0? 0 : 0.1f)));
+		float MiningChance = ChanceOfSpecialResource + (civData["macerating"].owned == 0? 0 : 0.1f);
 		civData["stone"].net = civData["miner"].owned * (civData["miner"].efficiency() * Mathf.Pow(Happiness, 0.5f)) * (1 + WonderBoost(wonder.stone)) * Menus.Tune("TuneResourceProduction");
 		civData["stone"].owned = civData["stone"].owned + (civData["stone"].net + civData["stone"].net * CrewMembers * CrewBonusPercentage / 100f);
 		if (!(civData["prospecting"].owned <= 0) && !(civData["miner"].owned <= 0)) {
-			float EffX = MiningChance * (1 + civData["extraction"].owned * civData["miner"].owned / 5f) * (1 + WonderBoost(wonder.ore)) * Menus.Tune("TuneResourceProduction");
-			civData["ore"].owned = civData["ore"].owned + rndRound(EffX);
+			float expectedOre = MiningChance * (1 + civData["extraction"].owned * civData["miner"].owned / 5f) * (1 + WonderBoost(wonder.ore)) * Menus.Tune("TuneResourceProduction");
+			civData["ore"].owned = civData["ore"].owned + rndRound(expectedOre);
 		}
 	}
 	
@@ -447,15 +447,15 @@ public partial class Game : MonoBehaviour {
 	}
 	
 	public virtual CivObj pickStarveTarget() {
-		string[] jr = new[] {"unemployed", "blacksmith", "tanner", "miner", "woodcutter", "cleric", "archer", "soldier", "dragon", "knight", "healer", "labourer", "farmer"};
-		for (int i = 0; i < jr.Length; i++) {
-			if (civData[jr[i]].ill > 0) {
-				return civData[jr[i]];
+		string[] jobs = new[] {"unemployed", "blacksmith", "tanner", "miner", "woodcutter", "cleric", "archer", "soldier", "dragon", "knight", "healer", "labourer", "farmer"};
+		for (int i = 0; i < jobs.Length; i++) {
+			if (civData[jobs[i]].ill > 0) {
+				return civData[jobs[i]];
 			}
 		}
-		for (int i_0 = 0; i_0 < jr.Length; i_0++) {
-			if (!(civData[jr[i_0]].owned <= 0)) {
-				return civData[jr[i_0]];
+		for (int i = 0; i < jobs.Length; i++) {
+			if (!(civData[jobs[i]].owned <= 0)) {
+				return civData[jobs[i]];
 			}
 		}
 		return civData["dragon"].owned <= 0? civData["knight"].owned <= 0? civData["archer"].owned <= 0? civData["soldier"].owned <= 0? null : civData["soldier"] : civData["archer"] : civData["knight"] : civData["dragon"];
@@ -547,7 +547,7 @@ public partial class Game : MonoBehaviour {
 	
 	public virtual int doHealers() {
 		int IterationsOfTreatment = 0;
-		int HealerCount = ((int)(civData["healer"].owned));
+		int HealerCount = (int)civData["healer"].owned;
 		civData["healer"].cureCount += HealerCount * civData["healer"].efficiency() * Mathf.Pow(Happiness, 0.5f);
 		civData["healer"].cureCount = Math.Min(((float)(civData["healer"].cureCount)), ((float)(population.totalSick)));
 		if (civData["healer"].owned == 0) {
@@ -606,8 +606,8 @@ public partial class Game : MonoBehaviour {
 						}
 					}
 					ForceMobAttack = false;
-					int limiturecount = ((int)((((population.current + Zombies)) * 1f / 100)));
-					int MobAmount = ((int)(Mathf.Ceil((float)((limiturecount * UnityEngine.Random.value)))));
+					int maxMobSize = (int)((population.current + Zombies) * 1f / 100);
+					int MobAmount = ((int)(Mathf.Ceil((float)((maxMobSize * UnityEngine.Random.value)))));
 					if (MobAmount == 0) {
 						return MobAmount;
 					}
@@ -655,12 +655,12 @@ public partial class Game : MonoBehaviour {
 		if (defender.alignment == "player" && !(civData["palisade"].owned <= 0)) {
 			AttackerPalisadeBonus = 1;
 		}
-		float Efficiency = AttackerPalisadeBonus * civData["palisade"].efficiency();
+		float PalisadeEfficiency = AttackerPalisadeBonus * civData["palisade"].efficiency();
 		int AttackerCasualties = ((int)(Math.Min(attacker.owned, ((float)(rndRound(getCasualtyMod(defender.id, attacker.id) * defender.owned * defender.efficiency() / attacker.efficiency() * 0.05f))))));
-		int DefenderCasualties = ((int)(Math.Min(defender.owned, ((float)(rndRound(getCasualtyMod(attacker.id, defender.id) * attacker.owned * (attacker.efficiency() - Efficiency) / defender.efficiency() * 0.05f))))));
+		int DefenderCasualties = ((int)(Math.Min(defender.owned, ((float)(rndRound(getCasualtyMod(attacker.id, defender.id) * attacker.owned * (attacker.efficiency() - PalisadeEfficiency) / defender.efficiency() * 0.05f))))));
 		attacker.owned -= AttackerCasualties;
 		defender.owned -= DefenderCasualties;
-		int KilledEnemies = ((attacker.alignment == "player"? DefenderCasualties : ((defender.alignment == "player"? AttackerCasualties : 0))));
+		int KilledEnemies = attacker.alignment == "player"? DefenderCasualties : (defender.alignment == "player"? AttackerCasualties : 0);
 		EnemiesSlain += KilledEnemies;
 		civData["corpses"].owned = civData["corpses"].owned + (AttackerCasualties + DefenderCasualties);
 		UpdatePopulation();
