@@ -26,7 +26,7 @@ public partial class Game : MonoBehaviour {
 		TowerMask.sizeDelta = maskSize;
 		TowerProgressValue.text = (towerProgress * 100).ToString("F2") + "%";
 		if (!(civData["stone"].owned >= 100)) {
-			TowerRequired.color = ((Color)(LightRed));
+			TowerRequired.color = (Color)LightRed;
 			TowerButton.interactable = false;
 			Color darkColor = TowerDark.color;
 			darkColor.a = 0.3f;
@@ -178,7 +178,7 @@ public partial class Game : MonoBehaviour {
 			else {
 				TradeTraderTop.text = Loc.L("Sale").ToUpper();
 			}
-			while (RuntimeServices.EqualityOperator(offer, null) || offer.id == request.id) {
+			while (offer == null || offer.id == request.id) {
 				offer = tradeGoods[UnityEngine.Random.Range(0, tradeGoods.Length)];
 			}
 			trader.offeredmaterial = civData[offer.id];
