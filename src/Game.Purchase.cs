@@ -26,8 +26,7 @@ public partial class Game : MonoBehaviour
 			CrewBoardsIcons[i] =		(Image)row.Find("CrewBoardsIcon").GetComponent(typeof(Image));
 			CrewBoardsTags[i] =			(Text)row.Find("CrewBoardsIcon/CrewBoardsTag").GetComponent(typeof(Text));
 			row.transform.localScale = Vector3.one;
-			int temp = 0;
-			row.transform.localPosition = new Vector3(row.transform.localPosition.x, row.transform.localPosition.y, temp);
+			row.transform.localPosition = new Vector3(row.transform.localPosition.x, row.transform.localPosition.y, 0);
 		}
 		
 		JoinCrewRows =		new GameObject[5];
@@ -47,11 +46,10 @@ public partial class Game : MonoBehaviour
 			if (i == 0) row = CrewJoinRow.transform;
 			else
 			{
-				row = ((GameObject)Instantiate(CrewJoinRow)).transform;
+				row = Instantiate(CrewJoinRow).transform;
 				row.parent = CrewJoinRow.transform.parent;
 				row.transform.localScale = Vector3.one;
-				int zero = 0;
-				row.transform.localPosition = new Vector3(row.transform.localPosition.x, row.transform.localPosition.y, zero);
+				row.transform.localPosition = new Vector3(row.transform.localPosition.x, row.transform.localPosition.y, 0);
 			}
 			JoinCrewRows[i] = row.gameObject;
 			JoinCrewTops[i] =		(Text)row.Find("PurchaseCenter/MessageMask/PurchaseCenterTop").GetComponent(typeof(Text));
@@ -69,8 +67,7 @@ public partial class Game : MonoBehaviour
 				i
 			);
 			row.transform.localScale = Vector3.one;
-			int temp = 0;
-			row.transform.localPosition = new Vector3(row.transform.localPosition.x, row.transform.localPosition.y, temp);
+			row.transform.localPosition = new Vector3(row.transform.localPosition.x, row.transform.localPosition.y, 0);
 		}
 		
 		MyCrewMemberRows =			new Image[CrewMembersLimit];
@@ -84,12 +81,11 @@ public partial class Game : MonoBehaviour
 			if (i == 0) row = MyCrewMembersRow.transform;
 			else
 			{
-				row = ((GameObject)Instantiate(MyCrewMembersRow)).transform;
+				row = Instantiate(MyCrewMembersRow).transform;
 				row.parent = MyCrewMembersRow.transform.parent;
 			}
 			row.transform.localScale = Vector3.one;
-			int temp = 0;
-			row.transform.localPosition = new Vector3(row.transform.localPosition.x, row.transform.localPosition.y, temp);
+			row.transform.localPosition = new Vector3(row.transform.localPosition.x, row.transform.localPosition.y, 0);
 			row.name = "MyCrewMembersRow" + i;
 			MyCrewMemberRows[i] =		(Image)row.gameObject.GetComponent(typeof(Image));
 			MyCrewMembersNames[i] =		(Text)row.Find("Name").GetComponent(typeof(Text));
@@ -108,39 +104,39 @@ public partial class Game : MonoBehaviour
 
 	public virtual int logSearchFn(WorkerCostFunction func, int limitY)
 	{
-		int x1 = 0;
-		int x2 = 0;
-		int xDist = 0;
+		int low = 0;
+		int high = 0;
+		int mid = 0;
 		
-		int y = func(x2, population.current);
+		int y = func(high, population.current);
 		while (y <= limitY)
 		{
-		  x1 = x2;
-		  x2 = (x2 == 0 ? x2 + 1 : x2 * 2);
-		  y = func(x2, population.current);
+		  low = high;
+		  high = (high == 0 ? high + 1 : high * 2);
+		  y = func(high, population.current);
 		}
 	
-		while (x2 - x1 > 1)
+		while (high - low > 1)
 		{
-		  xDist = (int)Mathf.Floor(((x2 + x1) / 2));
+		  mid = (int)Mathf.Floor((high + low) / 2);
 	
-		  y = func(xDist, population.current);
-		  if (y <= limitY) x1 = xDist;
-		  else x2 = xDist;
+		  y = func(mid, population.current);
+		  if (y <= limitY) low = mid;
+		  else high = mid;
 		}
-		return x1;
+		return low;
 	}
 
 	public virtual string getReqText(CivObj Obj, int qty, object IsRaid)
 	{
 		int i = 0;
-		int tmpQty = 0;
+		int reqQty = 0;
 
 		string reqText = string.Empty;
 		Req[] reqObj = Obj.require;
 		if (reqObj != null)
 		{
-			int requireCount2 = 1;
+			int requireCount = 1;
 			
 			for(i = 0; i < Rows[Obj.id].ReqAmounts.Length; i ++)
 			{
@@ -148,24 +144,24 @@ public partial class Game : MonoBehaviour
 				{
 					reqText = "";
 					
-					bool change = false;
-					if (civData[reqObj[i].id].owned < reqObj[i].Amount) change = true;
+					bool lacking = false;
+					if (civData[reqObj[i].id].owned < reqObj[i].Amount) lacking = true;
 					
-					tmpQty = reqObj[i].Amount * qty;
+					reqQty = reqObj[i].Amount * qty;
 					Rows[Obj.id].ReqAmounts[i].color = ResourceNameColor;
 					if (!(bool)IsRaid)
 					{
-						if (change) Rows[Obj.id].ReqAmounts[i].color = LightRed;
+						if (lacking) Rows[Obj.id].ReqAmounts[i].color = LightRed;
 					}
 					string minusString = "-";
 					if ((bool)IsRaid) minusString = string.Empty;
 					
 					string plusString = string.Empty;
-					if (requireCount2 != 1) plusString = " ";
-					requireCount2 ++;
+					if (requireCount != 1) plusString = " ";
+					requireCount ++;
 					Rows[Obj.id].ReqAmounts[i].enabled = true;
 					Rows[Obj.id].ReqImages[i].enabled = true;
-					Rows[Obj.id].ReqAmounts[i].text = plusString + minusString + ConvertToK1(Mathf.Ceil(Mathf.Round(tmpQty)), 10000);
+					Rows[Obj.id].ReqAmounts[i].text = plusString + minusString + ConvertToK1(Mathf.Ceil(Mathf.Round(reqQty)), 10000);
 					Rows[Obj.id].ReqImages[i].sprite = civData[reqObj[i].id].image;
 				}
 				else
@@ -194,14 +190,12 @@ public partial class Game : MonoBehaviour
 	
 	public virtual int calcWorkerCost(int num, int ThePop)
 	{
-		int tmp = (int)(20 * num + calcArithSum(0.01f, ThePop, ThePop + num));
-		return tmp;
+		return (int)(20 * num + calcArithSum(0.01f, ThePop, ThePop + num));
 	}
 	
 	public virtual float calcArithSum(float incr, int n, int m)
 	{
-		float tmp = (m - n) * (n * incr + (m - 1) * incr) / 2;
-		return tmp;
+		return (m - n) * (n * incr + (m - 1) * incr) / 2;
 	}
 	
 	public virtual int canAfford(Req[] costObj, int qty)
@@ -263,7 +257,7 @@ public partial class Game : MonoBehaviour
 		else
 		{
 			num = (int)Math.Max(num, -purchaseObj.owned);
-			num = Math.Min(num, (int)logSearchFn(calcWorkerCost, (int)civData["food"].owned));
+			num = Math.Min(num, logSearchFn(calcWorkerCost, (int)civData["food"].owned));
 			num = Math.Min(num, population.cap - population.current);
 			TutorialTrigger("MadeWorker");
 		}
@@ -305,7 +299,7 @@ public partial class Game : MonoBehaviour
 			else
 			{
 				civData["gold"].owned -= purchaseObj.DurationCost;
-				FinishPurchase(purchaseObj, (int)purchaseObj.DurationQuantity);
+				FinishPurchase(purchaseObj, purchaseObj.DurationQuantity);
 
 				foreach (RectTransform obj in BuildingAndResourceSpriteDictionary["structure"]) obj.gameObject.SetActive(false);
 				Saver.Set("HasGoldSkipped", true);
