@@ -119,7 +119,7 @@ public partial class Game : MonoBehaviour
 			{
 				PopulationPurchaseRowTopValue.color = DarkTitle;
 			}
-			PopulationPurchaseRowTopValue.text = " " + System.Convert.ToString(ConvertToK1(Mathf.Floor((float)population.cap), 100000)) + " " + Loc.L("max").ToLower();
+			PopulationPurchaseRowTopValue.text = " " + ConvertToK1(Mathf.Floor(population.cap), 100000) + " " + Loc.L("max").ToLower();
 			if (HandleDuration(civData["unemployed"]))
 			{
 			}
@@ -133,14 +133,14 @@ public partial class Game : MonoBehaviour
 				else
 				{
 					row.PurchaseButtonP.interactable = false;
-					if (!(Mathf.Round((float)calcWorkerCost(num, population.current)) <= civData["food"].owned))
+					if (!(Mathf.Round(calcWorkerCost(num, population.current)) <= civData["food"].owned))
 					{
 						row.ReqAmounts[0].color = LightRed;
 					}
 				}
 				row.PurchaseValuePText.text = "+" + System.Convert.ToString(num);
 				ResizePurchaseValueText(row.Obj, row.PurchaseValuePText);
-				row.ReqAmounts[0].text = "-" + System.Convert.ToString(ConvertToK1(Mathf.Round((float)calcWorkerCost(num, population.current)), 100000));
+				row.ReqAmounts[0].text = "-" + ConvertToK1(Mathf.Round(calcWorkerCost(num, population.current)), 100000);
 			}
 			UpdateUnitRows();
 		}
@@ -272,45 +272,45 @@ public partial class Game : MonoBehaviour
 		obj.owned = obj.owned + amount;
 		AddXP(1);
 		PlayCreateSound(CreateClips);
-		float ChanceOfSpecialResource1 = ChanceOfSpecialResource;
+		float chance = ChanceOfSpecialResource;
 		if (ForceSpecialResource)
 		{
-			ChanceOfSpecialResource1 = 1;
+			chance = 1;
 			ForceSpecialResource = false;
 		}
-		if (ChanceOfSpecialResource1 != 0 && !String.IsNullOrEmpty(obj.specialMaterial) && civData[obj.specialMaterial] != null)
+		if (chance != 0 && !String.IsNullOrEmpty(obj.specialMaterial) && civData[obj.specialMaterial] != null)
 		{
-			if ((object)(obj) == (object)(civData["food"]) && !(civData["flensing"].owned <= 0))
+			if (obj == civData["food"] && !(civData["flensing"].owned <= 0))
 			{
-				ChanceOfSpecialResource1 += 0.1f;
+				chance += 0.1f;
 			}
-			if ((object)(obj) == (object)(civData["stone"]) && !(civData["macerating"].owned <= 0))
+			if (obj == civData["stone"] && !(civData["macerating"].owned <= 0))
 			{
-				ChanceOfSpecialResource1 += 0.1f;
+				chance += 0.1f;
 			}
-			if (!(UnityEngine.Random.value >= ChanceOfSpecialResource1))
+			if (!(UnityEngine.Random.value >= chance))
 			{
-				CivObj tempObj = civData[obj.specialMaterial];
-				float tempAmount = 1 + 9 * civData["guilds"].owned;
-				tempObj.owned = tempObj.owned + tempAmount;
+				CivObj special = civData[obj.specialMaterial];
+				float specialAmount = 1 + 9 * civData["guilds"].owned;
+				special.owned = special.owned + specialAmount;
 				if (Settings.Language == "English")
 				{
-					SpecialResourceName = tempObj.getQtyName((int)tempAmount);
-					TickerLog("Found " + tempObj.getQtyName((int)tempAmount) + " while " + obj.activity);
+					SpecialResourceName = special.getQtyName((int)specialAmount);
+					TickerLog("Found " + special.getQtyName((int)specialAmount) + " while " + obj.activity);
 				}
 				else if (Settings.Language == "French")
 				{
 					if (objId == "food")
 					{
-						TickerLog(System.Convert.ToString(tempAmount) + " " + Loc.L("activity_food_2"));
+						TickerLog(System.Convert.ToString(specialAmount) + " " + Loc.L("activity_food_2"));
 					}
 					else if (objId == "wood")
 					{
-						TickerLog(System.Convert.ToString(tempAmount) + " " + Loc.L("activity_wood_2"));
+						TickerLog(System.Convert.ToString(specialAmount) + " " + Loc.L("activity_wood_2"));
 					}
 					else if (objId == "stone")
 					{
-						TickerLog(System.Convert.ToString(tempAmount) + " " + Loc.L("activity_stone_2"));
+						TickerLog(System.Convert.ToString(specialAmount) + " " + Loc.L("activity_stone_2"));
 					}
 				}
 				else if (objId == "food")
@@ -434,13 +434,13 @@ public partial class Game : MonoBehaviour
 	public virtual string randomHealthyWorker()
 	{
 		float rnd = UnityEngine.Random.value * population.healthy;
-		int sum = default(int);
-		for (int obj = 0; obj < killable.Count; obj++)
+		int sum = 0;
+		for (int i = 0; i < killable.Count; i++)
 		{
-			sum = (int)(sum + civData[killable[obj].id].owned);
+			sum = (int)(sum + civData[killable[i].id].owned);
 			if (!(sum <= rnd))
 			{
-				return killable[obj].id;
+				return killable[i].id;
 			}
 		}
 		return string.Empty;
@@ -507,18 +507,18 @@ public partial class Game : MonoBehaviour
 			if (!raiding.raiding && !(civData["standard"].owned <= 0))
 			{
 				RaidButtonMenu.SetActive(true);
-				bool RaidAvailable = default(bool);
+				bool RaidAvailable = false;
 				if (getCombatants("party", "player").Count > 0)
 				{
 					RaidAvailable = true;
 				}
-				int x = default(int);
+				int x = 0;
 				for (; x < RaidButtons.Length; x++)
 				{
 					if (ButtonIndexToRaidIndex(x) <= civSizes.Length - 1)
 					{
 						RaidButtons[x].image.sprite = ConquestRaidImages[ButtonIndexToRaidIndex(x)];
-						RaidButtonTexts[x].text = System.Convert.ToString(civSizes[ButtonIndexToRaidIndex(x)].name.ToUpper());
+						RaidButtonTexts[x].text = civSizes[ButtonIndexToRaidIndex(x)].name.ToUpper();
 					}
 					else
 					{
@@ -533,9 +533,8 @@ public partial class Game : MonoBehaviour
 					{
 						RaidButtons[x].interactable = false;
 						RaidButtonTexts[x].color = ResourceValueColor;
-						float fade = 0.3f;
 						Color tempColor = RaidButtonTexts[x].color;
-						tempColor.a = fade;
+						tempColor.a = 0.3f;
 						RaidButtonTexts[x].color = tempColor;
 					}
 				}
