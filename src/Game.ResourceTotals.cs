@@ -46,10 +46,9 @@ public partial class Game:MonoBehaviour
     ResourceTrophiesValue.text=Saver.GetInt("Trophies").ToString();
     ResourceSkullsValue.text=Saver.GetInt("Skulls").ToString();
     var CrewBonus=CrewMembers*CrewBonusPercentage;
-    int Net;
+    int Net=0;
     UnityEngine.UI.Text NetText;
     string ResourceId;
-    Net=0;
     while(Net<3)
     {
       if(Net==0)
@@ -67,7 +66,7 @@ public partial class Game:MonoBehaviour
         NetText=ResourceStoneNet;
         ResourceId="stone";
       }
-      var NetVar=civData[ResourceId].net;
+      var NetRate=civData[ResourceId].net;
       if(NetText==ResourceFoodNet)
       {
         if(CrewMembers>0||wonder.food>0)
@@ -101,23 +100,23 @@ public partial class Game:MonoBehaviour
           ResourceCrewBonusStone.gameObject.SetActive(false);
         }
       }
-      if(NetVar<0)
+      if(NetRate<0)
       {
         NetText.color=LightRed;
       }
-      else if(NetVar>0)
+      else if(NetRate>0)
       {
         NetText.color=new Color32(89,229,95,255);
       }
-      NetVar=Mathf.Round(NetVar*10)/10;
-      if(NetVar==0)
+      NetRate=Mathf.Round(NetRate*10)/10;
+      if(NetRate==0)
       {
         NetText.gameObject.SetActive(false);
       }
       else
       {
         NetText.gameObject.SetActive(true);
-        NetText.text=(ConvertToK1WithTenthsAlwaysPresent(NetVar,10000))+"/s";
+        NetText.text=(ConvertToK1WithTenthsAlwaysPresent(NetRate,10000))+"/s";
       }
       ResourceCrewBonusFood.text="+"+(CrewBonus+Mathf.Round(WonderBoost(wonder.food)*100))+"%";
       ResourceCrewBonusWood.text="+"+(CrewBonus+Mathf.Round(WonderBoost(wonder.wood)*100))+"%";
@@ -222,22 +221,19 @@ public partial class Game:MonoBehaviour
     }
     if(ActivePane=="crew")
     {
-      float Alpha;
       Color TextColor;
       if(CrewNameApproved&&CrewTagApproved&&civData["piety"].owned>=CrewPietyRequirement)
       {
         CrewCreateButton.interactable=true;
-        Alpha=1;
         TextColor=CrewCreateButtonText.color;
-        TextColor.a=Alpha;
+        TextColor.a=1;
         CrewCreateButtonText.color=TextColor;
       }
       else
       {
         CrewCreateButton.interactable=false;
-        Alpha=0.25f;
         TextColor=CrewCreateButtonText.color;
-        TextColor.a=Alpha;
+        TextColor.a=0.25f;
         CrewCreateButtonText.color=TextColor;
       }
       if(civData["piety"].owned>=CrewPietyRequirement)
@@ -251,9 +247,9 @@ public partial class Game:MonoBehaviour
     }
     if(ActivePane=="buildings")
     {
-      BuildingLimitFood.text=ConvertToK1(Mathf.Floor((float)civData["food"].limit()),10000);
-      BuildingLimitWood.text=ConvertToK1(Mathf.Floor((float)civData["wood"].limit()),10000);
-      BuildingLimitStone.text=ConvertToK1(Mathf.Floor((float)civData["stone"].limit()),10000);
+      BuildingLimitFood.text=ConvertToK1(Mathf.Floor(civData["food"].limit()),10000);
+      BuildingLimitWood.text=ConvertToK1(Mathf.Floor(civData["wood"].limit()),10000);
+      BuildingLimitStone.text=ConvertToK1(Mathf.Floor(civData["stone"].limit()),10000);
       if(BuildingLimitFood.text.Length>4)
       {
         BuildingLimitFood.fontSize=32;
