@@ -39,13 +39,13 @@ public partial class Game : MonoBehaviour {
 
    var i = 0;
    for (i = 0; i < Member_Stats.Length / 3; i++) {
-    var New = new CrewMember();
-    New.Name = Menus.NUnEscapeURL(Member_Stats[i * 3]);
-    New.Skulls = int.Parse(Member_Stats[(i * 3) + 1]);
-    New.Trophies = int.Parse(Member_Stats[(i * 3) + 2]);
-    ParsedMembers.Add(New);
-    YourCrew.Skulls += New.Skulls;
-    YourCrew.Trophies += New.Trophies;
+    var Member = new CrewMember();
+    Member.Name = Menus.NUnEscapeURL(Member_Stats[i * 3]);
+    Member.Skulls = int.Parse(Member_Stats[(i * 3) + 1]);
+    Member.Trophies = int.Parse(Member_Stats[(i * 3) + 2]);
+    ParsedMembers.Add(Member);
+    YourCrew.Skulls += Member.Skulls;
+    YourCrew.Trophies += Member.Trophies;
   }
   ParsedMembers.Sort((a, b) => CrewSortMembers(a, b));
   
@@ -119,18 +119,18 @@ public partial class Game : MonoBehaviour {
    }
    var Stats = Regex.Split(Starts[i], ",");
    if (Stats.Length >= 11) { // Then we are Filling ParsedUnfilledCrew
-    var Add = new Crew(); 
-    Add.AdminName = Menus.NUnEscapeURL(Stats[0]);
-    Add.Name = Menus.NUnEscapeURL(Stats[1]);
-    Add.Skulls = int.Parse(Stats[2]);
-    Add.Members = new CrewMember[int.Parse(Stats[3])];
-    Add.Icon = Mathf.Clamp(int.Parse(Stats[4]), 0, CrewIcons.Length - 1);
-    Add.Tag = Menus.NUnEscapeURL(Stats[5]);
-    Add.Motto = Menus.NUnEscapeURL(Stats[6]);
-    Add.Trophies = int.Parse(Stats[7]);
-    Add.ID = int.Parse(Stats[8]);
-    Add.Tower = int.Parse(Stats[10]);
-    ParsedUnfilledCrew.Add(Add);
+    var Entry = new Crew(); 
+    Entry.AdminName = Menus.NUnEscapeURL(Stats[0]);
+    Entry.Name = Menus.NUnEscapeURL(Stats[1]);
+    Entry.Skulls = int.Parse(Stats[2]);
+    Entry.Members = new CrewMember[int.Parse(Stats[3])];
+    Entry.Icon = Mathf.Clamp(int.Parse(Stats[4]), 0, CrewIcons.Length - 1);
+    Entry.Tag = Menus.NUnEscapeURL(Stats[5]);
+    Entry.Motto = Menus.NUnEscapeURL(Stats[6]);
+    Entry.Trophies = int.Parse(Stats[7]);
+    Entry.ID = int.Parse(Stats[8]);
+    Entry.Tower = int.Parse(Stats[10]);
+    ParsedUnfilledCrew.Add(Entry);
    } else { Parsed = false; break;}
   }
   
@@ -473,9 +473,9 @@ public partial class Game : MonoBehaviour {
     if (YourCrew.Members[i].Name == YourCrew.AdminName)
      MyCrewMembersNames[i].text = (i + 1).ToString() + ". [" + Loc.L("Lord") + "] " + YourCrew.Members[i].Name;
     else MyCrewMembersNames[i].text = (i + 1).ToString() + ". " + YourCrew.Members[i].Name;
-    var aaa = MyCrewMembersNames[i].color;
-    aaa.a = 1f;
-    MyCrewMembersNames[i].color = aaa;
+    var NameColor = MyCrewMembersNames[i].color;
+    NameColor.a = 1f;
+    MyCrewMembersNames[i].color = NameColor;
     if (YourCrew.IsAdmin == true) {
      // Kick Button Stuff
      if (YourCrew.Members[i].Name == Menus.PlayerName) CrewKickButtons[i].gameObject.SetActive(false);
@@ -485,19 +485,19 @@ public partial class Game : MonoBehaviour {
       CrewKickButtonTexts[i].text = YourCrew.Members[i].Name;
      }
     }
-    var bbb = MyCrewMemberRows[i].color;
-    bbb.a = 1f;
-    MyCrewMemberRows[i].color = bbb;
+    var RowColor = MyCrewMemberRows[i].color;
+    RowColor.a = 1f;
+    MyCrewMemberRows[i].color = RowColor;
     MyCrewMembersSkulls[i].text = YourCrew.Members[i].Skulls.ToString();
     MyCrewMembersTrophies[i].text = YourCrew.Members[i].Trophies.ToString();
    } else {  
     if (YourCrew.IsAdmin == true) CrewKickButtons[i].gameObject.SetActive(false);
-    var bbb = MyCrewMemberRows[i].color;
-    bbb.a = 0.5f;
-    MyCrewMemberRows[i].color = bbb;
-    var aaa = MyCrewMembersNames[i].color;
-    aaa.a = 0.5f;
-    MyCrewMembersNames[i].color = aaa;
+    var RowColor = MyCrewMemberRows[i].color;
+    RowColor.a = 0.5f;
+    MyCrewMemberRows[i].color = RowColor;
+    var NameColor = MyCrewMembersNames[i].color;
+    NameColor.a = 0.5f;
+    MyCrewMembersNames[i].color = NameColor;
     MyCrewMembersNames[i].text = (i + 1).ToString() +  ".";
     MyCrewMembersSkulls[i].text = "-";
     MyCrewMembersTrophies[i].text = "-";
@@ -539,12 +539,12 @@ public partial class Game : MonoBehaviour {
  public virtual IEnumerator CheckChat() {
   WWWForm Form = new WWWForm();
   Form.AddField("DeviceID", Settings.DeviceID);
-  var _LastMessageId = CrewChatLastMessageID;
-  if (_LastMessageId <= 0) _LastMessageId = -1;
-  Form.AddField("LastMessageID", _LastMessageId);
+  var LastMessageId = CrewChatLastMessageID;
+  if (LastMessageId <= 0) LastMessageId = -1;
+  Form.AddField("LastMessageID", LastMessageId);
   Form.AddField("LastMessageTime", CrewChatLastMessageTime.ToString());
   Form.AddField("CrewID", Saver.GetInt("CrewID"));
-  var scra = Menus.Hash(Settings.DeviceID + "<CHAT_SALT_1>" + _LastMessageId + "<CHAT_SALT_2>" + CrewChatLastMessageTime + "<CHAT_SALT_3>" + Saver.GetInt("CrewID"));
+  var scra = Menus.Hash(Settings.DeviceID + "<CHAT_SALT_1>" + LastMessageId + "<CHAT_SALT_2>" + CrewChatLastMessageTime + "<CHAT_SALT_3>" + Saver.GetInt("CrewID"));
   Form.AddField("scra", scra);
   WWW Call = new WWW("https://game.example/System/CivTapper/CrewUpdateMessages.php", Form);
   yield return Call;
@@ -556,13 +556,13 @@ public partial class Game : MonoBehaviour {
         CrewChatMessages = new List<string>(new string[Messages.Length]);
         var MessageText = "";
         for (var i = 0; i < Messages.Length; i++) {
-          var NumFields = Regex.Split(Messages[i], "\\*");
-          CrewChatPlayers[i] = Menus.NUnEscapeURL(NumFields[2]) + ":";
-          CrewChatMessages[i] = Menus.NUnEscapeURL(NumFields[3]);
+          var Fields = Regex.Split(Messages[i], "\\*");
+          CrewChatPlayers[i] = Menus.NUnEscapeURL(Fields[2]) + ":";
+          CrewChatMessages[i] = Menus.NUnEscapeURL(Fields[3]);
           if (i == CrewMaxMessagesShown - 1) MessageText += "...";
           else if (i < CrewMaxMessagesShown - 1) MessageText += CrewChatPlayers[i] + " " + CrewChatMessages[i] + "\n";
-          CrewChatLastMessageID = int.Parse(NumFields[0]);
-          CrewChatLastMessageTime = long.Parse(NumFields[1]);
+          CrewChatLastMessageID = int.Parse(Fields[0]);
+          CrewChatLastMessageTime = long.Parse(Fields[1]);
         }
         if (CrewChatPlayers.Count > 0 && IsMenuOpen && MenuOpening == "CrewChat") {
           CrewChatMessage.text = MessageText;
