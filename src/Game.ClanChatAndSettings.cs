@@ -32,18 +32,18 @@ public partial class Game : MonoBehaviour {
     WWWForm FormData = new WWWForm();
     FormData.AddField("DeviceID", Settings.DeviceID);
     FormData.AddField("CrewID", Saver.GetInt("CrewID").ToString());
-    string URL = Menus.NEscapeURL(CrewChatInput.text);
-    FormData.AddField("Message", URL);
-    string scr = Menus.Hash(Menus.Hash("<SALT_A>" + Settings.DeviceID + "<SALT_B>") + "<SALT_C>" + Menus.Hash(URL + "<SALT_D>"));
-    FormData.AddField("scra", scr);
+    string EscapedMessage = Menus.NEscapeURL(CrewChatInput.text);
+    FormData.AddField("Message", EscapedMessage);
+    string scra = Menus.Hash(Menus.Hash("<SALT_A>" + Settings.DeviceID + "<SALT_B>") + "<SALT_C>" + Menus.Hash(EscapedMessage + "<SALT_D>"));
+    FormData.AddField("scra", scra);
     WWW Web = new WWW("https://clan-server.example/System/CivTapper/ChatReceive.php", FormData);
     yield return Web;
 
     StartCoroutine(CheckChat());
   }
 
-  public void CrewShowMessages (string Mess) {
-    string[] Split = Regex.Split(Mess, ";");
+  public void CrewShowMessages (string Messages) {
+    string[] Split = Regex.Split(Messages, ";");
     for (int i = 0; i < Split.Length; i++) {
       string[] SubSplit = Regex.Split(Split[i], ",");
       if (SubSplit.Length == 2) {
@@ -53,7 +53,7 @@ public partial class Game : MonoBehaviour {
     }
 
     while (CrewChatMessageObjects.Count < CrewChatPlayers.Count) {
-      GameObject NewObj = (GameObject)Instantiate(CrewChatMessageObject);
+      GameObject NewObj = Instantiate(CrewChatMessageObject);
       NewObj.transform.parent = CrewChatMessageObject.transform.parent;
       NewObj.transform.localScale = Vector3.one;
       NewObj.transform.localPosition = new Vector3(NewObj.transform.localPosition.x, NewObj.transform.localPosition.y, 0); 
@@ -91,8 +91,8 @@ public partial class Game : MonoBehaviour {
       ToHash += "Tower";
     }
 
-    string scr = Menus.Hash(Menus.Hash(ToHash + "<SALT_B>") + "<SALT_C>" + Menus.Hash("<SALT_D>"));
-    FormData.AddField("scra", scr);
+    string scra = Menus.Hash(Menus.Hash(ToHash + "<SALT_B>") + "<SALT_C>" + Menus.Hash("<SALT_D>"));
+    FormData.AddField("scra", scra);
 
     WWW Web = new WWW("https://clan-server.example/System/CivTapper/CrewBoards.php", FormData);
     yield return Web;
@@ -388,14 +388,13 @@ public partial class Game : MonoBehaviour {
 
   public void CrewMottoSubmit () {
     WWWForm FormData = new WWWForm();
-    int CrewID = Saver.GetInt("CrewID");
-    string URL = Menus.NEscapeURL(CrewMottoSubmitBox.text);
-    string scr = Menus.Hash(Menus.Hash("<SALT_A>" + Settings.DeviceID + "<SALT_B>") + "<SALT_C>" + Menus.Hash(URL + "<SALT_D>"));
+    string EscapedMotto = Menus.NEscapeURL(CrewMottoSubmitBox.text);
+    string scra = Menus.Hash(Menus.Hash("<SALT_A>" + Settings.DeviceID + "<SALT_B>") + "<SALT_C>" + Menus.Hash(EscapedMotto + "<SALT_D>"));
 
     FormData.AddField("DeviceID", Settings.DeviceID);
-    FormData.AddField("CrewMotto", URL);
+    FormData.AddField("CrewMotto", EscapedMotto);
     FormData.AddField("CrewID", Saver.GetInt("CrewID").ToString());
-    FormData.AddField("scra", scr);
+    FormData.AddField("scra", scra);
     WWW Web = new WWW("https://clan-server.example/System/CivTapper/CrewMotto2.php", FormData);
 
     CrewMottoMenu.SetActive(false);
@@ -403,21 +402,21 @@ public partial class Game : MonoBehaviour {
     MyCrewShowMotto();
   }
 
-  public void CrewInvite (string Message) {
-    if (Message == "Email") {
+  public void CrewInvite (string Channel) {
+    if (Channel == "Email") {
       string Subject = "Join my clan in " + App.Name;
-      string Message2 = "Join my clan in " + App.Name + " with invite code " + Saver.Get("CrewInviteCode") + ". It's free!\n";
-      Message2 += Menus.GenerateAllLinks();
-      Menus.SendEmail(Subject, Message2);
+      string Body = "Join my clan in " + App.Name + " with invite code " + Saver.Get("CrewInviteCode") + ". It's free!\n";
+      Body += Menus.GenerateAllLinks();
+      Menus.SendEmail(Subject, Body);
     }
 
-    if (Message == "Text")
+    if (Channel == "Text")
       Menus.SendText("Join my clan in " + App.Name + " with invite code " + Saver.Get("CrewInviteCode") + ". It's free! https://clan-server.example/" + App.EvbebexURL + "/");
 
-    if (Message == "Tweet")
+    if (Channel == "Tweet")
       Menu.ShareTwitter("Join my clan in " + App.Name + " with invite code " + Saver.Get("CrewInviteCode") + ". It's free! https://clan-server.example/" + App.EvbebexURL + "/");
 
-    if (Message == "Share")
+    if (Channel == "Share")
       Menu.ShareFacebook("https://clan-server.example/" + App.EvbebexURL + "/");
   }
 
@@ -431,7 +430,7 @@ public partial class Game : MonoBehaviour {
       if (i == 0)
         Obj = FirstTransform.gameObject;
       else {
-        Obj = (GameObject)Instantiate(FirstTransform.gameObject);
+        Obj = Instantiate(FirstTransform.gameObject);
         Obj.transform.parent = FirstTransform.parent;
         Obj.GetComponent<RectTransform>().localScale = Vector3.one;
         Obj.GetComponent<RectTransform>().localPosition =
