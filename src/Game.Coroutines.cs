@@ -26,9 +26,9 @@ public partial class Game : MonoBehaviour {
 		yield return w;
 		if (string.IsNullOrEmpty(w.error)) {
 			string[] buckets = Regex.Split (w.text, ":");
-			int newint=0;
-			if (buckets.Length == 4 && buckets[0]=="1" && int.TryParse(buckets[1],out newint)) {
-				CrewChatLastMessageID=newint;
+			int messageId=0;
+			if (buckets.Length == 4 && buckets[0]=="1" && int.TryParse(buckets[1],out messageId)) {
+				CrewChatLastMessageID=messageId;
 				CrewShowMessages (buckets[2]);
 				CrewChatInput.text=string.Empty;
 				Saver.Set("Secret",buckets[3]);
@@ -156,9 +156,8 @@ public partial class Game : MonoBehaviour {
 					Animation1[i] = UnityEngine.Random.Range(8f,20f);
 					Animation2[i] = UnityEngine.Random.Range(3f,5f);
 					Img.sprite=BackdropUnitSprites[UnityEngine.Random.Range(0,BackdropUnitSprites.Length)];
-					float stop = UnityEngine.Random.Range(-0.6f,0.9f)*BackdropSpritePanel.rect.width/2;
 					Vector2 temp = cells[i].anchoredPosition;
-					temp.x=stop;
+					temp.x=UnityEngine.Random.Range(-0.6f,0.9f)*BackdropSpritePanel.rect.width/2;
 					cells[i].anchoredPosition = temp;
 				}
 				else {
@@ -167,9 +166,8 @@ public partial class Game : MonoBehaviour {
 					Rotation1[i] = UnityEngine.Random.Range(-50,50);
 					Rotation2[i] = UnityEngine.Random.Range(-100f,100f);
 					((Image)cells[i].gameObject.GetComponent(typeof(Image))).color = (new Color (UnityEngine.Random.Range(0.8f,1),UnityEngine.Random.Range(0.8f,1),UnityEngine.Random.Range(0.8f,1),1));
-					float stop = UnityEngine.Random.Range(-0.8f,0.8f)*BackdropSpritePanel.rect.width/2;
 					Vector2 temp = cells[i].anchoredPosition;
-					temp.x=stop;
+					temp.x=UnityEngine.Random.Range(-0.8f,0.8f)*BackdropSpritePanel.rect.width/2;
 					cells[i].anchoredPosition = temp;
 				}
 			}
@@ -185,43 +183,37 @@ public partial class Game : MonoBehaviour {
 							if (!CounterAddedRemoved[i]) {
 								loopDone = true;
 								if (isUnemployed) {
-									float localX = cells[i].anchoredPosition.x - (ForegroundMoveSpeed*Time.deltaTime+Animation1[i]*Time.deltaTime*7);
 									Vector2 temp = cells[i].anchoredPosition;
-									temp.x=localX;
+									temp.x=cells[i].anchoredPosition.x - (ForegroundMoveSpeed*Time.deltaTime+Animation1[i]*Time.deltaTime*7);
 									cells[i].anchoredPosition = temp;
-									float localY = BaseY[i]+(Mathf.Abs(Mathf.Sin(timeChange*Animation1[i]))*Animation2[i]);
-									Vector2 temp2 = cells[i].anchoredPosition;
-									temp2.y=localY;
-									cells[i].anchoredPosition = temp2;
+									Vector2 position = cells[i].anchoredPosition;
+									position.y=BaseY[i]+(Mathf.Abs(Mathf.Sin(timeChange*Animation1[i]))*Animation2[i]);
+									cells[i].anchoredPosition = position;
 								}
 								else if (isResource) {
 									if (!AnimationState[i]) {
-										float localY = BaseY[i]+(Mathf.Sin(timeChange*1*15)*Animation2[i]);
 										Vector2 temp = cells[i].anchoredPosition;
-										temp.y=localY;
+										temp.y=BaseY[i]+(Mathf.Sin(timeChange*1*15)*Animation2[i]);
 										cells[i].anchoredPosition = temp;
 										cells[i].localRotation = Quaternion.Euler(new Vector3(0, 0, Rotation1[i]+(timeChange*Rotation2[i])));
 									}
 									if (cells[i].anchoredPosition.y < BaseY[i])
 										AnimationState[i]=true;
-									float localX = cells[i].anchoredPosition.x - ForegroundMoveSpeed*Time.deltaTime;
-									Vector2 temp2 = cells[i].anchoredPosition;
-									temp2.x=localX;
-									cells[i].anchoredPosition = temp2;
+									Vector2 position = cells[i].anchoredPosition;
+									position.x=cells[i].anchoredPosition.x - ForegroundMoveSpeed*Time.deltaTime;
+									cells[i].anchoredPosition = position;
 								}
 								else {
-									float localX = cells[i].anchoredPosition.x - ForegroundMoveSpeed*Time.deltaTime;
 									Vector2 temp = cells[i].anchoredPosition;
-									temp.x=localX;
+									temp.x=cells[i].anchoredPosition.x - ForegroundMoveSpeed*Time.deltaTime;
 									cells[i].anchoredPosition = temp;
 								}
 							}
 						}
 						else {
 							if (isUnemployed || isResource) {
-								float localY = BaseY[i];
 								Vector2 temp = cells[i].anchoredPosition;
-								temp.y=localY;
+								temp.y=BaseY[i];
 								cells[i].anchoredPosition = temp;
 							}
 							cells[i].gameObject.SetActive(false);
