@@ -713,8 +713,6 @@ public partial class Game : MonoBehaviour
 		[Serializable]
 		internal sealed class GameTickEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
-			internal int TuneWeek;
-
 			internal Game OwnerGame;
 
 			public GameTickEnumerator(Game owner)
@@ -760,15 +758,14 @@ public partial class Game : MonoBehaviour
 				if (OwnerGame.ConquestSecondsRemaining < 0)
 					OwnerGame.ConquestSecondsRemaining = 0;
 				OwnerGame.CrewUpdateConquestSecondsRemaining();
-				if (Menus.Tune("TuneConquestWeek") != 0f && Mathf.Round(Menus.Tune("TuneConquestWeek")) != (float)Saver.GetInt("ConquestWeek"))
+				if (Menus.Tune("TuneConquestWeek") != 0f && Mathf.Round(Menus.Tune("TuneConquestWeek")) != Saver.GetInt("ConquestWeek"))
 				{
 					Saver.Set("Skulls", 0);
-					TuneWeek = (int)Mathf.Round(Menus.Tune("TuneConquestWeek"));
-					Saver.Set("ConquestWeek", TuneWeek);
+					Saver.Set("ConquestWeek", (int)Mathf.Round(Menus.Tune("TuneConquestWeek")));
 				}
-				if ((float)OwnerGame.population.current >= 20f)
+				if (OwnerGame.population.current >= 20f)
 					Game.Menu.Achievement("growing", 100f);
-				if ((float)OwnerGame.population.current >= 100000f)
+				if (OwnerGame.population.current >= 100000f)
 					Game.Menu.Achievement("metropolis", 100f);
 				if (!(Game.civData["piety"].owned < 10000f))
 					Game.Menu.Achievement("pious", 100f);
@@ -809,7 +806,7 @@ public partial class Game : MonoBehaviour
 					Menus.Tunes["TuneGoldAdded"] = 0f;
 					Saver.Set("TuneGoldAdded", 0);
 				}
-				OwnerGame.TowerPrize.text = RuntimeServices.op_Addition("+", Menus.Tune("TuneTowerPrizeFixedVersion").ToString());
+				OwnerGame.TowerPrize.text = "+" + Menus.Tune("TuneTowerPrizeFixedVersion").ToString();
 				OwnerGame.TowerTag.text = Saver.Get("CrewTag");
 				OwnerGame.TowerIcon.sprite = OwnerGame.CrewIcons[Saver.GetInt("CrewIcon")];
 				return Yield(2, new WaitForSeconds(1f));
@@ -953,7 +950,7 @@ public partial class Game : MonoBehaviour
 					return false;
 				if (OwnerGame.PopupNameEntry.text != string.Empty)
 				{
-					OwnerGame.PopupText.text = RuntimeServices.op_Addition("Oh, your name is\n", OwnerGame.PopupNameEntryText.text);
+					OwnerGame.PopupText.text = "Oh, your name is\n" + OwnerGame.PopupNameEntryText.text;
 					if (OwnerGame.PopupNameEntryText.text.Length >= 3)
 						OwnerGame.PopupButton1.interactable = true;
 					else
@@ -961,7 +958,7 @@ public partial class Game : MonoBehaviour
 				}
 				else
 				{
-					OwnerGame.PopupText.text = RuntimeServices.op_Addition("Oh, your name is\n", "...?");
+					OwnerGame.PopupText.text = "Oh, your name is\n" + "...?";
 					OwnerGame.PopupButton1.interactable = false;
 				}
 				return YieldDefault(2);
@@ -1000,7 +997,7 @@ public partial class Game : MonoBehaviour
 					return false;
 				if (OwnerGame.PopupNameEntry.text != string.Empty)
 				{
-					OwnerGame.PopupText.text = RuntimeServices.op_Addition("The land of\n", OwnerGame.PopupNameEntryText.text);
+					OwnerGame.PopupText.text = "The land of\n" + OwnerGame.PopupNameEntryText.text;
 					if (OwnerGame.PopupNameEntryText.text.Length >= 3)
 						OwnerGame.PopupButton1.interactable = true;
 					else
@@ -1008,7 +1005,7 @@ public partial class Game : MonoBehaviour
 				}
 				else
 				{
-					OwnerGame.PopupText.text = RuntimeServices.op_Addition("The land of\n", "...?");
+					OwnerGame.PopupText.text = "The land of\n" + "...?";
 					OwnerGame.PopupButton1.interactable = false;
 				}
 				return YieldDefault(2);
@@ -1040,8 +1037,6 @@ public partial class Game : MonoBehaviour
 
 			internal int Index;
 
-			internal float Alpha;
-
 			internal Color Tint;
 
 			internal Game OwnerGame;
@@ -1057,7 +1052,7 @@ public partial class Game : MonoBehaviour
 					return false;
 				if (_state != 2)
 				{
-					PulsePhase = default(float);
+					PulsePhase = 0f;
 					Images = new Image[8];
 					Images[0] = (Image)OwnerGame.TapNotification.GetComponent(typeof(Image));
 					Images[1] = (Image)OwnerGame.PopulationNotification.GetComponent(typeof(Image));
@@ -1069,13 +1064,12 @@ public partial class Game : MonoBehaviour
 					Images[7] = (Image)OwnerGame.CrewNotification.GetComponent(typeof(Image));
 				}
 				PulsePhase += Time.deltaTime * 4f;
-				Index = default(int);
+				Index = 0;
 				for (; Index < Images.Length; Index++)
 					if (Images[Index].gameObject.activeInHierarchy)
 					{
-						Alpha = Mathf.Abs(Mathf.Sin(PulsePhase));
 						Tint = Images[Index].color;
-						Tint.a = Alpha;
+						Tint.a = Mathf.Abs(Mathf.Sin(PulsePhase));
 						Images[Index].color = Tint;
 					}
 				return YieldDefault(2);
@@ -1095,11 +1089,11 @@ public partial class Game : MonoBehaviour
 
 		public override IEnumerator<WWW> GetEnumerator()
 		{
-			return new AsyncRaidEnumerator2(OwnerGame);
+			return new CheckAsyncRaidEnumerator(OwnerGame);
 		}
 
 		[Serializable]
-		internal sealed class AsyncRaidEnumerator2 : Boo.Lang.GenericGeneratorEnumerator<WWW>, IEnumerator
+		internal sealed class CheckAsyncRaidEnumerator : Boo.Lang.GenericGeneratorEnumerator<WWW>, IEnumerator
 		{
 			internal string[] RaidParts;
 
@@ -1113,7 +1107,7 @@ public partial class Game : MonoBehaviour
 
 			internal Game OwnerGame;
 
-			public AsyncRaidEnumerator2(Game owner)
+			public CheckAsyncRaidEnumerator(Game owner)
 			{
 				OwnerGame = owner;
 			}
@@ -1133,7 +1127,7 @@ public partial class Game : MonoBehaviour
 							DelaySeconds = (int)(UnityEngine.Random.Range(86400, 259200) * Menus.Tune("TuneAsyncRaidNotification"));
 							Saver.Set("NextRaidData", Response.text);
 							Saver.Set("NextRaidTime", System.DateTime.Now.AddSeconds((double)DelaySeconds).ToString());
-							MonoBehaviour.print(RuntimeServices.op_Addition("Schedule raid for ", System.DateTime.Now.AddSeconds((double)DelaySeconds).ToString()));
+							MonoBehaviour.print("Schedule raid for " + System.DateTime.Now.AddSeconds((double)DelaySeconds).ToString());
 							Saver.Save();
 						}
 					}
