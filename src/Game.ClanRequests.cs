@@ -110,7 +110,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 				case 2:
 					if (string.IsNullOrEmpty(UnfilledRequest.error))
 					{
-						print(Boo.Lang.Runtime.RuntimeServices.op_Addition("CrewUnfilled(): ", UnfilledRequest.text));
+						print("CrewUnfilled(): " + UnfilledRequest.text);
 						if (Owner.ParseUnfilled(UnfilledRequest.text))
 						{
 							Owner.CrewSearchButton.interactable = false;
@@ -203,7 +203,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 				Owner.CrewLoadingWheel.SetActive(true);
 				Owner.CrewSearchButton.interactable = false;
 				SearchCode = Owner.CrewSearchInput.text;
-				print(Boo.Lang.Runtime.RuntimeServices.op_Addition("SearchCrew(): ", SearchCode));
+				print("SearchCrew(): " + SearchCode);
 				SearchForm = new UnityEngine.WWWForm();
 				SearchForm.AddField("InviteCode", SearchCode);
 				SearchRequest = new UnityEngine.WWW("https://game-server.example/System/CivTapper/CrewSearch2.php", SearchForm);
@@ -443,7 +443,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 				CrewIdText = Owner.ListedCrews[CrewIndex].ID.ToString();
 				PlayerNameEscaped = Menus.NEscapeURL(Menus.PlayerName);
 				InviteCodeText = Owner.CrewSearchInput.text;
-				print(Boo.Lang.Runtime.RuntimeServices.op_Addition("JoinCrew(): ", CrewIdText));
+				print("JoinCrew(): " + CrewIdText);
 				JoinForm = new UnityEngine.WWWForm();
 				JoinForm.AddField("DeviceID", Settings.DeviceID);
 				JoinForm.AddField("PlayerName", PlayerNameEscaped);
@@ -602,7 +602,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 				Owner.CrewInMenu.SetActive(false);
 				LeaveForm = new UnityEngine.WWWForm();
 				LeaveForm.AddField("DeviceID", Settings.DeviceID);
-				LeaveHash = Menus.Hash(Boo.Lang.Runtime.RuntimeServices.op_Addition(Settings.DeviceID, "LEAVE_SALT_PLACEHOLDER"));
+				LeaveHash = Menus.Hash(Settings.DeviceID + "LEAVE_SALT_PLACEHOLDER");
 				LeaveForm.AddField("scra", LeaveHash);
 				LeaveRequest = new UnityEngine.WWW("https://game-server.example/System/CivTapper/CrewLeave2.php", LeaveForm);
 				return Yield(2, LeaveRequest);
@@ -681,12 +681,12 @@ public partial class Game : UnityEngine.MonoBehaviour
 					YieldDefault(1);
 					return false;
 				}
-				print(Boo.Lang.Runtime.RuntimeServices.op_Addition("KickCrew: ", MemberIndex));
+				print("KickCrew: " + MemberIndex);
 				KickForm = new UnityEngine.WWWForm();
 				KickForm.AddField("DeviceID", Settings.DeviceID);
 				KickForm.AddField("CrewID", Saver.GetInt("CrewID"));
 				KickForm.AddField("MemberToKick", Menus.NEscapeURL(Owner.YourCrew.Members[MemberIndex].Name));
-				KickHash = Menus.Hash(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Menus.Hash(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Settings.DeviceID, "KICK_SALT_1_PLACEHOLDER"), Saver.GetInt("CrewID").ToString())), "KICK_SALT_2_PLACEHOLDER"), Menus.Hash(Boo.Lang.Runtime.RuntimeServices.op_Addition("KICK_SALT_3_PLACEHOLDER", Menus.NEscapeURL(Owner.YourCrew.Members[MemberIndex].Name)))));
+				KickHash = Menus.Hash(Menus.Hash(Settings.DeviceID + "KICK_SALT_1_PLACEHOLDER" + Saver.GetInt("CrewID").ToString()) + "KICK_SALT_2_PLACEHOLDER" + Menus.Hash("KICK_SALT_3_PLACEHOLDER" + Menus.NEscapeURL(Owner.YourCrew.Members[MemberIndex].Name)));
 				KickForm.AddField("scra", KickHash);
 				KickRequest = new UnityEngine.WWW("https://game-server.example/System/CivTapper/CrewKick2.php", KickForm);
 				return Yield(2, KickRequest);
@@ -744,14 +744,14 @@ public partial class Game : UnityEngine.MonoBehaviour
 						}
 						ChatParts = System.Text.RegularExpressions.Regex.Split(ChatRequest.text, ":");
 						lastMessageId = 0;
-						if (UnityScript.Lang.Extensions.get_length(ChatParts) == 4 && ChatParts[0] == "1" && int.TryParse(ChatParts[1], out lastMessageId))
+						if (ChatParts.Length == 4 && ChatParts[0] == "1" && int.TryParse(ChatParts[1], out lastMessageId))
 						{
 							Owner.CrewChatLastMessageID = lastMessageId;
 							Owner.CrewShowMessages(ChatParts[2]);
 							Saver.Set("Secret", ChatParts[3]);
 							Saver.Save();
 						}
-						else if (UnityScript.Lang.Extensions.get_length(ChatParts) == 2 && ChatParts[0] == "-1")
+						else if (ChatParts.Length == 2 && ChatParts[0] == "-1")
 						{
 							Game.Menu.Popup("Error");
 							Saver.Set("Secret", ChatParts[1]);
@@ -794,7 +794,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 				ChatForm.AddField("CrewID", Saver.GetInt("CrewID").ToString());
 				ChatForm.AddField("LastMID", Owner.CrewChatLastMessageID.ToString());
 				print(Owner.CrewChatLastMessageID);
-				ChatHash = Menus.Hash(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Menus.Hash(Boo.Lang.Runtime.RuntimeServices.op_Addition(Settings.DeviceID, "CHAT_SALT_1_PLACEHOLDER")), "CHAT_SALT_2_PLACEHOLDER"), Saver.GetInt("CrewID")));
+				ChatHash = Menus.Hash(Menus.Hash(Settings.DeviceID + "CHAT_SALT_1_PLACEHOLDER") + "CHAT_SALT_2_PLACEHOLDER" + Saver.GetInt("CrewID"));
 				ChatForm.AddField("scra", ChatHash);
 				ChatRequest = new UnityEngine.WWW("https://game-server.example/System/CivTapper/GetMessages.php", ChatForm);
 				print("tryit");
