@@ -234,41 +234,25 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 			internal UnityEngine.RectTransform[] RowTops2;
 
-			internal bool[] RowVisible;
+			internal bool[] RowScrolls;
 
 			internal int index;
 
-			internal float centerX;
-
 			internal UnityEngine.Vector2 topPosition;
 
-			internal int hiddenY;
-
-			internal UnityEngine.Vector2 bottomPosition;
-
-			internal int visibleY;
+			internal UnityEngine.Vector2 copyPosition;
 
 			internal UnityEngine.Vector2 visibleTopPosition;
 
-			internal float visibleX;
-
-			internal UnityEngine.Vector2 visibleBottomPosition;
-
-			internal float shiftedX;
+			internal UnityEngine.Vector2 visibleCopyPosition;
 
 			internal UnityEngine.Vector2 shiftedTopPosition;
 
-			internal float shiftedX2;
-
-			internal UnityEngine.Vector2 shiftedBottomPosition;
-
-			internal float wrapX;
+			internal UnityEngine.Vector2 shiftedCopyPosition;
 
 			internal UnityEngine.Vector2 wrapTopPosition;
 
-			internal float wrapX2;
-
-			internal UnityEngine.Vector2 wrapBottomPosition;
+			internal UnityEngine.Vector2 wrapCopyPosition;
 
 			internal Game Owner;
 
@@ -287,7 +271,7 @@ public partial class Game : UnityEngine.MonoBehaviour
 				case 2:
 					RowTops = new UnityEngine.RectTransform[Owner.JoinCrewTops.Length];
 					RowTops2 = new UnityEngine.RectTransform[Owner.JoinCrewTops.Length];
-					RowVisible = new bool[Owner.JoinCrewTops.Length];
+					RowScrolls = new bool[Owner.JoinCrewTops.Length];
 					index = 0;
 					while (index < RowTops.Length && index < Owner.ListedCrews.Count)
 					{
@@ -296,27 +280,23 @@ public partial class Game : UnityEngine.MonoBehaviour
 						rowWidth = Owner.CrewJoinRow.GetComponent<UnityEngine.RectTransform>().sizeDelta.x + Owner.CrewJoinPurchaseCenter.sizeDelta.x + Owner.CrewJoinPurchaseCenterMessageMask.sizeDelta.x;
 						if (!(RowTops[index].sizeDelta.x >= rowWidth - 70))
 						{
-							RowVisible[index] = false;
-							centerX = rowWidth / 2 - RowTops[index].sizeDelta.x / 2;
+							RowScrolls[index] = false;
 							topPosition = RowTops[index].anchoredPosition;
-							topPosition.x = centerX;
+							topPosition.x = rowWidth / 2 - RowTops[index].sizeDelta.x / 2;
 							RowTops[index].anchoredPosition = topPosition;
-							hiddenY = 9999;
-							bottomPosition = RowTops2[index].anchoredPosition;
-							bottomPosition.x = hiddenY;
-							RowTops2[index].anchoredPosition = bottomPosition;
+							copyPosition = RowTops2[index].anchoredPosition;
+							copyPosition.x = 9999;
+							RowTops2[index].anchoredPosition = copyPosition;
 						}
 						else
 						{
-							RowVisible[index] = true;
-							visibleY = 100;
+							RowScrolls[index] = true;
 							visibleTopPosition = RowTops[index].anchoredPosition;
-							visibleTopPosition.x = visibleY;
+							visibleTopPosition.x = 100;
 							RowTops[index].anchoredPosition = visibleTopPosition;
-							visibleX = RowTops[index].anchoredPosition.x + RowTops[index].sizeDelta.x + 60;
-							visibleBottomPosition = RowTops2[index].anchoredPosition;
-							visibleBottomPosition.x = visibleX;
-							RowTops2[index].anchoredPosition = visibleBottomPosition;
+							visibleCopyPosition = RowTops2[index].anchoredPosition;
+							visibleCopyPosition.x = RowTops[index].anchoredPosition.x + RowTops[index].sizeDelta.x + 60;
+							RowTops2[index].anchoredPosition = visibleCopyPosition;
 						}
 						index++;
 					}
@@ -328,32 +308,28 @@ public partial class Game : UnityEngine.MonoBehaviour
 				}
 				for (index = 0; index < RowTops.Length; index++)
 				{
-					if (!RowVisible[index])
+					if (!RowScrolls[index])
 					{
 						continue;
 					}
-					shiftedX = RowTops[index].anchoredPosition.x - 50 * UnityEngine.Time.deltaTime * Owner.TheCanvas.scaleFactor;
 					shiftedTopPosition = RowTops[index].anchoredPosition;
-					shiftedTopPosition.x = shiftedX;
+					shiftedTopPosition.x = RowTops[index].anchoredPosition.x - 50 * UnityEngine.Time.deltaTime * Owner.TheCanvas.scaleFactor;
 					RowTops[index].anchoredPosition = shiftedTopPosition;
-					shiftedX2 = RowTops2[index].anchoredPosition.x - 50 * UnityEngine.Time.deltaTime * Owner.TheCanvas.scaleFactor;
-					shiftedBottomPosition = RowTops2[index].anchoredPosition;
-					shiftedBottomPosition.x = shiftedX2;
-					RowTops2[index].anchoredPosition = shiftedBottomPosition;
+					shiftedCopyPosition = RowTops2[index].anchoredPosition;
+					shiftedCopyPosition.x = RowTops2[index].anchoredPosition.x - 50 * UnityEngine.Time.deltaTime * Owner.TheCanvas.scaleFactor;
+					RowTops2[index].anchoredPosition = shiftedCopyPosition;
 					rowWidth = Owner.CrewJoinRow.GetComponent<UnityEngine.RectTransform>().sizeDelta.x + Owner.CrewJoinPurchaseCenter.sizeDelta.x + Owner.CrewJoinPurchaseCenterMessageMask.sizeDelta.x;
 					if (!(RowTops[index].anchoredPosition.x >= -RowTops[index].sizeDelta.x))
 					{
-						wrapX = UnityEngine.Mathf.Max(rowWidth, RowTops2[index].anchoredPosition.x + RowTops2[index].sizeDelta.x + 60);
 						wrapTopPosition = RowTops[index].anchoredPosition;
-						wrapTopPosition.x = wrapX;
+						wrapTopPosition.x = UnityEngine.Mathf.Max(rowWidth, RowTops2[index].anchoredPosition.x + RowTops2[index].sizeDelta.x + 60);
 						RowTops[index].anchoredPosition = wrapTopPosition;
 					}
 					if (!(RowTops2[index].anchoredPosition.x >= -RowTops2[index].sizeDelta.x))
 					{
-						wrapX2 = UnityEngine.Mathf.Max(rowWidth, RowTops[index].anchoredPosition.x + RowTops[index].sizeDelta.x + 60);
-						wrapBottomPosition = RowTops2[index].anchoredPosition;
-						wrapBottomPosition.x = wrapX2;
-						RowTops2[index].anchoredPosition = wrapBottomPosition;
+						wrapCopyPosition = RowTops2[index].anchoredPosition;
+						wrapCopyPosition.x = UnityEngine.Mathf.Max(rowWidth, RowTops[index].anchoredPosition.x + RowTops[index].sizeDelta.x + 60);
+						RowTops2[index].anchoredPosition = wrapCopyPosition;
 					}
 				}
 				return YieldDefault(3);
