@@ -79,9 +79,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 	{
 		internal Game Owner;
 
-		public CrewUnfilledGenerator(Game self_)
+		public CrewUnfilledGenerator(Game owner)
 		{
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WWW> GetEnumerator()
@@ -96,9 +96,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 			internal Game Owner;
 
-			public CrewUnfilledEnumerator(Game self_)
+			public CrewUnfilledEnumerator(Game owner)
 			{
-				Owner = self_;
+				Owner = owner;
 			}
 
 			public override bool MoveNext()
@@ -141,9 +141,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 	{
 		internal Game Owner;
 
-		public SearchCrewGenerator(Game self_)
+		public SearchCrewGenerator(Game owner)
 		{
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WWW> GetEnumerator()
@@ -162,9 +162,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 			internal Game Owner;
 
-			public SearchCrewEnumerator(Game self_)
+			public SearchCrewEnumerator(Game owner)
 			{
-				Owner = self_;
+				Owner = owner;
 			}
 
 			public override bool MoveNext()
@@ -217,9 +217,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 	{
 		internal Game Owner;
 
-		public RefreshJoinRowsGenerator(Game self_)
+		public RefreshJoinRowsGenerator(Game owner)
 		{
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
@@ -256,9 +256,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 			internal Game Owner;
 
-			public RefreshJoinRowsEnumerator(Game self_)
+			public RefreshJoinRowsEnumerator(Game owner)
 			{
-				Owner = self_;
+				Owner = owner;
 			}
 
 			public override bool MoveNext()
@@ -344,10 +344,10 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 		internal Game Owner;
 
-		public JoinCrewGenerator(int Index, Game self_)
+		public JoinCrewGenerator(int index, Game owner)
 		{
-			CrewIndex = Index;
-			Owner = self_;
+			CrewIndex = index;
+			Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WWW> GetEnumerator()
@@ -372,10 +372,10 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 			internal Game Owner;
 
-			public JoinCrewEnumerator(int Index, Game self_)
+			public JoinCrewEnumerator(int index, Game owner)
 			{
-				CrewIndex = Index;
-				Owner = self_;
+				CrewIndex = index;
+				Owner = owner;
 			}
 
 			public override bool MoveNext()
@@ -437,9 +437,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 	{
 		internal Game Owner;
 
-		public CreateCrewGenerator(Game self_)
+		public CreateCrewGenerator(Game owner)
 		{
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WWW> GetEnumerator()
@@ -460,9 +460,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 			internal Game Owner;
 
-			public CreateCrewEnumerator(Game self_)
+			public CreateCrewEnumerator(Game owner)
 			{
-				Owner = self_;
+				Owner = owner;
 			}
 
 			public override bool MoveNext()
@@ -519,9 +519,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 	{
 		internal Game Owner;
 
-		public LeaveCrewGenerator(Game self_)
+		public LeaveCrewGenerator(Game owner)
 		{
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WWW> GetEnumerator()
@@ -540,9 +540,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 			internal Game Owner;
 
-			public LeaveCrewEnumerator(Game self_)
+			public LeaveCrewEnumerator(Game owner)
 			{
-				Owner = self_;
+				Owner = owner;
 			}
 
 			public override bool MoveNext()
@@ -593,10 +593,10 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 		internal Game Owner;
 
-		public KickCrewGenerator(int Index, Game self_)
+		public KickCrewGenerator(int index, Game owner)
 		{
-			MemberIndex = Index;
-			Owner = self_;
+			MemberIndex = index;
+			Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WWW> GetEnumerator()
@@ -617,10 +617,10 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 			internal Game Owner;
 
-			public KickCrewEnumerator(int Index, Game self_)
+			public KickCrewEnumerator(int index, Game owner)
 			{
-				MemberIndex = Index;
-				Owner = self_;
+				MemberIndex = index;
+				Owner = owner;
 			}
 
 			public override bool MoveNext()
@@ -675,9 +675,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 	{
 		internal Game Owner;
 
-		public ChatRefreshGenerator(Game self_)
+		public ChatRefreshGenerator(Game owner)
 		{
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WWW> GetEnumerator()
@@ -700,9 +700,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 			internal Game Owner;
 
-			public ChatRefreshEnumerator(Game self_)
+			public ChatRefreshEnumerator(Game owner)
 			{
-				Owner = self_;
+				Owner = owner;
 			}
 
 			public override bool MoveNext()
@@ -784,9 +784,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 	{
 		internal Game Owner;
 
-		public ChatAutoRefreshGenerator(Game self_)
+		public ChatAutoRefreshGenerator(Game owner)
 		{
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
@@ -799,9 +799,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 		{
 			internal Game Owner;
 
-			public ChatAutoRefreshEnumerator(Game self_)
+			public ChatAutoRefreshEnumerator(Game owner)
 			{
-				Owner = self_;
+				Owner = owner;
 			}
 
 			public override bool MoveNext()
@@ -832,9 +832,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 	{
 		internal Game Owner;
 
-		public ChatSendGenerator(Game self_)
+		public ChatSendGenerator(Game owner)
 		{
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WWW> GetEnumerator()
@@ -857,9 +857,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 			internal Game Owner;
 
-			public ChatSendEnumerator(Game self_)
+			public ChatSendEnumerator(Game owner)
 			{
-				Owner = self_;
+				Owner = owner;
 			}
 
 			internal System.Collections.IEnumerator Sender;

@@ -15,8 +15,8 @@ public partial class Game : MonoBehaviour {
 
 	internal sealed partial class IdleGenerator : Boo.Lang.GenericGenerator<object> {
 		internal Game Owner;
-		public IdleGenerator(Game self_) {
-			Owner = self_;
+		public IdleGenerator(Game owner) {
+			Owner = owner;
 		}
 		public override IEnumerator<object> GetEnumerator() {
 			return new IdleEnumerator(Owner);
@@ -69,8 +69,8 @@ public partial class Game : MonoBehaviour {
 			internal Vector3 MirrorBuffer;
 			internal Game Owner;
 			
-			public IdleEnumerator(Game self_) : base() {
-				Owner = self_;
+			public IdleEnumerator(Game owner) : base() {
+				Owner = owner;
 			}
 			public override bool MoveNext() {
 				switch (_state) {
@@ -287,8 +287,8 @@ public partial class Game : MonoBehaviour {
 		[System.Serializable]
 		internal sealed class DustLoopEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator {
 			internal Game Owner;
-			public DustLoopEnumerator(Game self_) : base() {
-				Owner = self_;
+			public DustLoopEnumerator(Game owner) : base() {
+				Owner = owner;
 			}
 			public override bool MoveNext() {
 				switch (_state) {
@@ -314,8 +314,8 @@ public partial class Game : MonoBehaviour {
 			
 		}
 		internal Game Owner;
-		public DustSpawnRoutine(Game self_) : base() {
-			Owner = self_;
+		public DustSpawnRoutine(Game owner) : base() {
+			Owner = owner;
 		}
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() {
 			return new DustLoopEnumerator(Owner);
@@ -330,8 +330,8 @@ public partial class Game : MonoBehaviour {
 			internal WWW Request;
 			internal string[] ResponseParts;
 			internal Game Owner;
-			public TowerProgressRequestEnumerator(Game self_) : base() {
-				Owner = self_;
+			public TowerProgressRequestEnumerator(Game owner) : base() {
+				Owner = owner;
 			}
 			public override bool MoveNext() {
 				switch (_state) {
@@ -392,8 +392,8 @@ public partial class Game : MonoBehaviour {
 			
 		}
 		internal Game Owner;
-		public TowerSubmitIterator(Game self_) : base() {
-			Owner = self_;
+		public TowerSubmitIterator(Game owner) : base() {
+			Owner = owner;
 		}
 		public override System.Collections.Generic.IEnumerator<WWW> GetEnumerator() {
 			return new TowerProgressRequestEnumerator(Owner);
@@ -408,8 +408,8 @@ public partial class Game : MonoBehaviour {
 			internal float NewX;
 			internal Vector2 TickerBuffer;
 			internal Game Owner;
-			public TickerScrollEnumerator(Game self_) : base() {
-				Owner = self_;
+			public TickerScrollEnumerator(Game owner) : base() {
+				Owner = owner;
 			}
 			public override bool MoveNext() {
 				if (_state == 1) {
@@ -438,8 +438,8 @@ public partial class Game : MonoBehaviour {
 			
 		}
 		internal Game Owner;
-		public TickerSlideIterator(Game self_) : base() {
-			Owner = self_;
+		public TickerSlideIterator(Game owner) : base() {
+			Owner = owner;
 		}
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator() {
 			return new TickerScrollEnumerator(Owner);
@@ -461,10 +461,10 @@ public partial class Game : MonoBehaviour {
 			/// Each enumerator copies the index and previous width from its iterator, so every run
 			/// starts from the values it was given.
 			/// </summary>
-			public TickerRealignEnumerator(int Index, float PreviousWidth, Game self_) : base() {
-				this.Index = Index;
-				this.PreviousWidth = PreviousWidth;
-				Owner = self_;
+			public TickerRealignEnumerator(int index, float previousWidth, Game owner) : base() {
+				Index = index;
+				PreviousWidth = previousWidth;
+				Owner = owner;
 			}
 			public override bool MoveNext() {
 				switch (_state) {
@@ -502,10 +502,10 @@ public partial class Game : MonoBehaviour {
 		internal int Index;
 		internal float PreviousWidth;
 		internal Game Owner;
-		public TickerExtraSlideIterator(int Index, float PreviousWidth, Game self_) : base() {
-			this.Index = Index;
-			this.PreviousWidth = PreviousWidth;
-			Owner = self_;
+		public TickerExtraSlideIterator(int index, float previousWidth, Game owner) : base() {
+			Index = index;
+			PreviousWidth = previousWidth;
+			Owner = owner;
 		}
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator() {
 			return new TickerRealignEnumerator(Index, PreviousWidth, Owner);
