@@ -49,23 +49,14 @@ public partial class Game : MonoBehaviour {
 			/// </summary>
 			internal float Advance;
 			internal float ArcherOffset;
-			internal int FacingScale;
 			internal Vector3 ScaleBuffer;
-			internal int AlphaValue;
 			internal Color SpriteColor;
-			internal float TargetX;
 			internal Vector2 TargetBuffer;
-			internal float ClampedLeft;
 			internal Vector2 LeftBuffer;
-			internal float ClampedRight;
 			internal Vector2 RightBuffer;
-			internal float DragonY;
 			internal Vector2 DragonBuffer;
-			internal float GroundY;
 			internal Vector2 GroundBuffer;
-			internal float SlideX;
 			internal Vector2 SlideBuffer;
-			internal float MirroredScale;
 			internal Vector3 MirrorBuffer;
 			internal Game Owner;
 			
@@ -122,11 +113,10 @@ public partial class Game : MonoBehaviour {
 							}
 							if (UnitIndex < FriendlyCount + EnemyCount) {
 								BackdropUnits[UnitIndex].gameObject.SetActive(true);
-								FacingScale = FacingSign;
 								ScaleBuffer = BackdropUnits[UnitIndex].transform.localScale;
 								// The sign of localScale.x stores the facing, and the per-frame
 								// loop reads it back to choose a side.
-								ScaleBuffer.x = FacingScale;
+								ScaleBuffer.x = FacingSign;
 								BackdropUnits[UnitIndex].transform.localScale = ScaleBuffer;
 								BackdropUnits[UnitIndex].gameObject.GetComponent<UnityEngine.UI.Image>().color = TroopTint;
 							}
@@ -146,9 +136,8 @@ public partial class Game : MonoBehaviour {
 						// Multiplying a Color also scales alpha, so alpha is set back to 1 just
 						// after.
 						image.color = image.color * (1f - SpriteOffsets[SpriteIndex].y * 0.15f);
-						AlphaValue = 1;
 						SpriteColor = image.color;
-						SpriteColor.a = AlphaValue;
+						SpriteColor.a = 1;
 						image.color = SpriteColor;
 						// For example, y = 0.5 gives (60,68) * 0.825, which is (49.5, 56.1), and a
 						// dragon gets a further factor of 1.35.
@@ -197,20 +186,17 @@ public partial class Game : MonoBehaviour {
 					// + 100) * 1.15 = 575, or -575 on the left. At Advance = 1.15 it is 0, and the
 					// clamps below stop a sprite from crossing the centre when Advance goes past
 					// that.
-					TargetX = (Owner.TheCanvasRect.sizeDelta.x / 2 + (1f - SpriteOffsets[UnitIndex].y * 1f) * 200) * (1f + SpriteOffsets[UnitIndex].x * 0.3f - Advance) * FacingSign + FacingSign * ArcherOffset;
 					TargetBuffer = sprite.anchoredPosition;
-					TargetBuffer.x = TargetX;
+					TargetBuffer.x = (Owner.TheCanvasRect.sizeDelta.x / 2 + (1f - SpriteOffsets[UnitIndex].y * 1f) * 200) * (1f + SpriteOffsets[UnitIndex].x * 0.3f - Advance) * FacingSign + FacingSign * ArcherOffset;
 					sprite.anchoredPosition = TargetBuffer;
 					if (FacingSign == -1) {
-						ClampedLeft = Mathf.Clamp(sprite.anchoredPosition.x, -99999, 0);
 						LeftBuffer = sprite.anchoredPosition;
-						LeftBuffer.x = ClampedLeft;
+						LeftBuffer.x = Mathf.Clamp(sprite.anchoredPosition.x, -99999, 0);
 						sprite.anchoredPosition = LeftBuffer;
 					}
 					else {
-						ClampedRight = Mathf.Clamp(sprite.anchoredPosition.x, 0, 99999);
 						RightBuffer = sprite.anchoredPosition;
-						RightBuffer.x = ClampedRight;
+						RightBuffer.x = Mathf.Clamp(sprite.anchoredPosition.x, 0, 99999);
 						sprite.anchoredPosition = RightBuffer;
 					}
 					if (Owner.SpriteIsDragon(UnitIndex)) {
@@ -218,18 +204,16 @@ public partial class Game : MonoBehaviour {
 						// 10 and shrinks with depth. An extra lift of 65 fades to 0 as Advance
 						// goes from 0.85 to about 1.18, because (Advance - 0.85) * 3 reaches 1
 						// there.
-						DragonY = -2 + SpriteOffsets[UnitIndex].y * 40 + Mathf.Sin(WavePhases[UnitIndex] * Advance * 20) * 10 * (1f - SpriteOffsets[UnitIndex].y * 0.5f) + 65 * (1f - Mathf.Clamp((Advance - 0.85f) * 3, 0, 1f));
 						DragonBuffer = sprite.anchoredPosition;
-						DragonBuffer.y = DragonY;
+						DragonBuffer.y = -2 + SpriteOffsets[UnitIndex].y * 40 + Mathf.Sin(WavePhases[UnitIndex] * Advance * 20) * 10 * (1f - SpriteOffsets[UnitIndex].y * 0.5f) + 65 * (1f - Mathf.Clamp((Advance - 0.85f) * 3, 0, 1f));
 						sprite.anchoredPosition = DragonBuffer;
 					}
 					else {
 						// Taking the absolute value of the sine makes ground units hop upward
 						// only, with an amplitude of up to 5, at four times the dragons'
 						// frequency.
-						GroundY = -16 * Owner.TheCanvas.scaleFactor + SpriteOffsets[UnitIndex].y * 48 + Mathf.Abs(Mathf.Sin(WavePhases[UnitIndex] * Advance * 80) * 5 * (1f - SpriteOffsets[UnitIndex].y * 0.5f));
 						GroundBuffer = sprite.anchoredPosition;
-						GroundBuffer.y = GroundY;
+						GroundBuffer.y = -16 * Owner.TheCanvas.scaleFactor + SpriteOffsets[UnitIndex].y * 48 + Mathf.Abs(Mathf.Sin(WavePhases[UnitIndex] * Advance * 80) * 5 * (1f - SpriteOffsets[UnitIndex].y * 0.5f));
 						sprite.anchoredPosition = GroundBuffer;
 					}
 					// The first sprite to come within range of the centre starts dust and the
@@ -244,9 +228,8 @@ public partial class Game : MonoBehaviour {
 					}
 					// After the clamp, each sprite is pushed outward by up to 20 scaled units
 					// according to its x, so the units do not all stack at the centre.
-					SlideX = sprite.anchoredPosition.x + Mathf.Abs(SpriteOffsets[UnitIndex].x) * FacingSign * 20 * Owner.TheCanvas.scaleFactor;
 					SlideBuffer = sprite.anchoredPosition;
-					SlideBuffer.x = SlideX;
+					SlideBuffer.x = sprite.anchoredPosition.x + Mathf.Abs(SpriteOffsets[UnitIndex].x) * FacingSign * 20 * Owner.TheCanvas.scaleFactor;
 					sprite.anchoredPosition = SlideBuffer;
 				}
 				// The zoom starts once, when Advance passes 0.8, which is about 4 seconds at 0.2
@@ -267,9 +250,8 @@ public partial class Game : MonoBehaviour {
 						Advance = 1.3f;
 						StampedeStarted = true;
 						for (UnitIndex = 0; UnitIndex < Owner.ConquestSpritesAll.Count; UnitIndex++) {
-							MirroredScale = Owner.ConquestSpritesAll[UnitIndex].transform.localScale.x * -1;
 							MirrorBuffer = Owner.ConquestSpritesAll[UnitIndex].transform.localScale;
-							MirrorBuffer.x = MirroredScale;
+							MirrorBuffer.x = Owner.ConquestSpritesAll[UnitIndex].transform.localScale.x * -1;
 							Owner.ConquestSpritesAll[UnitIndex].transform.localScale = MirrorBuffer;
 						}
 						Owner.StartCoroutine(Owner.FadeOutStampede());
@@ -405,7 +387,6 @@ public partial class Game : MonoBehaviour {
 		internal sealed class TickerScrollEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator {
 			internal float ScrollStep;
 			internal int TickerIndex;
-			internal float NewX;
 			internal Vector2 TickerBuffer;
 			internal Game Owner;
 			public TickerScrollEnumerator(Game owner) : base() {
@@ -419,9 +400,8 @@ public partial class Game : MonoBehaviour {
 					ScrollStep = Mathf.Clamp(Owner.AmountToScroll / 10, 1f, 14f);
 					for (TickerIndex = 0; TickerIndex < Owner.TickerRects.Length; TickerIndex++) {
 						if (Owner.TickerRects[TickerIndex].gameObject.active) {
-							NewX = Owner.TickerRects[TickerIndex].anchoredPosition.x + ScrollStep;
 							TickerBuffer = Owner.TickerRects[TickerIndex].anchoredPosition;
-							TickerBuffer.x = NewX;
+							TickerBuffer.x = Owner.TickerRects[TickerIndex].anchoredPosition.x + ScrollStep;
 							Owner.TickerRects[TickerIndex].anchoredPosition = TickerBuffer;
 						}
 						if (Owner.TickerRects[TickerIndex].anchoredPosition.x > Owner.TheCanvasRect.GetComponent<RectTransform>().sizeDelta.x + 10) {
@@ -452,7 +432,6 @@ public partial class Game : MonoBehaviour {
 			internal float RemainingWidth;
 			internal float ShiftStep;
 			internal int OtherIndex;
-			internal float ShiftedX;
 			internal Vector2 ShiftBuffer;
 			internal int Index;
 			internal float PreviousWidth;
@@ -482,9 +461,8 @@ public partial class Game : MonoBehaviour {
 					ShiftStep = Mathf.Clamp(RemainingWidth / 10, 1f, 14f);
 					for (OtherIndex = 0; OtherIndex < Owner.TickerRects.Length; OtherIndex++) {
 						if (Owner.TickerRects[OtherIndex].gameObject.active && OtherIndex != Index) {
-							ShiftedX = Owner.TickerRects[OtherIndex].anchoredPosition.x + ShiftStep;
 							ShiftBuffer = Owner.TickerRects[OtherIndex].anchoredPosition;
-							ShiftBuffer.x = ShiftedX;
+							ShiftBuffer.x = Owner.TickerRects[OtherIndex].anchoredPosition.x + ShiftStep;
 							Owner.TickerRects[OtherIndex].anchoredPosition = ShiftBuffer;
 						}
 					}
