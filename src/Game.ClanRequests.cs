@@ -242,9 +242,9 @@ public partial class Game : UnityEngine.MonoBehaviour
 
 			internal UnityEngine.Vector2 copyPosition;
 
-			internal UnityEngine.Vector2 visibleTopPosition;
+			internal UnityEngine.Vector2 scrollTopPosition;
 
-			internal UnityEngine.Vector2 visibleCopyPosition;
+			internal UnityEngine.Vector2 scrollCopyPosition;
 
 			internal UnityEngine.Vector2 shiftedTopPosition;
 
@@ -291,12 +291,12 @@ public partial class Game : UnityEngine.MonoBehaviour
 						else
 						{
 							RowScrolls[index] = true;
-							visibleTopPosition = RowTops[index].anchoredPosition;
-							visibleTopPosition.x = 100;
-							RowTops[index].anchoredPosition = visibleTopPosition;
-							visibleCopyPosition = RowTops2[index].anchoredPosition;
-							visibleCopyPosition.x = RowTops[index].anchoredPosition.x + RowTops[index].sizeDelta.x + 60;
-							RowTops2[index].anchoredPosition = visibleCopyPosition;
+							scrollTopPosition = RowTops[index].anchoredPosition;
+							scrollTopPosition.x = 100;
+							RowTops[index].anchoredPosition = scrollTopPosition;
+							scrollCopyPosition = RowTops2[index].anchoredPosition;
+							scrollCopyPosition.x = RowTops[index].anchoredPosition.x + RowTops[index].sizeDelta.x + 60;
+							RowTops2[index].anchoredPosition = scrollCopyPosition;
 						}
 						index++;
 					}
