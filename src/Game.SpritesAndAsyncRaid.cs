@@ -16,52 +16,52 @@ public partial class Game : MonoBehaviour
 		child = Parent.transform.Find("PurchaseCenter/PurchaseCenterTop");
 		if (child != null)
 		{
-			Row.Top = (Text)(object)((Component)child).GetComponent(typeof(Text));
+			Row.Top = (Text)child.GetComponent(typeof(Text));
 		}
 		child = Parent.transform.Find("PurchaseCenter/PurchaseCenterName");
 		if (child != null)
 		{
-			Row.Name = (Text)(object)((Component)child).GetComponent(typeof(Text));
+			Row.Name = (Text)child.GetComponent(typeof(Text));
 		}
 		child = Parent.transform.Find("PurchaseCenter/PurchaseCenterValue");
 		if (child != null)
 		{
-			Row.Value = (Text)(object)((Component)child).GetComponent(typeof(Text));
+			Row.Value = (Text)child.GetComponent(typeof(Text));
 		}
 		child = Parent.transform.Find("PurchaseCenter/PurchaseCenterImage");
 		if (child != null)
 		{
-			Row.Image = (Image)(object)((Component)child).GetComponent(typeof(Image));
+			Row.Image = (Image)child.GetComponent(typeof(Image));
 		}
 		child = Parent.transform.Find("PurchaseButtonPositive");
 		if (child != null)
 		{
-			Row.PurchaseButtonP = (Button)(object)((Component)child).GetComponent(typeof(Button));
+			Row.PurchaseButtonP = (Button)child.GetComponent(typeof(Button));
 		}
 		child = Parent.transform.Find("PurchaseButtonPositive/ValueRow/PurchaseButtonValuePositive");
 		if (child != null)
 		{
-			Row.PurchaseValuePText = (Text)(object)((Component)child).GetComponent(typeof(Text));
+			Row.PurchaseValuePText = (Text)child.GetComponent(typeof(Text));
 		}
 		child = Parent.transform.Find("PurchaseButtonNegative");
 		if (child != null)
 		{
-			Row.PurchaseButtonN = (Button)(object)((Component)child).GetComponent(typeof(Button));
+			Row.PurchaseButtonN = (Button)child.GetComponent(typeof(Button));
 		}
 		child = Parent.transform.Find("PurchaseButtonNegative/ValueRow/PurchaseButtonValueNegative");
 		if (child != null)
 		{
-			Row.PurchaseValueNText = (Text)(object)((Component)child).GetComponent(typeof(Text));
+			Row.PurchaseValueNText = (Text)child.GetComponent(typeof(Text));
 		}
 		child = Parent.transform.Find("PurchaseButtonPositive/ValueRow/PurchaseButtonIcon");
 		if (child != null)
 		{
-			Row.PurchaseButtonIcon = (Image)(object)((Component)child).GetComponent(typeof(Image));
+			Row.PurchaseButtonIcon = (Image)child.GetComponent(typeof(Image));
 		}
 		child = Parent.transform.Find("PurchaseCenter/Requirements");
 		if (child != null)
 		{
-			Row.Requirements = ((Component)child).gameObject;
+			Row.Requirements = child.gameObject;
 		}
 		if (Row.Requirements != null)
 		{
@@ -69,73 +69,73 @@ public partial class Game : MonoBehaviour
 			child = Parent.transform.Find("PurchaseCenter/Requirements/Amount0");
 			if (child != null)
 			{
-				Row.ReqAmounts[0] = (Text)(object)((Component)child).GetComponent(typeof(Text));
+				Row.ReqAmounts[0] = (Text)child.GetComponent(typeof(Text));
 			}
 			child = Parent.transform.Find("PurchaseCenter/Requirements/Amount1");
 			if (child != null)
 			{
-				Row.ReqAmounts[1] = (Text)(object)((Component)child).GetComponent(typeof(Text));
+				Row.ReqAmounts[1] = (Text)child.GetComponent(typeof(Text));
 			}
 			child = Parent.transform.Find("PurchaseCenter/Requirements/Amount2");
 			if (child != null)
 			{
-				Row.ReqAmounts[2] = (Text)(object)((Component)child).GetComponent(typeof(Text));
+				Row.ReqAmounts[2] = (Text)child.GetComponent(typeof(Text));
 			}
 			child = Parent.transform.Find("PurchaseCenter/Requirements/Amount3");
 			if (child != null)
 			{
-				Row.ReqAmounts[3] = (Text)(object)((Component)child).GetComponent(typeof(Text));
+				Row.ReqAmounts[3] = (Text)child.GetComponent(typeof(Text));
 			}
 			Row.ReqImages = new Image[4];
 			child = Parent.transform.Find("PurchaseCenter/Requirements/Image0");
 			if (child != null)
 			{
-				Row.ReqImages[0] = (Image)(object)((Component)child).GetComponent(typeof(Image));
+				Row.ReqImages[0] = (Image)child.GetComponent(typeof(Image));
 			}
 			child = Parent.transform.Find("PurchaseCenter/Requirements/Image1");
 			if (child != null)
 			{
-				Row.ReqImages[1] = (Image)(object)((Component)child).GetComponent(typeof(Image));
+				Row.ReqImages[1] = (Image)child.GetComponent(typeof(Image));
 			}
 			child = Parent.transform.Find("PurchaseCenter/Requirements/Image2");
 			if (child != null)
 			{
-				Row.ReqImages[2] = (Image)(object)((Component)child).GetComponent(typeof(Image));
+				Row.ReqImages[2] = (Image)child.GetComponent(typeof(Image));
 			}
 			child = Parent.transform.Find("PurchaseCenter/Requirements/Image3");
 			if (child != null)
 			{
-				Row.ReqImages[3] = (Image)(object)((Component)child).GetComponent(typeof(Image));
+				Row.ReqImages[3] = (Image)child.GetComponent(typeof(Image));
 			}
 		}
 		child = Parent.transform.Find("PurchaseButtonPositive/DurationCounter");
 		if (child != null)
 		{
-			Row.DurationCounter = (Text)(object)((Component)child).GetComponent(typeof(Text));
+			Row.DurationCounter = (Text)child.GetComponent(typeof(Text));
 		}
 		child = Parent.transform.Find("PurchaseButtonPositive/ValueRow/GoldPanel/DurationGold");
 		if (child != null)
 		{
-			Row.DurationGold = (Image)(object)((Component)child).GetComponent(typeof(Image));
-			((Component)((Component)Row.DurationGold).transform.parent).gameObject.SetActive(false);
+			Row.DurationGold = (Image)child.GetComponent(typeof(Image));
+			Row.DurationGold.transform.parent.gameObject.SetActive(false);
 		}
 		child = Parent.transform.Find("PurchaseCenter/DurationBar");
 		if (child != null)
 		{
-			Row.DurationBar = ((Component)child).gameObject;
+			Row.DurationBar = child.gameObject;
 			Row.DurationBar.SetActive(false);
 		}
 		child = Parent.transform.Find("PurchaseCenter/DurationBar/DurationFillPanel/DurationFill");
 		if (child != null)
 		{
-			Row.DurationFill = (RectTransform)(object)((Component)child).GetComponent(typeof(RectTransform));
+			Row.DurationFill = (RectTransform)child.GetComponent(typeof(RectTransform));
 		}
 		if (Parent.name == "PurchaseRowIAP(Clone)")
 		{
 			child = Parent.transform.Find("PurchaseCenter/NamePanel/PurchaseCenterName");
 			if (child != null)
 			{
-				Row.Name = (Text)(object)((Component)child).GetComponent(typeof(Text));
+				Row.Name = (Text)child.GetComponent(typeof(Text));
 			}
 		}
 		if (!RuntimeServices.EqualityOperator(Obj, null))
@@ -153,7 +153,7 @@ public partial class Game : MonoBehaviour
 				Row.Image.sprite = Row.Obj.image;
 				if (Debug.isDebugBuild && Row.Obj.type != "upgrade")
 				{
-					Button component = (Button)(object)((Component)Row.Image).gameObject.AddComponent(typeof(Button));
+					Button component = (Button)Row.Image.gameObject.AddComponent(typeof(Button));
 					component.onClick.AddListener(delegate {
 						print(Obj.id);
 					});
@@ -215,7 +215,7 @@ public partial class Game : MonoBehaviour
 			Vector2 anchoredPosition = BuildingAndResourceSpritesAll[i].anchoredPosition;
 			anchoredPosition.y = num;
 			BuildingAndResourceSpritesAll[i].anchoredPosition = anchoredPosition;
-			((Component)BuildingAndResourceSpritesAll[i]).transform.localScale = ((Component)BuildingAndResourceSpritesAll[i]).transform.localScale * (((1f - ff * 0.6f) * 1.5f));
+			BuildingAndResourceSpritesAll[i].transform.localScale = BuildingAndResourceSpritesAll[i].transform.localScale * (((1f - ff * 0.6f) * 1.5f));
 		}
 		i = 0;
 		for (; i < BuildingAndResourceSpritesAll.Count; i++)
@@ -223,9 +223,9 @@ public partial class Game : MonoBehaviour
 			int j = default(int);
 			for (; j < BuildingAndResourceSpritesAll.Count; j++)
 			{
-				if (!(BuildingAndResourceSpritesAll[i].anchoredPosition.y >= BuildingAndResourceSpritesAll[j].anchoredPosition.y) && ((Transform)BuildingAndResourceSpritesAll[i]).GetSiblingIndex() < ((Transform)BuildingAndResourceSpritesAll[j]).GetSiblingIndex())
+				if (!(BuildingAndResourceSpritesAll[i].anchoredPosition.y >= BuildingAndResourceSpritesAll[j].anchoredPosition.y) && BuildingAndResourceSpritesAll[i].GetSiblingIndex() < BuildingAndResourceSpritesAll[j].GetSiblingIndex())
 				{
-					((Transform)BuildingAndResourceSpritesAll[i]).SetSiblingIndex(((Transform)BuildingAndResourceSpritesAll[j]).GetSiblingIndex());
+					BuildingAndResourceSpritesAll[i].SetSiblingIndex(BuildingAndResourceSpritesAll[j].GetSiblingIndex());
 				}
 			}
 		}
@@ -248,8 +248,8 @@ public partial class Game : MonoBehaviour
 			val2.transform.parent = BackdropDust.transform.parent;
 			val2.transform.localScale = Vector3.one;
 			val2.transform.localPosition = BackdropDust.transform.localPosition;
-			BackdropDustRects[i] = (RectTransform)(object)val2.GetComponent(typeof(RectTransform));
-			BackdropDustImages[i] = (Image)(object)val2.GetComponent(typeof(Image));
+			BackdropDustRects[i] = (RectTransform)val2.GetComponent(typeof(RectTransform));
+			BackdropDustImages[i] = (Image)val2.GetComponent(typeof(Image));
 		}
 	}
 
@@ -279,7 +279,7 @@ public partial class Game : MonoBehaviour
 				localPosition.x = x;
 				val.transform.localPosition = localPosition;
 			}
-			a[i] = (RectTransform)(object)val.GetComponent(typeof(RectTransform));
+			a[i] = (RectTransform)val.GetComponent(typeof(RectTransform));
 			BuildingAndResourceSpritesAll.Add(a[i]);
 		}
 		BuildingAndResourceSpriteDictionary.Add(ID, a);
@@ -295,7 +295,7 @@ public partial class Game : MonoBehaviour
 			val.transform.parent = Original.transform.parent;
 			val.transform.localScale = Vector3.one;
 			val.transform.localPosition = Original.transform.localPosition;
-			Group[i] = (RectTransform)(object)val.GetComponent(typeof(RectTransform));
+			Group[i] = (RectTransform)val.GetComponent(typeof(RectTransform));
 			ConquestSpritesAll.Add(Group[i]);
 		}
 	}
@@ -472,9 +472,9 @@ public partial class Game : MonoBehaviour
 	{
 		if (EnteringPopupName)
 		{
-			((Selectable)PopupNameEntry).Select();
+			PopupNameEntry.Select();
 		}
-		else if (((Selectable)PopupExit).interactable)
+		else if (PopupExit.interactable)
 		{
 			PopupMenu.SetActive(false);
 		}
