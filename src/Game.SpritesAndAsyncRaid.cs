@@ -138,7 +138,7 @@ public partial class Game : MonoBehaviour
 				Row.Name = (Text)child.GetComponent(typeof(Text));
 			}
 		}
-		if (!RuntimeServices.EqualityOperator(Obj, null))
+		if (Obj != null)
 		{
 			if (Row.Top != null)
 			{
@@ -207,7 +207,7 @@ public partial class Game : MonoBehaviour
 		AddBuildingAndResourceSprites(BackdropResourceFood, "food", 40);
 		AddBuildingAndResourceSprites(BackdropResourceWood, "wood", 40);
 		AddBuildingAndResourceSprites(BackdropResourceStone, "stone", 40);
-		int i = default(int);
+		int i = 0;
 		for (; i < BuildingAndResourceSpritesAll.Count; i++)
 		{
 			float ff = UnityEngine.Random.value;
@@ -220,7 +220,7 @@ public partial class Game : MonoBehaviour
 		i = 0;
 		for (; i < BuildingAndResourceSpritesAll.Count; i++)
 		{
-			int j = default(int);
+			int j = 0;
 			for (; j < BuildingAndResourceSpritesAll.Count; j++)
 			{
 				if (!(BuildingAndResourceSpritesAll[i].anchoredPosition.y >= BuildingAndResourceSpritesAll[j].anchoredPosition.y) && BuildingAndResourceSpritesAll[i].GetSiblingIndex() < BuildingAndResourceSpritesAll[j].GetSiblingIndex())
@@ -230,19 +230,19 @@ public partial class Game : MonoBehaviour
 			}
 		}
 		BackdropUnitSoldiers = new RectTransform[30];
-		BackdropUnitArchers = new RectTransform[Extensions.get_length(BackdropUnitSoldiers)];
-		BackdropUnitKnights = new RectTransform[Extensions.get_length(BackdropUnitSoldiers)];
-		BackdropUnitDragons = new RectTransform[Extensions.get_length(BackdropUnitSoldiers)];
+		BackdropUnitArchers = new RectTransform[BackdropUnitSoldiers.Length];
+		BackdropUnitKnights = new RectTransform[BackdropUnitSoldiers.Length];
+		BackdropUnitDragons = new RectTransform[BackdropUnitSoldiers.Length];
 		ConquestSpritesAll = new System.Collections.Generic.List<RectTransform>();
 		AddConquestSprites(BackdropUnitSoldier, BackdropUnitSoldiers);
 		AddConquestSprites(BackdropUnitArcher, BackdropUnitArchers);
 		AddConquestSprites(BackdropUnitKnight, BackdropUnitKnights);
 		AddConquestSprites(BackdropUnitDragon, BackdropUnitDragons);
 		BackdropDustRects = new RectTransform[30];
-		BackdropDustImages = new Image[Extensions.get_length(BackdropDustRects)];
+		BackdropDustImages = new Image[BackdropDustRects.Length];
 		BackdropDust.SetActive(false);
 		i = 0;
-		for (; i < Extensions.get_length(BackdropDustRects); i++)
+		for (; i < BackdropDustRects.Length; i++)
 		{
 			GameObject val2 = UnityEngine.Object.Instantiate<GameObject>(BackdropDust);
 			val2.transform.parent = BackdropDust.transform.parent;
@@ -256,8 +256,8 @@ public partial class Game : MonoBehaviour
 	public virtual void AddBuildingAndResourceSprites(GameObject Original, string ID, int Num)
 	{
 		RectTransform[] a = new RectTransform[Num];
-		int i = default(int);
-		for (; i < Extensions.get_length(a); i++)
+		int i = 0;
+		for (; i < a.Length; i++)
 		{
 			GameObject val;
 			if (i == 0)
@@ -288,8 +288,8 @@ public partial class Game : MonoBehaviour
 	public virtual void AddConquestSprites(GameObject Original, RectTransform[] Group)
 	{
 		Original.SetActive(false);
-		int i = default(int);
-		for (; i < Extensions.get_length(Group); i++)
+		int i = 0;
+		for (; i < Group.Length; i++)
 		{
 			GameObject val = UnityEngine.Object.Instantiate<GameObject>(Original);
 			val.transform.parent = Original.transform.parent;
@@ -318,7 +318,7 @@ public partial class Game : MonoBehaviour
 	{
 		AsyncSessionRaidTrigger = (int)(UnityEngine.Random.Range(60, 1200) * Menus.Tune("TuneAsyncRaidSession"));
 		AsyncSessionRaidCounter = 0;
-		print(RuntimeServices.op_Addition("esssiontriggertimer: ", AsyncSessionRaidTrigger));
+		print("esssiontriggertimer: " + AsyncSessionRaidTrigger);
 	}
 
 	public virtual void GatherAsyncRaidData()
@@ -341,7 +341,7 @@ public partial class Game : MonoBehaviour
 		}
 		else
 		{
-			TickerLog(RuntimeServices.op_Addition(Loc.L("Raided"), "!"));
+			TickerLog(Loc.L("Raided") + "!");
 		}
 		if (ActivePane != "conquest")
 		{
@@ -355,17 +355,17 @@ public partial class Game : MonoBehaviour
 		int num = GetCivSize(population.current).max_pop;
 		if (num == 999999999)
 		{
-			num = civSizes[Extensions.get_length(civSizes) - 1].min_pop * 2;
+			num = civSizes[civSizes.Length - 1].min_pop * 2;
 		}
 		int num2 = (int)Mathf.Pow(Mathf.Ceil(num * 0.04f * Menus.Tune("TuneArmyScalar")) + 10, Menus.Tune("TuneArmySize"));
 		string text = string.Empty;
 		if (!(UnityEngine.Random.value <= 0.2f))
 		{
-			text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("(", AsyncRaidTag.ToUpper()), ")");
+			text = "(" + AsyncRaidTag.ToUpper() + ")";
 		}
-		int num3 = default(int);
-		int num4 = default(int);
-		int num5 = default(int);
+		int num3 = 0;
+		int num4 = 0;
+		int num5 = 0;
 		if (civData["soldier"].owned == 0 && civData["archer"].owned == 0 && civData["knight"].owned == 0 && civData["dragon"].owned == 0)
 		{
 			print("000");
@@ -383,11 +383,11 @@ public partial class Game : MonoBehaviour
 				civData["knight"].owned = civData["knight"].owned - num5;
 				if (Settings.Language == "English")
 				{
-					Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were raided by ", text), AsyncRaidPlayerName), ". The kingdom of "), AsyncRaidCivName), " killed "), (num3 + num4 + num5).ToString()), " troops, but your army fought them off!"), 1.5f);
+					Menu.Popup("You were raided by " + text + AsyncRaidPlayerName + ". The kingdom of " + AsyncRaidCivName + " killed " + (num3 + num4 + num5).ToString() + " troops, but your army fought them off!", 1.5f);
 				}
 				else
 				{
-					Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L("Raided"), ": "), text), AsyncRaidPlayerName), 1.5f);
+					Menu.Popup(Loc.L("Raided") + ": " + text + AsyncRaidPlayerName, 1.5f);
 				}
 				return;
 			}
@@ -400,9 +400,9 @@ public partial class Game : MonoBehaviour
 			civData["knight"].owned = civData["knight"].owned - num5;
 		}
 		string text2 = string.Empty;
-		bool flag = default(bool);
+		bool flag = false;
 		Req[] array = new Req[lootable.Count];
-		int i = default(int);
+		int i = 0;
 		for (; i < lootable.Count; i++)
 		{
 			int num6 = (int)Mathf.Floor(Mathf.Min(Mathf.Round((float)num * UnityEngine.Random.value * Menus.Tune("TuneOfflineRaidLoot")), civData[lootable[i].id].owned));
@@ -440,31 +440,31 @@ public partial class Game : MonoBehaviour
 		{
 			if (Settings.Language == "English")
 			{
-				Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were raided by ", text), AsyncRaidPlayerName), ", but they came up empty!"), 1.5f);
+				Menu.Popup("You were raided by " + text + AsyncRaidPlayerName + ", but they came up empty!", 1.5f);
 			}
 			else
 			{
-				Menu.Popup(RuntimeServices.op_Addition(Loc.L("Raided"), "! "), 1.5f);
+				Menu.Popup(Loc.L("Raided") + "! ", 1.5f);
 			}
 		}
 		else if (flag)
 		{
 			if (Settings.Language == "English")
 			{
-				Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were raided by ", text), AsyncRaidPlayerName), ". The kingdom of "), AsyncRaidCivName), " killed "), (num3 + num4 + num5).ToString()), " troops and stole: "), text2), 1.5f);
+				Menu.Popup("You were raided by " + text + AsyncRaidPlayerName + ". The kingdom of " + AsyncRaidCivName + " killed " + (num3 + num4 + num5).ToString() + " troops and stole: " + text2, 1.5f);
 			}
 			else
 			{
-				Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L("Raided"), ": "), text), AsyncRaidPlayerName), 1.5f);
+				Menu.Popup(Loc.L("Raided") + ": " + text + AsyncRaidPlayerName, 1.5f);
 			}
 		}
 		else if (Settings.Language == "English")
 		{
-			Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You were raided by ", text), AsyncRaidPlayerName), ". The kingdom of "), AsyncRaidCivName), " killed "), (num3 + num4 + num5).ToString()), " troops."), 1.5f);
+			Menu.Popup("You were raided by " + text + AsyncRaidPlayerName + ". The kingdom of " + AsyncRaidCivName + " killed " + (num3 + num4 + num5).ToString() + " troops.", 1.5f);
 		}
 		else
 		{
-			Menu.Popup(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Loc.L("Raided"), ": "), text), AsyncRaidPlayerName), 1.5f);
+			Menu.Popup(Loc.L("Raided") + ": " + text + AsyncRaidPlayerName, 1.5f);
 		}
 	}
 
@@ -529,7 +529,7 @@ public partial class Game : MonoBehaviour
 
 	public virtual void FinishedRewardedVideo(bool DidComplete)
 	{
-		if (DidComplete && !RuntimeServices.EqualityOperator(RewardedVideoObject, null))
+		if (DidComplete && RewardedVideoObject != null)
 		{
 			RewardedVideoObject.DurationTotal = 0;
 		}
@@ -567,7 +567,7 @@ public partial class Game : MonoBehaviour
 		if (num2 != num)
 		{
 			PopupSource.Play();
-			TickerLog(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Leveled up! +", num2.ToString()), " Gold!"));
+			TickerLog("Leveled up! +" + num2.ToString() + " Gold!");
 			AddCurrency(num2);
 		}
 	}
