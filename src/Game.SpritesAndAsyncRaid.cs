@@ -210,12 +210,11 @@ public partial class Game : MonoBehaviour
 		int i = 0;
 		for (; i < BuildingAndResourceSpritesAll.Count; i++)
 		{
-			float ff = UnityEngine.Random.value;
-			float num = -16 + ff * 50;
+			float depth = UnityEngine.Random.value;
 			Vector2 anchoredPosition = BuildingAndResourceSpritesAll[i].anchoredPosition;
-			anchoredPosition.y = num;
+			anchoredPosition.y = -16 + depth * 50;
 			BuildingAndResourceSpritesAll[i].anchoredPosition = anchoredPosition;
-			BuildingAndResourceSpritesAll[i].transform.localScale = BuildingAndResourceSpritesAll[i].transform.localScale * (((1f - ff * 0.6f) * 1.5f));
+			BuildingAndResourceSpritesAll[i].transform.localScale = BuildingAndResourceSpritesAll[i].transform.localScale * (((1f - depth * 0.6f) * 1.5f));
 		}
 		i = 0;
 		for (; i < BuildingAndResourceSpritesAll.Count; i++)
@@ -244,45 +243,45 @@ public partial class Game : MonoBehaviour
 		i = 0;
 		for (; i < BackdropDustRects.Length; i++)
 		{
-			GameObject val2 = UnityEngine.Object.Instantiate<GameObject>(BackdropDust);
-			val2.transform.parent = BackdropDust.transform.parent;
-			val2.transform.localScale = Vector3.one;
-			val2.transform.localPosition = BackdropDust.transform.localPosition;
-			BackdropDustRects[i] = (RectTransform)val2.GetComponent(typeof(RectTransform));
-			BackdropDustImages[i] = (Image)val2.GetComponent(typeof(Image));
+			GameObject dust = UnityEngine.Object.Instantiate<GameObject>(BackdropDust);
+			dust.transform.parent = BackdropDust.transform.parent;
+			dust.transform.localScale = Vector3.one;
+			dust.transform.localPosition = BackdropDust.transform.localPosition;
+			BackdropDustRects[i] = (RectTransform)dust.GetComponent(typeof(RectTransform));
+			BackdropDustImages[i] = (Image)dust.GetComponent(typeof(Image));
 		}
 	}
 
 	public virtual void AddBuildingAndResourceSprites(GameObject Original, string ID, int Num)
 	{
-		RectTransform[] a = new RectTransform[Num];
+		RectTransform[] sprites = new RectTransform[Num];
 		int i = 0;
-		for (; i < a.Length; i++)
+		for (; i < sprites.Length; i++)
 		{
-			GameObject val;
+			GameObject sprite;
 			if (i == 0)
 			{
-				val = Original;
+				sprite = Original;
 			}
 			else
 			{
-				val = UnityEngine.Object.Instantiate<GameObject>(Original);
+				sprite = UnityEngine.Object.Instantiate<GameObject>(Original);
 			}
-			val.transform.parent = Original.transform.parent;
-			val.transform.localScale = Original.transform.localScale;
-			val.transform.localPosition = Original.transform.localPosition;
-			val.SetActive(false);
+			sprite.transform.parent = Original.transform.parent;
+			sprite.transform.localScale = Original.transform.localScale;
+			sprite.transform.localPosition = Original.transform.localPosition;
+			sprite.SetActive(false);
 			if (!(UnityEngine.Random.value >= 0.5f))
 			{
-				float x = val.transform.localPosition.x * -1;
-				Vector3 localPosition = val.transform.localPosition;
+				float x = sprite.transform.localPosition.x * -1;
+				Vector3 localPosition = sprite.transform.localPosition;
 				localPosition.x = x;
-				val.transform.localPosition = localPosition;
+				sprite.transform.localPosition = localPosition;
 			}
-			a[i] = (RectTransform)val.GetComponent(typeof(RectTransform));
-			BuildingAndResourceSpritesAll.Add(a[i]);
+			sprites[i] = (RectTransform)sprite.GetComponent(typeof(RectTransform));
+			BuildingAndResourceSpritesAll.Add(sprites[i]);
 		}
-		BuildingAndResourceSpriteDictionary.Add(ID, a);
+		BuildingAndResourceSpriteDictionary.Add(ID, sprites);
 	}
 
 	public virtual void AddConquestSprites(GameObject Original, RectTransform[] Group)
@@ -291,11 +290,11 @@ public partial class Game : MonoBehaviour
 		int i = 0;
 		for (; i < Group.Length; i++)
 		{
-			GameObject val = UnityEngine.Object.Instantiate<GameObject>(Original);
-			val.transform.parent = Original.transform.parent;
-			val.transform.localScale = Vector3.one;
-			val.transform.localPosition = Original.transform.localPosition;
-			Group[i] = (RectTransform)val.GetComponent(typeof(RectTransform));
+			GameObject sprite = UnityEngine.Object.Instantiate<GameObject>(Original);
+			sprite.transform.parent = Original.transform.parent;
+			sprite.transform.localScale = Vector3.one;
+			sprite.transform.localPosition = Original.transform.localPosition;
+			Group[i] = (RectTransform)sprite.GetComponent(typeof(RectTransform));
 			ConquestSpritesAll.Add(Group[i]);
 		}
 	}
@@ -352,119 +351,118 @@ public partial class Game : MonoBehaviour
 
 	public virtual void YouGotPlundered()
 	{
-		int num = GetCivSize(population.current).max_pop;
-		if (num == 999999999)
+		int civPop = GetCivSize(population.current).max_pop;
+		if (civPop == 999999999)
 		{
-			num = civSizes[civSizes.Length - 1].min_pop * 2;
+			civPop = civSizes[civSizes.Length - 1].min_pop * 2;
 		}
-		int num2 = (int)Mathf.Pow(Mathf.Ceil(num * 0.04f * Menus.Tune("TuneArmyScalar")) + 10, Menus.Tune("TuneArmySize"));
-		string text = string.Empty;
+		int army = (int)Mathf.Pow(Mathf.Ceil(civPop * 0.04f * Menus.Tune("TuneArmyScalar")) + 10, Menus.Tune("TuneArmySize"));
+		string tagText = string.Empty;
 		if (!(UnityEngine.Random.value <= 0.2f))
 		{
-			text = "(" + AsyncRaidTag.ToUpper() + ")";
+			tagText = "(" + AsyncRaidTag.ToUpper() + ")";
 		}
-		int num3 = 0;
-		int num4 = 0;
-		int num5 = 0;
+		int soldiersKilled = 0;
+		int archersKilled = 0;
+		int knightsKilled = 0;
 		if (civData["soldier"].owned == 0 && civData["archer"].owned == 0 && civData["knight"].owned == 0 && civData["dragon"].owned == 0)
 		{
 			print("000");
 		}
 		else
 		{
-			if (!(civData["soldier"].owned * 0.8f + civData["archer"].owned * 0.9f + civData["knight"].owned * 1.2f + civData["dragon"].owned * 2f <= num2))
+			if (!(civData["soldier"].owned * 0.8f + civData["archer"].owned * 0.9f + civData["knight"].owned * 1.2f + civData["dragon"].owned * 2f <= army))
 			{
 				print("111");
-				num3 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.7f) * civData["soldier"].owned * Menus.Tune("TuneOfflineRaidKills"));
-				num4 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.5f) * civData["archer"].owned * Menus.Tune("TuneOfflineRaidKills"));
-				num5 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.4f) * civData["knight"].owned * Menus.Tune("TuneOfflineRaidKills"));
-				civData["soldier"].owned = civData["soldier"].owned - num3;
-				civData["archer"].owned = civData["archer"].owned - num4;
-				civData["knight"].owned = civData["knight"].owned - num5;
+				soldiersKilled = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.7f) * civData["soldier"].owned * Menus.Tune("TuneOfflineRaidKills"));
+				archersKilled = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.5f) * civData["archer"].owned * Menus.Tune("TuneOfflineRaidKills"));
+				knightsKilled = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.4f) * civData["knight"].owned * Menus.Tune("TuneOfflineRaidKills"));
+				civData["soldier"].owned = civData["soldier"].owned - soldiersKilled;
+				civData["archer"].owned = civData["archer"].owned - archersKilled;
+				civData["knight"].owned = civData["knight"].owned - knightsKilled;
 				if (Settings.Language == "English")
 				{
-					Menu.Popup("You were raided by " + text + AsyncRaidPlayerName + ". The kingdom of " + AsyncRaidCivName + " killed " + (num3 + num4 + num5).ToString() + " troops, but your army fought them off!", 1.5f);
+					Menu.Popup("You were raided by " + tagText + AsyncRaidPlayerName + ". The kingdom of " + AsyncRaidCivName + " killed " + (soldiersKilled + archersKilled + knightsKilled).ToString() + " troops, but your army fought them off!", 1.5f);
 				}
 				else
 				{
-					Menu.Popup(Loc.L("Raided") + ": " + text + AsyncRaidPlayerName, 1.5f);
+					Menu.Popup(Loc.L("Raided") + ": " + tagText + AsyncRaidPlayerName, 1.5f);
 				}
 				return;
 			}
 			print("222");
-			num3 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.7f) * civData["soldier"].owned * Menus.Tune("TuneOfflineRaidKills"));
-			num4 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.5f) * civData["archer"].owned * Menus.Tune("TuneOfflineRaidKills"));
-			num5 = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.4f) * civData["knight"].owned * Menus.Tune("TuneOfflineRaidKills"));
-			civData["soldier"].owned = civData["soldier"].owned - num3;
-			civData["archer"].owned = civData["archer"].owned - num4;
-			civData["knight"].owned = civData["knight"].owned - num5;
+			soldiersKilled = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.7f) * civData["soldier"].owned * Menus.Tune("TuneOfflineRaidKills"));
+			archersKilled = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.5f) * civData["archer"].owned * Menus.Tune("TuneOfflineRaidKills"));
+			knightsKilled = (int)Mathf.Floor(UnityEngine.Random.Range(0f, 0.4f) * civData["knight"].owned * Menus.Tune("TuneOfflineRaidKills"));
+			civData["soldier"].owned = civData["soldier"].owned - soldiersKilled;
+			civData["archer"].owned = civData["archer"].owned - archersKilled;
+			civData["knight"].owned = civData["knight"].owned - knightsKilled;
 		}
-		string text2 = string.Empty;
-		bool flag = false;
-		Req[] array = new Req[lootable.Count];
+		string lootText = string.Empty;
+		bool stoleAny = false;
+		Req[] loot = new Req[lootable.Count];
 		int i = 0;
 		for (; i < lootable.Count; i++)
 		{
-			int num6 = (int)Mathf.Floor(Mathf.Min(Mathf.Round((float)num * UnityEngine.Random.value * Menus.Tune("TuneOfflineRaidLoot")), civData[lootable[i].id].owned));
-			if (num6 > 0)
+			int amount = (int)Mathf.Floor(Mathf.Min(Mathf.Round((float)civPop * UnityEngine.Random.value * Menus.Tune("TuneOfflineRaidLoot")), civData[lootable[i].id].owned));
+			if (amount > 0)
 			{
-				flag = true;
-				if (!(text2 == string.Empty))
+				stoleAny = true;
+				if (!(lootText == string.Empty))
 				{
-					text2 += ", ";
+					lootText += ", ";
 				}
-				array[i] = new Req(lootable[i].id, num6);
+				loot[i] = new Req(lootable[i].id, amount);
 				if (Settings.Language == "English" || Settings.Language == "German" || Settings.Language == "Spanish" || Settings.Language == "Russian")
 				{
-					text2 += array[i].Amount.ToString() + " " + civData[array[i].id].getQtyName(array[i].Amount);
+					lootText += loot[i].Amount.ToString() + " " + civData[loot[i].id].getQtyName(loot[i].Amount);
 				}
 				else
 				{
-					text2 += civData[array[i].id].getQtyName(array[i].Amount) + " " + array[i].Amount.ToString();
+					lootText += civData[loot[i].id].getQtyName(loot[i].Amount) + " " + loot[i].Amount.ToString();
 				}
-				civData[array[i].id].owned = civData[array[i].id].owned - array[i].Amount;
+				civData[loot[i].id].owned = civData[loot[i].id].owned - loot[i].Amount;
 			}
 		}
-		int num7;
-		num7 = ((num3 > 0) ? 1 : 0);
-		if (num7 == 0)
+		int killedAny = ((soldiersKilled > 0) ? 1 : 0);
+		if (killedAny == 0)
 		{
-			num7 = ((num4 > 0) ? 1 : 0);
+			killedAny = ((archersKilled > 0) ? 1 : 0);
 		}
-		if (num7 == 0)
+		if (killedAny == 0)
 		{
-			num7 = ((num5 > 0) ? 1 : 0);
+			killedAny = ((knightsKilled > 0) ? 1 : 0);
 		}
-		bool num8 = num7 != 0;
-		if (!flag && !num8)
+		bool troopsKilled = killedAny != 0;
+		if (!stoleAny && !troopsKilled)
 		{
 			if (Settings.Language == "English")
 			{
-				Menu.Popup("You were raided by " + text + AsyncRaidPlayerName + ", but they came up empty!", 1.5f);
+				Menu.Popup("You were raided by " + tagText + AsyncRaidPlayerName + ", but they came up empty!", 1.5f);
 			}
 			else
 			{
 				Menu.Popup(Loc.L("Raided") + "! ", 1.5f);
 			}
 		}
-		else if (flag)
+		else if (stoleAny)
 		{
 			if (Settings.Language == "English")
 			{
-				Menu.Popup("You were raided by " + text + AsyncRaidPlayerName + ". The kingdom of " + AsyncRaidCivName + " killed " + (num3 + num4 + num5).ToString() + " troops and stole: " + text2, 1.5f);
+				Menu.Popup("You were raided by " + tagText + AsyncRaidPlayerName + ". The kingdom of " + AsyncRaidCivName + " killed " + (soldiersKilled + archersKilled + knightsKilled).ToString() + " troops and stole: " + lootText, 1.5f);
 			}
 			else
 			{
-				Menu.Popup(Loc.L("Raided") + ": " + text + AsyncRaidPlayerName, 1.5f);
+				Menu.Popup(Loc.L("Raided") + ": " + tagText + AsyncRaidPlayerName, 1.5f);
 			}
 		}
 		else if (Settings.Language == "English")
 		{
-			Menu.Popup("You were raided by " + text + AsyncRaidPlayerName + ". The kingdom of " + AsyncRaidCivName + " killed " + (num3 + num4 + num5).ToString() + " troops.", 1.5f);
+			Menu.Popup("You were raided by " + tagText + AsyncRaidPlayerName + ". The kingdom of " + AsyncRaidCivName + " killed " + (soldiersKilled + archersKilled + knightsKilled).ToString() + " troops.", 1.5f);
 		}
 		else
 		{
-			Menu.Popup(Loc.L("Raided") + ": " + text + AsyncRaidPlayerName, 1.5f);
+			Menu.Popup(Loc.L("Raided") + ": " + tagText + AsyncRaidPlayerName, 1.5f);
 		}
 	}
 
@@ -555,20 +553,19 @@ public partial class Game : MonoBehaviour
 
 	public virtual void AddXP(int Change)
 	{
-		int num = Menu.Level();
+		int oldLevel = Menu.Level();
 		Menu.AddExperience(Change);
-		int num2;
 		float x = Menu.Progress() * 395;
 		Vector2 sizeDelta = TapBannerRankFill.sizeDelta;
 		sizeDelta.x = x;
 		TapBannerRankFill.sizeDelta = sizeDelta;
-		num2 = Menu.Level();
+		int newLevel = Menu.Level();
 		TapBannerRank.text = Menu.Level().ToString();
-		if (num2 != num)
+		if (newLevel != oldLevel)
 		{
 			PopupSource.Play();
-			TickerLog("Leveled up! +" + num2.ToString() + " Gold!");
-			AddCurrency(num2);
+			TickerLog("Leveled up! +" + newLevel.ToString() + " Gold!");
+			AddCurrency(newLevel);
 		}
 	}
 }
