@@ -21,9 +21,9 @@ public partial class Game : MonoBehaviour {
             if (attacker.species != "animal")
                 civData["corpses"].owned = civData["corpses"].owned + 1;
             if (Settings.Language == "English")
-                TickerLog(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(civData[targetName].getQtyName(1), " "), action), " by "), attacker.getQtyName(1)));
+                TickerLog(civData[targetName].getQtyName(1) + " " + action + " by " + attacker.getQtyName(1));
             else
-                TickerLog(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(civData[targetName].getQtyName(1), " "), Loc.L("Killed_2")), " "), attacker.getQtyName(1)));
+                TickerLog(civData[targetName].getQtyName(1) + " " + Loc.L("Killed_2") + " " + attacker.getQtyName(1));
         }
         else
         {
@@ -36,13 +36,13 @@ public partial class Game : MonoBehaviour {
     public virtual void doLoot(CivObj attacker)
     {
         CivObj lootTarget = lootable[UnityEngine.Random.Range(0, lootable.Count)];
-        float lootAmount = Mathf.Floor(((float)UnityEngine.Random.value * 1000));
-        lootAmount = Math.Min(lootAmount, Mathf.Floor(((float)lootTarget.owned)));
+        float lootAmount = Mathf.Floor(UnityEngine.Random.value * 1000);
+        lootAmount = Math.Min(lootAmount, Mathf.Floor(lootTarget.owned));
         if (lootAmount > 0)
             if (Settings.Language == "English")
-                TickerLog(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition((object)lootAmount, " "), lootTarget.getQtyName(((int)lootAmount))), " stolen by "), attacker.getQtyName(((int)attacker.owned))));
+                TickerLog(lootAmount + " " + lootTarget.getQtyName((int)lootAmount) + " stolen by " + attacker.getQtyName((int)attacker.owned));
             else
-                TickerLog(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(lootTarget.getQtyName(((int)lootAmount)), " "), Loc.L("Stolen_2")), " "), attacker.getQtyName(((int)attacker.owned))));
+                TickerLog(lootTarget.getQtyName((int)lootAmount) + " " + Loc.L("Stolen_2") + " " + attacker.getQtyName((int)attacker.owned));
         lootTarget.owned = lootTarget.owned - lootAmount;
         if (lootTarget.owned <= 0)
         {
@@ -63,7 +63,7 @@ public partial class Game : MonoBehaviour {
             sackTarget.owned = sackTarget.owned - 1;
             civData["freeLand"].owned = civData["freeLand"].owned + 1;
             if (Settings.Language == "English")
-                TickerLog(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(sackTarget.getQtyName(1), " "), action), " by "), attacker.getQtyName(((int)attacker.owned))));
+                TickerLog(sackTarget.getQtyName(1) + " " + action + " by " + attacker.getQtyName((int)attacker.owned));
         }
         else
         {
@@ -194,9 +194,9 @@ public partial class Game : MonoBehaviour {
             ProfilePane.SetActive(true);
             ProfilePaneButton.interactable = false;
             if (Settings.Language == "English")
-                ProfileFriendCode.text = Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("Friend Code: ", Saver.Get("code")), " - Based on work by Alex Morgan");
+                ProfileFriendCode.text = "Friend Code: " + Saver.Get("code") + " - Based on work by Alex Morgan";
             else
-                ProfileFriendCode.text = Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Loc.L("MY FRIEND CODE"), ": "), Saver.Get("code"));
+                ProfileFriendCode.text = Loc.L("MY FRIEND CODE") + ": " + Saver.Get("code");
             if (Saver.GetBoolean("TutorialSpecialResource") && !Saver.GetBoolean("TutorialBuilding"))
                 TutorialTrigger("ViewedJournal");
             string JournalText = string.Empty;
@@ -206,8 +206,8 @@ public partial class Game : MonoBehaviour {
             for (i = ProfileLog.Count - 1; i >= 0; --i)
             {
                 if (i != ProfileLog.Count-1)
-                    JournalText = Runtime.RuntimeServices.op_Addition(JournalText, "\n");
-                JournalText = Runtime.RuntimeServices.op_Addition(JournalText, Runtime.RuntimeServices.op_Addition("• ", ProfileLog[i]));
+                    JournalText = JournalText + "\n";
+                JournalText = JournalText + "• " + ProfileLog[i];
             }
             ProfileLogText.text = JournalText;
             int LogScrollTo = 0;
@@ -485,7 +485,7 @@ public partial class Game : MonoBehaviour {
         if(AmountAdded < 0)
             Pluses[PlusesIndex].text = AmountAdded.ToString();
         else
-            Pluses[PlusesIndex].text = Runtime.RuntimeServices.op_Addition("+", AmountAdded.ToString());
+            Pluses[PlusesIndex].text = "+" + AmountAdded.ToString();
         StartCoroutine(HandlePlus(PlusesIndex));
         PlusesIndex++;
     }
@@ -529,10 +529,10 @@ public partial class Game : MonoBehaviour {
             if(RepeatedEventIndex < 0)
                 RepeatedEventIndex = TickerTexts.Length - 1;
             float PreviousWidth = TickerRects[RepeatedEventIndex].sizeDelta.x;
-            TickerTexts[RepeatedEventIndex].text = Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(LastMessage, " ("), (TheRepeat + 1).ToString()), ")");
+            TickerTexts[RepeatedEventIndex].text = LastMessage + " (" + (TheRepeat + 1).ToString() + ")";
             if(TheRepeat == 1)
                 StartCoroutine(TickerExtraSlide(RepeatedEventIndex, PreviousWidth));
-            ProfileLog[ProfileLog.Count - 1] = Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(LastMessage, " ("), (TheRepeat + 1).ToString()), ")");
+            ProfileLog[ProfileLog.Count - 1] = LastMessage + " (" + (TheRepeat + 1).ToString() + ")";
         }
         else
         {
