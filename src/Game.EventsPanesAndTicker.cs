@@ -211,7 +211,7 @@ public partial class Game : MonoBehaviour {
             }
             ProfileLogText.text = JournalText;
             int LogScrollTo = 0;
-            ((RectTransform)ProfileLogText.GetComponent(typeof(RectTransform))).localPosition = ((RectTransform)ProfileLogText.GetComponent(typeof(RectTransform))).localPosition = new Vector3(((RectTransform)ProfileLogText.GetComponent(typeof(RectTransform))).localPosition.x, LogScrollTo, ((RectTransform)ProfileLogText.GetComponent(typeof(RectTransform))).localPosition.z);
+            ((RectTransform)ProfileLogText.GetComponent(typeof(RectTransform))).localPosition = new Vector3(((RectTransform)ProfileLogText.GetComponent(typeof(RectTransform))).localPosition.x, LogScrollTo, ((RectTransform)ProfileLogText.GetComponent(typeof(RectTransform))).localPosition.z);
         }
         if (CurrentGoal == 22)
             AdvanceGoal(23);
@@ -499,19 +499,19 @@ public partial class Game : MonoBehaviour {
             if (t.phase == TouchPhase.Ended)
             {
                 Ended = true;
-                PlusRects[Index].localPosition = PlusRects[Index].localPosition = new Vector3(((t.position.x - Screen.width / 2) / TheCanvas.scaleFactor), PlusRects[Index].localPosition.y, PlusRects[Index].localPosition.z);
-                PlusRects[Index].localPosition = PlusRects[Index].localPosition = new Vector3(PlusRects[Index].localPosition.x, ((t.position.y - Screen.height / 2) / TheCanvas.scaleFactor), PlusRects[Index].localPosition.z);
+                PlusRects[Index].localPosition = new Vector3(((t.position.x - Screen.width / 2) / TheCanvas.scaleFactor), PlusRects[Index].localPosition.y, PlusRects[Index].localPosition.z);
+                PlusRects[Index].localPosition = new Vector3(PlusRects[Index].localPosition.x, ((t.position.y - Screen.height / 2) / TheCanvas.scaleFactor), PlusRects[Index].localPosition.z);
                 break;
             }
         if (!Ended)
         {
-            PlusRects[Index].localPosition = PlusRects[Index].localPosition = new Vector3(((Input.mousePosition.x - Screen.width / 2) / TheCanvas.scaleFactor), PlusRects[Index].localPosition.y, PlusRects[Index].localPosition.z);
-            PlusRects[Index].localPosition = PlusRects[Index].localPosition = new Vector3(PlusRects[Index].localPosition.x, ((Input.mousePosition.y - Screen.height / 2) / TheCanvas.scaleFactor), PlusRects[Index].localPosition.z);
+            PlusRects[Index].localPosition = new Vector3(((Input.mousePosition.x - Screen.width / 2) / TheCanvas.scaleFactor), PlusRects[Index].localPosition.y, PlusRects[Index].localPosition.z);
+            PlusRects[Index].localPosition = new Vector3(PlusRects[Index].localPosition.x, ((Input.mousePosition.y - Screen.height / 2) / TheCanvas.scaleFactor), PlusRects[Index].localPosition.z);
         }
         Pluses[Index].color = new Color(Pluses[Index].color.r, Pluses[Index].color.g, Pluses[Index].color.b, 1f);
         for(i = 0; i < 1f; i += Time.deltaTime)
         {
-            PlusRects[Index].localPosition = PlusRects[Index].localPosition = new Vector3(PlusRects[Index].localPosition.x, PlusRects[Index].localPosition.y + 5, PlusRects[Index].localPosition.z);
+            PlusRects[Index].localPosition = new Vector3(PlusRects[Index].localPosition.x, PlusRects[Index].localPosition.y + 5, PlusRects[Index].localPosition.z);
             if(i > 0.25f)
                 Pluses[Index].color = new Color(Pluses[Index].color.r, Pluses[Index].color.g, Pluses[Index].color.b, Pluses[Index].color.a - Time.deltaTime * 2f);
             yield return null;
@@ -537,7 +537,7 @@ public partial class Game : MonoBehaviour {
         else
         {
             TheRepeat = 0;
-            TickerRects[TickerIndex].anchoredPosition = TickerRects[TickerIndex].anchoredPosition = new Vector2(-9999, TickerRects[TickerIndex].anchoredPosition.y);
+            TickerRects[TickerIndex].anchoredPosition = new Vector2(-9999, TickerRects[TickerIndex].anchoredPosition.y);
             TickerTexts[TickerIndex].text = message;
             TickerRects[TickerIndex].gameObject.SetActive(true);
             StartCoroutine(TickerHandleSlide(TickerIndex));
@@ -561,7 +561,7 @@ public partial class Game : MonoBehaviour {
         float SpaceBetweenEvents = 40;
         AmountToScroll += TheWidth + SpaceBetweenEvents;
         float ExtraLeftIndentation = 6;
-        TickerRects[Index].anchoredPosition = TickerRects[Index].anchoredPosition = new Vector2(-AmountToScroll + ExtraLeftIndentation, TickerRects[Index].anchoredPosition.y);
+        TickerRects[Index].anchoredPosition = new Vector2(-AmountToScroll + ExtraLeftIndentation, TickerRects[Index].anchoredPosition.y);
     }
 
     public virtual IEnumerator TickerExtraSlide(int Index, float PreviousWidth) =>
