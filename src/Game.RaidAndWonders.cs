@@ -478,7 +478,7 @@ public partial class Game : MonoBehaviour
 		if ((((!(raiding.raiding)) || (raiding.victory))) )  return;
 		int your_amount = 0;
 		int their_amount = 0;
-		RectTransform[] rectT = default(RectTransform[]);
+		RectTransform[] rectT = null;
 		int your_amount2 = 0;
 		int their_amount2 = 0;
 		for (int i = 0; i < 4; i += 1)
@@ -673,47 +673,47 @@ public partial class Game : MonoBehaviour
 	
 	public virtual void wonderBonus (string material)
 		{
-		if ((RuntimeServices.EqualityOperator(material, "food")))  
+		if (material == "food")  
 			{
 			wonder.food = wonder.food + 1;
 		}
 		else
-			if ((RuntimeServices.EqualityOperator(material, "wood")))
+			if (material == "wood")
 				{
 				wonder.wood = wonder.wood + 1;
 				}
 			else
-				if ((RuntimeServices.EqualityOperator(material, "stone")))
+				if (material == "stone")
 					{
 					wonder.stone = wonder.stone + 1;
 					}
 				else
-					if ((RuntimeServices.EqualityOperator(material, "skins")))
+					if (material == "skins")
 						{
 						wonder.skins = wonder.skins + 1;
 						}
 					else
-						if ((RuntimeServices.EqualityOperator(material, "herbs")))
+						if (material == "herbs")
 							{
 							wonder.herbs = wonder.herbs + 1;
 							}
 						else
-							if ((RuntimeServices.EqualityOperator(material, "ore")))
+							if (material == "ore")
 								{
 								wonder.ore = wonder.ore + 1;
 								}
 							else
-								if ((RuntimeServices.EqualityOperator(material, "leather")))
+								if (material == "leather")
 									{
 									wonder.leather = wonder.leather + 1;
 									}
 								else
-									if ((RuntimeServices.EqualityOperator(material, "metal")))
+									if (material == "metal")
 										{
 										wonder.metal = wonder.metal + 1;
 										}
 									else
-										if ((RuntimeServices.EqualityOperator(material, "piety")))
+										if (material == "piety")
 											{
 											wonder.piety = wonder.piety + 1;
 											}
@@ -865,7 +865,7 @@ public partial class Game : MonoBehaviour
 			{
 			foreach (string Key in civData.Keys)
 					{
-					CivObj Obj = (CivObj)civData[Key];
+					CivObj Obj = civData[Key];
 					if (((Obj.id != "gold") && (Obj.id != "cat")) && (Obj.id != "crew"))
 						Obj.owned = Obj.initOwned;
 					if ((Obj.HasTimer)) 
@@ -876,12 +876,12 @@ public partial class Game : MonoBehaviour
 						Obj.DurationCost = 0;
 						}
 					
-					if ((RuntimeServices.EqualityOperator(Obj.id, "healer")))
+					if (Obj.id == "healer")
 						{
 						Obj.cureCount = 0;
 						}
 					
-					if ((RuntimeServices.EqualityOperator(Obj.type, "unit")))
+					if (Obj.type == "unit")
 						{
 						Obj.ill = 0;
 						}
