@@ -234,8 +234,7 @@ public partial class Game : MonoBehaviour
 							TickerLog(Loc.L("Victory"));
 						
 						ConquestPlunderButton.transform.parent.gameObject.SetActive(true);
-						float col = 0.25f;
-						ConquestPlunderText.color = new Color(ConquestPlunderText.color.r, ConquestPlunderText.color.g, ConquestPlunderText.color.b, col);
+						ConquestPlunderText.color = new Color(ConquestPlunderText.color.r, ConquestPlunderText.color.g, ConquestPlunderText.color.b, 0.25f);
 						ConquestPlunderButton.interactable = false;
 						StartCoroutine(ActivatePlunderButton());
 						if (ArchersOnly)
@@ -345,8 +344,7 @@ public partial class Game : MonoBehaviour
 	public virtual IEnumerator ActivatePlunderButton ()
 		{
 		yield return new WaitForSeconds(2);
-		float a3 = 1;
-		ConquestPlunderText.color = (new Color(ConquestPlunderText.color.r, ConquestPlunderText.color.g, ConquestPlunderText.color.b, a3));
+		ConquestPlunderText.color = (new Color(ConquestPlunderText.color.r, ConquestPlunderText.color.g, ConquestPlunderText.color.b, 1f));
 		ConquestPlunderButton.interactable = true;
 		} 
 		
@@ -635,8 +633,7 @@ public partial class Game : MonoBehaviour
 		if (((population.current + Zombies)>0)) 
 			{
 			
-			float delta2 = delta * 1;
-			Happiness += delta2;
+			Happiness += delta;
 			if ((Happiness > (1 + 0.5f * 1)))  
 				{
 				if ((civData["philosophy"].owned==0))
@@ -827,10 +824,9 @@ public partial class Game : MonoBehaviour
 			{
 			UnemployedWonderValue.gameObject.transform.parent.gameObject.SetActive(true);
 			float raw = ((float)(wonder.progress)) / 100f;
-			Vector3 this1 = WonderBarFill.localScale;
-			float input = raw;
-			this1.x = (input);
-			WonderBarFill.localScale = (this1);
+			Vector3 scale = WonderBarFill.localScale;
+			scale.x = raw;
+			WonderBarFill.localScale = scale;
 			}
 		else
 			UnemployedWonderValue.gameObject.transform.parent.gameObject.SetActive(false);
