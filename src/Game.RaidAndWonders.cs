@@ -28,16 +28,16 @@ public partial class Game : MonoBehaviour
 		int earcher = 0;
 		int eknight = 0;
 		int edragon = 0;
-		int lob = UnityEngine.Random.Range(3, 10);
+		int groups = UnityEngine.Random.Range(3, 10);
 		int h = 0;
 		for (
-		; (h < lob); h++ 		)
+		; (h < groups); h++ 		)
 			{
 			int R = UnityEngine.Random.Range(0, 100);
 			int amt = 0;
 			if ((R < 50))
 				{
-				amt = (int)((army / lob) * UnityEngine.Random.Range(0.9f, 1.1f));
+				amt = (int)((army / groups) * UnityEngine.Random.Range(0.9f, 1.1f));
 				if ((amt < 1))  amt = 1;
 				
 				esoldier += amt;
@@ -46,7 +46,7 @@ public partial class Game : MonoBehaviour
 				{
 				if ((R < 80))
 					{
-					amt = (int)(((army / lob) / 1.5f) * UnityEngine.Random.Range(0.9f, 1.1f));
+					amt = (int)(((army / groups) / 1.5f) * UnityEngine.Random.Range(0.9f, 1.1f));
 					if ((amt < 1))  --h;
 					else
 						earcher += amt;
@@ -56,7 +56,7 @@ public partial class Game : MonoBehaviour
 					{
 					if ((R < 95))
 						{
-						amt = (int)(((army / lob) / 3) * UnityEngine.Random.Range(0.9f, 1.1f));
+						amt = (int)(((army / groups) / 3) * UnityEngine.Random.Range(0.9f, 1.1f));
 						if ((amt < 1))  --h;
 						else
 							eknight += amt;
@@ -64,7 +64,7 @@ public partial class Game : MonoBehaviour
 						}
 					else
 						{
-						amt = (int)(((army / lob) / 500) * UnityEngine.Random.Range(0.9f, 1.1f));
+						amt = (int)(((army / groups) / 500) * UnityEngine.Random.Range(0.9f, 1.1f));
 						if ((amt < 1))  --h;
 						else
 							edragon += amt;
@@ -477,8 +477,8 @@ public partial class Game : MonoBehaviour
 		int your_amount = 0;
 		int their_amount = 0;
 		RectTransform[] rectT = null;
-		int your_amount2 = 0;
-		int their_amount2 = 0;
+		int your_owned = 0;
+		int their_owned = 0;
 		for (int i = 0; i < 4; i += 1)
 			{
 			if ((i==0)) 
@@ -486,8 +486,8 @@ public partial class Game : MonoBehaviour
 				your_amount = YourSoldierSprites;
 				their_amount = TheirSoldierSprites;
 				rectT = BackdropUnitSoldiers;
-				your_amount2 = (int)((civData["soldier"].owned));
-				their_amount2 = (int)((civData["esoldier"].owned));
+				your_owned = (int)((civData["soldier"].owned));
+				their_owned = (int)((civData["esoldier"].owned));
 				}
 			else
 				{
@@ -496,8 +496,8 @@ public partial class Game : MonoBehaviour
 					your_amount = YourArcherSprites;
 					their_amount = TheirArcherSprites;
 					rectT = BackdropUnitArchers;
-					your_amount2 = (int)((civData["archer"].owned));
-					their_amount2 = (int)((civData["earcher"].owned));
+					your_owned = (int)((civData["archer"].owned));
+					their_owned = (int)((civData["earcher"].owned));
 					}
 				else
 					{
@@ -506,36 +506,36 @@ public partial class Game : MonoBehaviour
 						your_amount = YourKnightSprites;
 						their_amount = TheirKnightSprites;
 						rectT = BackdropUnitKnights;
-						your_amount2 = (int)((civData["knight"].owned));
-						their_amount2 = (int)((civData["eknight"].owned));
+						your_owned = (int)((civData["knight"].owned));
+						their_owned = (int)((civData["eknight"].owned));
 						}
 					else
 						{
 						your_amount = YourDragonSprites;
 						their_amount = TheirDragonSprites;
 						rectT = BackdropUnitDragons;
-						your_amount2 = (int)((civData["dragon"].owned));
-						their_amount2 = (int)((civData["edragon"].owned));
+						your_owned = (int)((civData["dragon"].owned));
+						their_owned = (int)((civData["edragon"].owned));
 						}
 					
 					}
 				
 				}
 			
-			int living = 0;
-			int living2 = 0;
+			int your_alive = 0;
+			int their_alive = 0;
 			for (int j = 0; j < rectT.Length; j += 1)
 				{
 				if ((rectT[j].transform.localScale.x>0)) 
 					{
-					living++;
-					if ((living>your_amount2))  StartCoroutine((KillSprite(rectT[j])));
+					your_alive++;
+					if ((your_alive>your_owned))  StartCoroutine((KillSprite(rectT[j])));
 					
 					}
 				else
 					{
-					living2++;
-					if ((living2>their_amount2))  StartCoroutine((KillSprite(rectT[j])));
+					their_alive++;
+					if ((their_alive>their_owned))  StartCoroutine((KillSprite(rectT[j])));
 					
 					}
 				
@@ -900,11 +900,11 @@ public partial class Game : MonoBehaviour
 			
 			Menus.HighScore("totalPrestiges", TotalWonders() + Saver.GetInt("IncreasedWood"));
 			AddCurrency(50);
-			foreach (string Key2 in Rows.Keys)
+			foreach (string RowKey in Rows.Keys)
 				{
-				if ((Rows[Key2].Obj != null) && (Rows[Key2].Obj.type == "upgrade"))
+				if ((Rows[RowKey].Obj != null) && (Rows[RowKey].Obj.type == "upgrade"))
 					{
-					Rows[Key2].PurchaseButtonIcon.gameObject.SetActive(true);
+					Rows[RowKey].PurchaseButtonIcon.gameObject.SetActive(true);
 					}
 				
 				}
