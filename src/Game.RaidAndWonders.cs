@@ -136,14 +136,14 @@ public partial class Game : MonoBehaviour
 			
 			}
 		
-		float our_soldiers = (((float)((civData["soldier"].owned)) * 1) / ((float)(our_units)));
-		float our_archers = (((float)((civData["archer"].owned)) * 1) / ((float)(our_units)));
-		float our_knights = (((float)((civData["knight"].owned)) * 1) / ((float)(our_units)));
-		float our_dragons = (((float)((civData["dragon"].owned)) * 1) / ((float)(our_units)));
-		float their_soldiers = (((float)(esoldier)) * 1) / ((float)(army));
-		float their_archers = (((float)(earcher)) * 1) / ((float)(army));
-		float their_knights = (((float)(eknight)) * 1) / ((float)(army));
-		float their_dragons = (((float)(edragon)) * 1) / ((float)(army));
+		float our_soldiers = civData["soldier"].owned / ((float)(our_units));
+		float our_archers = civData["archer"].owned / ((float)(our_units));
+		float our_knights = civData["knight"].owned / ((float)(our_units));
+		float our_dragons = civData["dragon"].owned / ((float)(our_units));
+		float their_soldiers = ((float)(esoldier)) / ((float)(army));
+		float their_archers = ((float)(earcher)) / ((float)(army));
+		float their_knights = ((float)(eknight)) / ((float)(army));
+		float their_dragons = ((float)(edragon)) / ((float)(army));
 		TheirSoldierSprites = (int)((Mathf.Min(Mathf.Ceil((BackdropUnitSoldiers.Length / 2) * their_soldiers), ((float)(esoldier)))));
 		YourSoldierSprites = (int)((Mathf.Min(Mathf.Ceil((BackdropUnitSoldiers.Length / 2) * our_soldiers), ((float)(civData["soldier"].owned)))));
 		TheirArcherSprites = (int)((Mathf.Min(Mathf.Ceil((BackdropUnitArchers.Length / 2) * their_archers), ((float)(earcher)))));
