@@ -1078,11 +1078,11 @@ public partial class Game : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class AsyncRaidEnumerator : Boo.Lang.GenericGenerator<WWW>
+	internal sealed class AsyncRaidGenerator : Boo.Lang.GenericGenerator<WWW>
 	{
 		internal Game OwnerGame;
 
-		public AsyncRaidEnumerator(Game owner)
+		public AsyncRaidGenerator(Game owner)
 		{
 			OwnerGame = owner;
 		}

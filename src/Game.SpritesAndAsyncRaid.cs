@@ -301,7 +301,7 @@ public partial class Game : MonoBehaviour
 
 	public virtual IEnumerator CheckAsyncRaid(bool OpeningCheck)
 	{
-		return new AsyncRaidEnumerator(this).GetEnumerator();
+		return new AsyncRaidGenerator(this).GetEnumerator();
 	}
 
 	public virtual void ResetAsyncRaid()
