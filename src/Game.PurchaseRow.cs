@@ -425,9 +425,9 @@ public partial class Game : MonoBehaviour
 		T.fontSize = fontSize;
 	}
 	
-	virtual public int CalculateDuration(CivObj Obj, int num)
+	virtual public int CalculateDuration(CivObj Obj, int quantity)
 	{
-		var calcQuantity = (int)(num * Obj.DurationScalar);
+		var calcQuantity = (int)(quantity * Obj.DurationScalar);
         
         // Stabilize for discounts.
 		if (Obj.id == "unemployed" || Obj.id == "dragon")
@@ -443,17 +443,17 @@ public partial class Game : MonoBehaviour
 		}
 		else if (Obj.type == "upgrade")
 		{
-			var count6 = 0;
+			var upgradesOwned = 0;
 			upgradeData.ForEach(delegate (CivObj elem)
 			{
 				if (elem.subType == "upgrade" && elem.owned > 0)
 				{
-					count6++;
+					upgradesOwned++;
 				}
 			});
 
 			// Stabilized for discounts.
-			if (count6 > 3 && Obj.id != "trade" && Obj.id != "crew")
+			if (upgradesOwned > 3 && Obj.id != "trade" && Obj.id != "crew")
 			{
 				var totalCost = 0;
 				for (var i = 0; i < Obj.require.Length; i++)
@@ -463,7 +463,7 @@ public partial class Game : MonoBehaviour
 				totalCost = Mathf.Clamp(totalCost, 0, 55000);
 				if (Obj.id != "trade")
 				{
-					Obj.DurationTotal = (int)(Menus.Tune("TuneUpgradeScalar") * Mathf.Pow ((totalCost * 1.0f / 1000 * 0.5f + (count6 - 3) * 0.5f), Menus.Tune("TuneUpgradePower")));
+					Obj.DurationTotal = (int)(Menus.Tune("TuneUpgradeScalar") * Mathf.Pow ((totalCost * 1.0f / 1000 * 0.5f + (upgradesOwned - 3) * 0.5f), Menus.Tune("TuneUpgradePower")));
 				}
 			}
 		}
@@ -488,7 +488,7 @@ public partial class Game : MonoBehaviour
 		else
 		{
 			Obj.DurationStart = NowTime();
-			Obj.DurationQuantity = num;
+			Obj.DurationQuantity = quantity;
 			UpdateDurationCost(Obj);
 			// RewardedVideo or Short/Long Notifications
 			if (Obj.DurationTotal > 120 && Obj.DurationTotal < 10800 && Menu.CachedVideo() && TimeSinceLastRewardedVideo > Menus.Tune("TuneRewardedVideoDelay") && UnityEngine.Random.value > Menus.Tune("TuneRewardedVideoChance"))
@@ -556,17 +556,16 @@ public partial class Game : MonoBehaviour
 
 				if (Splash.PlayOffline)
 				{
-					var v0 = 0;
 					var temp = row.DurationFill.localScale;
-					temp.x = v0;
+					temp.x = 0;
 					row.DurationFill.localScale = temp;
 				}
 				else
 				{
-					var v2 = 0.05f + 
+					var fill = 0.05f + 
 					(total - complete) * 1.0f / total * 0.95f;
 					var temp = row.DurationFill.localScale;
-					temp.x = v2;
+					temp.x = fill;
 					row.DurationFill.localScale = temp;
 				}
 			
