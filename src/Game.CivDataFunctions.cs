@@ -58,20 +58,20 @@ public partial class Game : MonoBehaviour
 
     internal float BarnFoodCapacity()
     {
-        float num1 = civData["barn"].owned * ( civData["granaries"].owned <= 0 ? 1 : 2 );
-		return num1 <= 4999999 ? (float) (200 + num1 * 200) : 999999999f;
+        float effectiveBarns = civData["barn"].owned * ( civData["granaries"].owned <= 0 ? 1 : 2 );
+		return effectiveBarns <= 4999999 ? 200 + effectiveBarns * 200 : 999999999f;
 	}
 
 	internal float WoodstockCapacity()
     {
-        float num1 = civData["woodstock"].owned;
-        return num1 <= 4999999 ? (float) (200 + num1 * 200) : 999999999f;
+        float woodstocks = civData["woodstock"].owned;
+        return woodstocks <= 4999999 ? 200 + woodstocks * 200 : 999999999f;
 	}
 
 	internal float StonestockCapacity()
     {
-        float num1 = civData["stonestock"].owned;
-        return num1 <= 4999999 ? (float) (200 + num1 * 200) : 999999999f;
+        float stonestocks = civData["stonestock"].owned;
+        return stonestocks <= 4999999 ? 200 + stonestocks * 200 : 999999999f;
 	}
 
 	internal bool IsUpgradeLocked()
@@ -236,44 +236,44 @@ public partial class Game : MonoBehaviour
 
 	internal string DynamicPopulationLabel()
     {
-        int num = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
-        return "+" + num + " max population";
+        int popGain = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
+        return "+" + popGain + " max population";
 	}
 
 	internal string DynamicPopulationLabelDe()
     {
-        int num = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
-        return "+" + num + " max. Bevölkerung";
+        int popGain = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
+        return "+" + popGain + " max. Bevölkerung";
 	}
 
 	internal string DynamicPopulationLabelEs()
     {
-        int num = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
-        return "+" + num + " de población máxima";
+        int popGain = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
+        return "+" + popGain + " de población máxima";
 	}
 
 	internal string DynamicPopulationLabelAltEn()
     {
-        int num = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
-        return "population max. +" + num;
+        int popGain = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
+        return "population max. +" + popGain;
 	}
 
 	internal string DynamicPopulationLabelJa()
     {
-        int num = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
-        return "人口上限を＋" + num;
+        int popGain = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
+        return "人口上限を＋" + popGain;
 	}
 
 	internal string DynamicPopulationLabelRu()
     {
-        int num = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
-        return "+" + num + " макс. населения";
+        int popGain = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
+        return "+" + popGain + " макс. населения";
 	}
 
 	internal string DynamicPopulationLabelZh()
     {
-        int num = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
-        return "最高人口数增加 " + num + " 人";
+        int popGain = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
+        return "最高人口数增加 " + popGain + " 人";
 	}
 
 	internal string PopulationPlus50Label()
@@ -456,9 +456,9 @@ public partial class Game : MonoBehaviour
         return civData["gravediggers"].owned != 0 ? "墓穴加 1000" : "墓穴加 100";
 	}
 
-	internal void TriggerDigGraves(int num)
+	internal void TriggerDigGraves(int quantity)
     {
-        DigGraves(num);
+        DigGraves(quantity);
 	}
 
 	internal string TannerLabel()
@@ -601,10 +601,10 @@ public partial class Game : MonoBehaviour
         return "可容纳 1 个牧师";
 	}
 
-	internal void ApplyAestheticsMood(int num)
+	internal void ApplyAestheticsMood(int quantity)
     {
         if ( civData["aesthetics"].owned <= 0 ) return;
-        mood( num * 25f / population.current );
+        mood( quantity * 25f / population.current );
 	}
 
 	internal string SoldiersLabel()
@@ -2607,8 +2607,8 @@ public partial class Game : MonoBehaviour
 
 	internal float BarracksCapacity()
     {
-        float num1 = civData["barracks"].owned;
-        return num1 <= 99999999 ? num1 * 10f : 999999999f;
+        float barracks = civData["barracks"].owned;
+        return barracks <= 99999999 ? barracks * 10f : 999999999f;
 	}
 
 	internal string RequireBarracksLabel()
@@ -2658,8 +2658,8 @@ public partial class Game : MonoBehaviour
 
 	internal float RangeCapacity()
     {
-        float num1 = civData["range"].owned;
-        return num1 <= 99999999 ? num1 * 10f : 999999999f;
+        float ranges = civData["range"].owned;
+        return ranges <= 99999999 ? ranges * 10f : 999999999f;
 	}
 
     internal string RequireRangesLabel()
