@@ -208,7 +208,7 @@ public partial class Game : MonoBehaviour
         // change during play instead of being fixed at setup. Only piety, gold, corpses, freeLand
         // and graveyard set it in this method; every other entry keeps the CivObj value for
         // vulnerable.
-        obj.vulnerable = new BoolGetter(IsUpgradeLocked);
+        obj.vulnerable = new BoolGetter(IsPietyVulnerable);
         obj.image = ResourcePietyImage;
         civData[obj.id] = obj;
         obj = new CivObj("Resource");
@@ -220,7 +220,7 @@ public partial class Game : MonoBehaviour
         obj.nameJapanese = "ゴールド";
         obj.nameRussian = "золото";
         obj.nameChinese = "黄金";
-        obj.vulnerable = new BoolGetter(IsRaidLocked);
+        obj.vulnerable = new BoolGetter(IsGoldVulnerable);
         // initOwned is a starting amount. Gold begins at 50 and freeLand at 500; no other entry
         // assigns initOwned here. No Req anywhere in this method names gold, so it is never a cost
         // or prerequisite in this catalogue.
@@ -245,7 +245,7 @@ public partial class Game : MonoBehaviour
         obj.pluralJapanese = "死体";
         obj.pluralRussian = "трупы";
         obj.pluralChinese = "尸体";
-        obj.vulnerable = new BoolGetter(IsTradeLocked);
+        obj.vulnerable = new BoolGetter(IsCorpsesVulnerable);
         civData[obj.id] = obj;
         // freeLand is registered as a Building with subType "land", yet it is labelled with name
         // like a resource rather than with singular and plural like the other buildings. Its 500
@@ -265,19 +265,19 @@ public partial class Game : MonoBehaviour
         // that before iterating.
         obj.prereqs = null;
         obj.require = null;
-        obj.vulnerable = new BoolGetter(IsQuestLocked);
+        obj.vulnerable = new BoolGetter(IsFreeLandVulnerable);
         obj.initOwned = 500;
         // Each language gets its own TextGetter delegate, invoked when the text is needed, so
         // effect texts can include values computed at that time. Seven are set per entry: English
         // and six translations. An entry that skips a language keeps the CivObj value for that
         // field.
-        obj.effectText = new TextGetter(ConquerNeighborsLabel1);
-        obj.effectTextGerman = new TextGetter(ConquerNeighborsLabel2);
-        obj.effectTextSpanish = new TextGetter(ConquerNeighborsLabel3);
-        obj.effectTextFrench = new TextGetter(ConquerNeighborsLabel4);
-        obj.effectTextJapanese = new TextGetter(ConquerNeighborsLabel5);
-        obj.effectTextRussian = new TextGetter(ConquerNeighborsLabel6);
-        obj.effectTextChinese = new TextGetter(ConquerNeighborsLabel7);
+        obj.effectText = new TextGetter(ConquerNeighborsLabel);
+        obj.effectTextGerman = new TextGetter(ConquerNeighborsLabelDe);
+        obj.effectTextSpanish = new TextGetter(ConquerNeighborsLabelEs);
+        obj.effectTextFrench = new TextGetter(ConquerNeighborsLabelFr);
+        obj.effectTextJapanese = new TextGetter(ConquerNeighborsLabelJa);
+        obj.effectTextRussian = new TextGetter(ConquerNeighborsLabelRu);
+        obj.effectTextChinese = new TextGetter(ConquerNeighborsLabelZh);
         civData[obj.id] = obj;
         obj = new CivObj("Building");
         // tent has no prereqs, so it is the one dwelling open from the start, costing only 2 wood
@@ -305,7 +305,7 @@ public partial class Game : MonoBehaviour
         obj.effectText = new TextGetter(PopulationPlus1Label);
         obj.effectTextGerman = new TextGetter(PopulationPlus1LabelDe);
         obj.effectTextSpanish = new TextGetter(PopulationPlus1LabelEs);
-        obj.effectTextFrench = new TextGetter(PopulationPlus1LabelAltEn);
+        obj.effectTextFrench = new TextGetter(PopulationPlus1LabelFr);
         obj.effectTextJapanese = new TextGetter(PopulationPlus1LabelJa);
         obj.effectTextRussian = new TextGetter(PopulationPlus1LabelRu);
         obj.effectTextChinese = new TextGetter(PopulationPlus1LabelZh);
@@ -340,7 +340,7 @@ public partial class Game : MonoBehaviour
         obj.effectText = new TextGetter(PopulationPlus3Label);
         obj.effectTextGerman = new TextGetter(PopulationPlus3LabelDe);
         obj.effectTextSpanish = new TextGetter(PopulationPlus3LabelEs);
-        obj.effectTextFrench = new TextGetter(PopulationPlus3LabelAltEn);
+        obj.effectTextFrench = new TextGetter(PopulationPlus3LabelFr);
         obj.effectTextJapanese = new TextGetter(PopulationPlus3LabelJa);
         obj.effectTextRussian = new TextGetter(PopulationPlus3LabelRu);
         obj.effectTextChinese = new TextGetter(PopulationPlus3LabelZh);
@@ -373,7 +373,7 @@ public partial class Game : MonoBehaviour
         obj.effectText = new TextGetter(PopulationPlus6Label);
         obj.effectTextGerman = new TextGetter(PopulationPlus6LabelDe);
         obj.effectTextSpanish = new TextGetter(PopulationPlus6LabelEs);
-        obj.effectTextFrench = new TextGetter(PopulationPlus6LabelAltEn);
+        obj.effectTextFrench = new TextGetter(PopulationPlus6LabelFr);
         obj.effectTextJapanese = new TextGetter(PopulationPlus6LabelJa);
         obj.effectTextRussian = new TextGetter(PopulationPlus6LabelRu);
         obj.effectTextChinese = new TextGetter(PopulationPlus6LabelZh);
@@ -407,7 +407,7 @@ public partial class Game : MonoBehaviour
         obj.effectText = new TextGetter(DynamicPopulationLabel);
         obj.effectTextGerman = new TextGetter(DynamicPopulationLabelDe);
         obj.effectTextSpanish = new TextGetter(DynamicPopulationLabelEs);
-        obj.effectTextFrench = new TextGetter(DynamicPopulationLabelAltEn);
+        obj.effectTextFrench = new TextGetter(DynamicPopulationLabelFr);
         obj.effectTextJapanese = new TextGetter(DynamicPopulationLabelJa);
         obj.effectTextRussian = new TextGetter(DynamicPopulationLabelRu);
         obj.effectTextChinese = new TextGetter(DynamicPopulationLabelZh);
@@ -442,7 +442,7 @@ public partial class Game : MonoBehaviour
         obj.effectText = new TextGetter(PopulationPlus50Label);
         obj.effectTextGerman = new TextGetter(PopulationPlus50LabelDe);
         obj.effectTextSpanish = new TextGetter(PopulationPlus50LabelEs);
-        obj.effectTextFrench = new TextGetter(PopulationPlus50LabelAltEn);
+        obj.effectTextFrench = new TextGetter(PopulationPlus50LabelFr);
         obj.effectTextJapanese = new TextGetter(PopulationPlus50LabelJa);
         obj.effectTextRussian = new TextGetter(PopulationPlus50LabelRu);
         obj.effectTextChinese = new TextGetter(PopulationPlus50LabelZh);
@@ -562,7 +562,7 @@ public partial class Game : MonoBehaviour
             new Req("stone", 200),
             new Req("herbs", 50)
         };
-        obj.vulnerable = new BoolGetter(IsBuildLocked);
+        obj.vulnerable = new BoolGetter(IsGraveyardVulnerable);
         obj.effectText = new TextGetter(GraveyardLabel);
         obj.effectTextGerman = new TextGetter(GraveyardLabelDe);
         obj.effectTextSpanish = new TextGetter(GraveyardLabelEs);
@@ -1055,7 +1055,7 @@ public partial class Game : MonoBehaviour
             new Req("irrigation", 1)
         };
         // granaries costs 1000 wood and 1000 stone, the same as construction. Its gain hook
-        // UpdateResourceTotals2 goes through the same adapter as the goal hooks.
+        // RefreshResourceTotals goes through the same adapter as the goal hooks.
         obj.require = new [] {
             new Req("wood", 1000),
             new Req("stone", 1000)
@@ -1067,7 +1067,7 @@ public partial class Game : MonoBehaviour
         obj.effectTextJapanese = new TextGetter(BarnDoubleFoodLabelJa);
         obj.effectTextRussian = new TextGetter(BarnDoubleFoodLabelRu);
         obj.effectTextChinese = new TextGetter(BarnDoubleFoodLabelZh);
-        obj.onGain = IntEventAdapter.Adapt(new VoidAction(UpdateResourceTotals2));
+        obj.onGain = IntEventAdapter.Adapt(new VoidAction(RefreshResourceTotals));
         civData[obj.id] = obj;
         obj = new CivObj("Upgrade");
         obj.id = "weaponry";

@@ -74,57 +74,57 @@ public partial class Game : MonoBehaviour
         return stonestocks <= 4999999 ? 200 + stonestocks * 200 : 999999999f;
 	}
 
-	internal bool IsUpgradeLocked()
+	internal bool IsPietyVulnerable()
     {
         return false;
 	}
 
-	internal bool IsRaidLocked()
+	internal bool IsGoldVulnerable()
     {
         return false;
 	}
 
-	internal bool IsTradeLocked()
+	internal bool IsCorpsesVulnerable()
     {
         return false;
 	}
 
-	internal bool IsQuestLocked()
+	internal bool IsFreeLandVulnerable()
     {
         return false;
 	}
 
-	internal string ConquerNeighborsLabel1()
+	internal string ConquerNeighborsLabel()
     {
         return "Conquer more from your neighbors";
 	}
 
-	internal string ConquerNeighborsLabel2()
+	internal string ConquerNeighborsLabelDe()
     {
         return "Conquer more from your neighbors";
 	}
 
-	internal string ConquerNeighborsLabel3()
+	internal string ConquerNeighborsLabelEs()
     {
         return "Conquer more from your neighbors";
 	}
 
-	internal string ConquerNeighborsLabel4()
+	internal string ConquerNeighborsLabelFr()
     {
         return "Conquer more from your neighbors";
 	}
 
-	internal string ConquerNeighborsLabel5()
+	internal string ConquerNeighborsLabelJa()
     {
         return "Conquer more from your neighbors";
 	}
 
-	internal string ConquerNeighborsLabel6()
+	internal string ConquerNeighborsLabelRu()
     {
         return "Conquer more from your neighbors";
 	}
 
-	internal string ConquerNeighborsLabel7()
+	internal string ConquerNeighborsLabelZh()
     {
         return "Conquer more from your neighbors";
 	}
@@ -144,7 +144,7 @@ public partial class Game : MonoBehaviour
         return "+1 de población máxima";
 	}
 
-	internal string PopulationPlus1LabelAltEn()
+	internal string PopulationPlus1LabelFr()
     {
         return "population max. +1";
 	}
@@ -179,7 +179,7 @@ public partial class Game : MonoBehaviour
         return "+3 de población máxima";
 	}
 
-	internal string PopulationPlus3LabelAltEn()
+	internal string PopulationPlus3LabelFr()
     {
         return "population max. +3";
 	}
@@ -214,7 +214,7 @@ public partial class Game : MonoBehaviour
         return "+6 de población máxima";
 	}
 
-	internal string PopulationPlus6LabelAltEn()
+	internal string PopulationPlus6LabelFr()
     {
         return "population max. +6";
 	}
@@ -252,7 +252,7 @@ public partial class Game : MonoBehaviour
         return "+" + popGain + " de población máxima";
 	}
 
-	internal string DynamicPopulationLabelAltEn()
+	internal string DynamicPopulationLabelFr()
     {
         int popGain = (int) ( 10 + 2 * ( civData["slums"].owned + civData["tenements"].owned ) );
         return "population max. +" + popGain;
@@ -291,7 +291,7 @@ public partial class Game : MonoBehaviour
         return "+50 de población máxima";
 	}
 
-	internal string PopulationPlus50LabelAltEn()
+	internal string PopulationPlus50LabelFr()
     {
         return "population max. +50";
 	}
@@ -416,7 +416,7 @@ public partial class Game : MonoBehaviour
         return "石料存储量增加 200";
 	}
 
-	internal bool IsBuildLocked()
+	internal bool IsGraveyardVulnerable()
     {
         return false;
 	}
@@ -1037,7 +1037,7 @@ public partial class Game : MonoBehaviour
         return "谷仓可容纳双倍食物";
 	}
 
-	internal void UpdateResourceTotals2()
+	internal void RefreshResourceTotals()
     {
         UpdateResourceTotals();
 	}
