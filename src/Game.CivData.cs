@@ -2061,7 +2061,7 @@ public partial class Game : MonoBehaviour
         obj.pluralRussian = "лесорубы";
         obj.pluralChinese = "伐木工人";
         obj.source = "unemployed";
-        obj.efficiency = new FloatGetter(GatherFoodRate);
+        obj.efficiency = new FloatGetter(WoodcutterEfficiency);
         obj.effectText = new TextGetter(GatherWoodLabel);
         obj.effectTextGerman = new TextGetter(GatherWoodLabelDe);
         obj.effectTextSpanish = new TextGetter(GatherWoodLabelEs);
@@ -2087,7 +2087,7 @@ public partial class Game : MonoBehaviour
         obj.pluralRussian = "шахтеры";
         obj.pluralChinese = "采矿工人";
         obj.source = "unemployed";
-        obj.efficiency = new FloatGetter(GatherWoodRate);
+        obj.efficiency = new FloatGetter(MinerEfficiency);
         obj.effectText = new TextGetter(GatherStoneLabel);
         obj.effectTextGerman = new TextGetter(GatherStoneLabelDe);
         obj.effectTextSpanish = new TextGetter(GatherStoneLabelEs);
@@ -2113,7 +2113,7 @@ public partial class Game : MonoBehaviour
         obj.pluralRussian = "кожевники";
         obj.pluralChinese = "制革工人";
         obj.source = "unemployed";
-        obj.efficiency = new FloatGetter(GatherStoneRate);
+        obj.efficiency = new FloatGetter(TannerEfficiency);
         obj.prereqs = new [] {
             new Req("tannery", 1)
         };
@@ -2146,7 +2146,7 @@ public partial class Game : MonoBehaviour
         obj.pluralRussian = "кузнецы";
         obj.pluralChinese = "铁匠";
         obj.source = "unemployed";
-        obj.efficiency = new FloatGetter(ConvertSkinsRate);
+        obj.efficiency = new FloatGetter(BlacksmithEfficiency);
         obj.prereqs = new [] {
             new Req("smithy", 1)
         };
@@ -2178,7 +2178,7 @@ public partial class Game : MonoBehaviour
         obj.pluralRussian = "целители";
         obj.pluralChinese = "医疗师";
         obj.source = "unemployed";
-        obj.efficiency = new FloatGetter(ConvertOreRate);
+        obj.efficiency = new FloatGetter(HealerEfficiency);
         obj.prereqs = new [] {
             new Req("apothecary", 1)
         };
@@ -2208,7 +2208,7 @@ public partial class Game : MonoBehaviour
         obj.pluralRussian = "Священники";
         obj.pluralChinese = "牧师";
         obj.source = "unemployed";
-        obj.efficiency = new FloatGetter(CureRate);
+        obj.efficiency = new FloatGetter(ClericEfficiency);
         obj.prereqs = new [] {
             new Req("temple", 1)
         };
@@ -2240,7 +2240,7 @@ public partial class Game : MonoBehaviour
         obj.pluralRussian = "труженики";
         obj.pluralChinese = "劳工";
         obj.source = "unemployed";
-        obj.efficiency = new FloatGetter(TempleOutputMultiplier);
+        obj.efficiency = new FloatGetter(LabourerEfficiency);
         // labourer is the only unit with place "wonder"; soldier, archer, knight, dragon and the
         // four enemy units use "party".
         obj.place = "wonder";
@@ -2297,7 +2297,7 @@ public partial class Game : MonoBehaviour
         // "e". Player units leave alignment unassigned in this method.
         obj.alignment = "enemy";
         obj.isCombatant = true;
-        obj.efficiency = new FloatGetter(WonderRate);
+        obj.efficiency = new FloatGetter(WolfEfficiency);
         // onWin takes a VoidAction directly with no adapter, unlike the onGain hooks above. Only
         // wolf, bandit and barbarian set it.
         obj.onWin = new VoidAction(SlaughterWolves);
@@ -2325,7 +2325,7 @@ public partial class Game : MonoBehaviour
         obj.pluralChinese = "土匪";
         obj.alignment = "enemy";
         obj.isCombatant = true;
-        obj.efficiency = new FloatGetter(LootRate);
+        obj.efficiency = new FloatGetter(BanditEfficiency);
         obj.onWin = new VoidAction(LootBandits);
         // bandit's lootFatigue of 0.125 is three times barbarian's 0.041666668, and bandits set no
         // kill values at all.
@@ -2349,7 +2349,7 @@ public partial class Game : MonoBehaviour
         obj.pluralChinese = "野蛮人";
         obj.alignment = "enemy";
         obj.isCombatant = true;
-        obj.efficiency = new FloatGetter(HavocRate);
+        obj.efficiency = new FloatGetter(BarbarianEfficiency);
         obj.onWin = new VoidAction(CauseHavocFromBarbarians);
         // barbarian's killFatigue of 0.33333334 is a third of the wolf's 1, while its
         // killExhaustion of 1 is twice the wolf's 0.5.

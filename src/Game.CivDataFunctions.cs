@@ -2270,7 +2270,7 @@ public partial class Game : MonoBehaviour
         return "收集食物";
 	}
 
-	internal float GatherFoodRate()
+	internal float WoodcutterEfficiency()
     {
         return 0.5f;
 	}
@@ -2310,7 +2310,7 @@ public partial class Game : MonoBehaviour
         return "收集木头";
 	}
 
-	internal float GatherWoodRate()
+	internal float MinerEfficiency()
     {
         return 0.2f;
 	}
@@ -2350,7 +2350,7 @@ public partial class Game : MonoBehaviour
         return "收集石头";
 	}
 
-	internal float GatherStoneRate()
+	internal float TannerEfficiency()
     {
         return 0.5f;
 	}
@@ -2395,7 +2395,7 @@ public partial class Game : MonoBehaviour
         return "将动物毛皮变为皮革";
 	}
 
-	internal float ConvertSkinsRate()
+	internal float BlacksmithEfficiency()
     {
         return 0.5f;
 	}
@@ -2440,7 +2440,7 @@ public partial class Game : MonoBehaviour
         return "将矿石变为金属";
 	}
 
-	internal float ConvertOreRate()
+	internal float HealerEfficiency()
     {
         return 0.1f;
 	}
@@ -2485,7 +2485,7 @@ public partial class Game : MonoBehaviour
         return "治疗疾病";
 	}
 
-	internal float CureRate()
+	internal float ClericEfficiency()
     {
         return 0.05f;
 	}
@@ -2530,7 +2530,7 @@ public partial class Game : MonoBehaviour
         return "生成虔诚，埋葬尸体";
 	}
 
-	internal float TempleOutputMultiplier()
+	internal float LabourerEfficiency()
     {
         return 1.0f;
 	}
@@ -2570,7 +2570,7 @@ public partial class Game : MonoBehaviour
         return "修建奇迹";
 	}
 
-	internal float WonderRate()
+	internal float WolfEfficiency()
     {
         return 0.02f;
 	}
@@ -2580,7 +2580,7 @@ public partial class Game : MonoBehaviour
         doSlaughter( civData["wolf"] );
 	}
 
-	internal float LootRate()
+	internal float BanditEfficiency()
     {
         return 0.05f;
 	}
@@ -2590,7 +2590,7 @@ public partial class Game : MonoBehaviour
         doLoot( civData["bandit"] );
 	}
 
-	internal float HavocRate()
+	internal float BarbarianEfficiency()
     {
         return 0.07f;
 	}
