@@ -186,7 +186,7 @@ public class CivObj {
 		return true;
 	}
 
-	internal int InitOwnedValue(int asdf) {
+	internal int InitOwnedValue(int ignored) {
 		return (int)(owned = initOwned);
 	}
 

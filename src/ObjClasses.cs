@@ -51,12 +51,12 @@ public class civSize {
 	public int bandits;
 	public int barbarians;
 	
-	public civSize(int m, int o, string n, string i) {
+	public civSize(int minPop, int maxPop, string sizeName, string sizeId) {
 		
-		min_pop = m;
-		max_pop = o;
-		name = n;
-		id = i;
+		min_pop = minPop;
+		max_pop = maxPop;
+		name = sizeName;
+		id = sizeId;
 		
 			
 	}
@@ -77,9 +77,9 @@ public class Req {
 	public string id;
 	public int Amount;
 
-	public Req(string i, int a){
-		id = i;
-		Amount = a;
+	public Req(string reqId, int amount){
+		id = reqId;
+		Amount = amount;
 	}
 }
 
