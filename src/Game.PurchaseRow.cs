@@ -252,8 +252,8 @@ public partial class Game : MonoBehaviour
 			}
 		}
 		
-		var p = canPurchase(purchaseObj);
-		var n = canPurchase(purchaseObj, -999999999);
+		var maxBuy = canPurchase(purchaseObj);
+		var maxSell = canPurchase(purchaseObj, -999999999);
 		var q = 0;
 		Button[] buttons = null;
 		if (row.PurchaseButtonP != null)
@@ -292,7 +292,7 @@ public partial class Game : MonoBehaviour
 					sign = -1; // Negative number.
 				}
 				q = Mathf.Abs(q) * sign;
-				q = Math.Min(Math.Max(q, n), p);
+				q = Math.Min(Math.Max(q, maxSell), maxBuy);
 
 				if (buttonIndex == 0) // Positive
 				{
@@ -341,7 +341,7 @@ public partial class Game : MonoBehaviour
 			}
 			else
 			{
-				if ((purchaseObj.type != "upgrade" && canAfford) || (purchaseObj.type == "upgrade" && p > 0))
+				if ((purchaseObj.type != "upgrade" && canAfford) || (purchaseObj.type == "upgrade" && maxBuy > 0))
 				{
 					if (buttonIndex == 0)
 					{
