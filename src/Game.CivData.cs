@@ -843,7 +843,7 @@ public partial class Game : MonoBehaviour
         obj.pluralJapanese = "洞くつ";
         obj.pluralRussian = "Пещеры";
         obj.pluralChinese = "洞穴";
-        // cave needs thedeep, the one upgrade with three prereqs that join separate branches:
+        // cave needs thedeep, an upgrade with three prereqs that join separate branches:
         // civilservice, guilds and aesthetics. It is therefore the latest building to unlock in
         // this catalogue.
         obj.prereqs = new [] {
@@ -1423,7 +1423,7 @@ public partial class Game : MonoBehaviour
             new Req("flensing", 1)
         };
         // macerating costs 500 leather and 500 stone, the chain's only step that does not spend
-        // piety or metal.
+        // piety or metal, besides the closing slums.
         obj.require = new [] {
             new Req("leather", 500),
             new Req("stone", 500)
@@ -2399,7 +2399,7 @@ public partial class Game : MonoBehaviour
         obj.effectTextJapanese = new TextGetter(RequireBarracksLabelJa);
         obj.effectTextRussian = new TextGetter(RequireBarracksLabelRu);
         obj.effectTextChinese = new TextGetter(RequireBarracksLabelZh);
-        // soldier's hook AdvanceToGoal13 is the last in the goal sequence set in this method.
+        // soldier's hook AdvanceToGoal13 follows barracks' 12; trade, crew and dragon reach 10, 22, 24.
         obj.onGain = IntEventAdapter.Adapt(new VoidAction(AdvanceToGoal13));
         civData[obj.id] = obj;
         obj = new CivObj("Unit");
