@@ -2459,7 +2459,7 @@ public partial class Game : MonoBehaviour
         obj.pluralChinese = "骑士";
         obj.source = "unemployed";
         obj.isCombatant = true;
-        obj.efficiency = new FloatGetter(ArcheryRangeBonus);
+        obj.efficiency = new FloatGetter(CombatModsWithKnightBase);
         // knight needs armory and standard; armory needs royalty, so the writing branch must be
         // finished first.
         obj.prereqs = new [] {
@@ -2476,7 +2476,7 @@ public partial class Game : MonoBehaviour
         obj.effectTextGerman = new TextGetter(ArmoryNeedDe);
         obj.effectTextSpanish = new TextGetter(ArmoryNeedEs);
         obj.effectTextFrench = new TextGetter(ArmoryNeedFr);
-        obj.effectTextJapanese = new TextGetter(KnightNeedJa);
+        obj.effectTextJapanese = new TextGetter(ArmoryNeedJa);
         obj.effectTextRussian = new TextGetter(ArmoryNeedRu);
         obj.effectTextChinese = new TextGetter(ArmoryNeedZh);
         civData[obj.id] = obj;
@@ -2499,7 +2499,7 @@ public partial class Game : MonoBehaviour
         // dragon is the only player combat unit with no source, so it is not drawn from unemployed
         // the way soldier, archer and knight are.
         obj.isCombatant = true;
-        obj.efficiency = new FloatGetter(KnightBonus);
+        obj.efficiency = new FloatGetter(CombatModsWithDragonBase);
         obj.prereqs = new [] {
             new Req("cave", 1),
             new Req("standard", 1)
@@ -2514,8 +2514,8 @@ public partial class Game : MonoBehaviour
         obj.effectTextGerman = new TextGetter(CaveNeedDe);
         obj.effectTextSpanish = new TextGetter(CaveNeedEs);
         obj.effectTextFrench = new TextGetter(CaveNeedFr);
-        obj.effectTextJapanese = new TextGetter(DragonNeedJa);
-        obj.effectTextRussian = new TextGetter(CampNeedRu);
+        obj.effectTextJapanese = new TextGetter(CaveNeedJa);
+        obj.effectTextRussian = new TextGetter(CaveNeedRu);
         obj.effectTextChinese = new TextGetter(CaveNeedZh);
         // dragon is the only entry with a DurationScalar, set to 10000, and shares HasTimer only
         // with unemployed.

@@ -28,7 +28,7 @@ public partial class Game : MonoBehaviour
 		return "需求: 射箭范围";
 	}
 
-	internal float ArcheryRangeBonus()
+	internal float CombatModsWithKnightBase()
 	{
 		return 0.21f + calcCombatMods();
 	}
@@ -59,7 +59,7 @@ public partial class Game : MonoBehaviour
 		return "besoin: arsenaux";
 	}
 
-	internal string KnightNeedJa()
+	internal string ArmoryNeedJa()
 	{
 		return "必要とする: 騎士";
 	}
@@ -74,7 +74,7 @@ public partial class Game : MonoBehaviour
 		return "需求: 兵工厂";
 	}
 
-	internal float KnightBonus()
+	internal float CombatModsWithDragonBase()
 	{
 		return 50f + calcCombatMods();
 	}
@@ -104,12 +104,12 @@ public partial class Game : MonoBehaviour
 		return "besoin: grottes";
 	}
 
-	internal string DragonNeedJa()
+	internal string CaveNeedJa()
 	{
 		return "必要とする: ドラゴン";
 	}
 
-	internal string CampNeedRu()
+	internal string CaveNeedRu()
 	{
 		return "нужно: лагеря";
 	}
