@@ -82,7 +82,7 @@ public partial class Game : MonoBehaviour
 		Rows["graveyard"].Top.text = civData["graveyard"].effectText().ToUpper();
 		if (ActivePane == "population")
 		{
-			if (population.current > 0 || Convert.ToBoolean(SpecialistsEnabled))
+			if (population.current > 0 || SpecialistsEnabled)
 			{
 				PopulationUnemployedMenu.SetActive(true);
 			}
@@ -90,7 +90,7 @@ public partial class Game : MonoBehaviour
 			{
 				PopulationUnemployedMenu.SetActive(false);
 			}
-			if (Convert.ToBoolean(SpecialistsEnabled))
+			if (SpecialistsEnabled)
 			{
 				PopulationCategoryTabsMenu.SetActive(true);
 			}

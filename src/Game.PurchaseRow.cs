@@ -61,7 +61,7 @@ public partial class Game : MonoBehaviour
 				{
 					row.Row.SetActive(false);
 				}
-				if (population.current <= 0 && !Convert.ToBoolean(SpecialistsEnabled))
+				if (population.current <= 0 && !SpecialistsEnabled)
 				{
 					row.Row.SetActive(false);
 				}

@@ -122,7 +122,7 @@ public partial class Game : MonoBehaviour {
 		if (TraderDelay == 0) {
 			Saver.Set("delayMult", UnityEngine.Random.Range(120, 1000));
 		}
-		if (TradeCounter > TraderDelay || RuntimeServices.ToBool(ForceTraderAppearance)) {
+		if (TradeCounter > TraderDelay || ForceTraderAppearance) {
 			ForceTraderAppearance = false;
 			TradeCounter = 0;
 			Saver.Set("delayMult", UnityEngine.Random.Range(120, 1000));

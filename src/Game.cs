@@ -578,8 +578,8 @@ public partial class Game : MonoBehaviour
 	// Mysc
 	private int Increment;
 	private int BackdropDustIndex;
-	private object LastCivSize;
-	private object SpecialistsEnabled;
+	private civSize LastCivSize;
+	private bool SpecialistsEnabled;
 	private float ChanceOfSpecialResource;
 	private string SpecialResourceName;
 	private int CreateSourceIndex;
@@ -588,7 +588,7 @@ public partial class Game : MonoBehaviour
 	private GameObject LabourerRow;
 
 	private bool HoldTraderForIAP;
-	private object ForceTraderAppearance;
+	private bool ForceTraderAppearance;
 	private int TraderType;
 	private int TradeResourceAmountToBuy;
 	private int ConsecutiveStarvations;
