@@ -128,11 +128,4 @@ namespace UnityEngine.Purchasing { internal class Namespace { } }
 namespace UnityEngine.Purchasing.Security { internal class Namespace { } }
 namespace UnityEngine.SceneManagement { internal class Namespace { } }
 
-namespace UnityScript.Lang
-{
-	/// <summary>Stand-in for UnityScript's extension helpers.</summary>
-	public static class Extensions
-	{
-		public static int get_length(Array a) { return a.Length; }
-	}
-}
+namespace UnityScript.Lang { internal class Namespace { } }
